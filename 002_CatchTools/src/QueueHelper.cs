@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace CatchTools
+{
+    /// <summary>
+    /// Runs queued actions one at a time, in FIFO order, on a single background thread created by
+    /// the static constructor.
+    /// </summary>
+    public class QueueHelper
+    {
+        public static ConcurrentQueue<Action> entities;
+        static ManualResetEvent _event;
+        static QueueHelper()
+        {
+            entities = new ConcurrentQueue<Action>();
+            // The event starts signalled, so the worker drains the queue at once without waiting
+            // for Resume.
+            _event = new ManualResetEvent(true);
+            Thread thread = new Thread(RunTask)
+            {
+                IsBackground = true
+            };
+            thread.Start();
+        }
+        static void RunTask()
+        {
+            while (true)
+            {
+                _event.WaitOne();
+                try
+                {
+                    // This loop ends only when an action throws. The worker then resets the event
+                    // and blocks until Resume, and the remaining actions stay queued.
+                    while (true)
+                    {
+                        if (entities.Any())
+                        {
+                            Action action;
+                            if (entities.TryDequeue(out action))
+                            {
+                                Execute(action);
+                            }
+                        }
+                        else
+                        {
+                            // An empty queue is polled every 100 ms.
+                            Thread.Sleep(100);
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                _event.Reset();
+            }
+        }
+        /// <summary>
+        /// Busy-waits mm milliseconds while pumping UI messages, so the form stays responsive. Zero
+        /// or negative returns at once.
+        /// </summary>
+        public static void Delay(int mm)
+        {
+            DateTime current = DateTime.Now;
+            while (current.AddMilliseconds(mm) > DateTime.Now)
+            {
+                Thread.Sleep(10);
+                Application.DoEvents();
+            }
+        }
+        /// <summary>
+        /// Blocks the caller, polling every 10 ms, until the queue is empty. Because u is never
+        /// updated, func2 is called on every poll once the count differs from the starting count.
+        /// </summary>
+        public static void IsEmpty(Action func, Action<int, int> func2)
+        {
+            int u = entities.Count;
+            while (true)
+            {
+                if (entities.Count == 0)
+                {
+                    func.Invoke();
+                    return;
+                }
+                else
+                {
+                    if (u != entities.Count)
+                    {
+                        func2.Invoke(u, entities.Count);
+                    }
+                }
+                Delay(10);
+            }
+        }
+
+        public static void Execute(Action entity)
+        {
+            entity.Invoke();
+        }
+        public static void Resume()
+        {
+            _event.Set();
+        }
+        public static void Add(Action entity2)
+        {
+            entities.Enqueue(entity2);
+        }
+    }
+}

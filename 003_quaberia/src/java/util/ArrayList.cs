@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+
+namespace java.util
+{
+	public class ArrayList: List{
+		
+		/// <summary>
+		/// The backing list is non-generic, so get returns object and callers must cast.
+		/// </summary>
+		private System.Collections.ArrayList mylist;
+		
+		public ArrayList()
+		{
+			mylist = new System.Collections.ArrayList();
+		}
+
+		public override int size(){
+			return mylist.Count;
+		}
+		
+		public override object get(int index){
+			return mylist[index];
+		}
+		
+		public override void add(object obj){
+			mylist.Add(obj);
+		}
+		
+		public override void add(int index, object obj){
+			mylist.Insert(index,obj);
+		}
+		
+		public override void remove(int index){
+			mylist.RemoveAt(index);
+		}
+		
+		public override void clear(){
+			mylist.Clear();
+		}
+		
+		/// <summary>
+		/// The passed array only supplies the element type. A new array of exactly size() is always
+		/// returned, and an element of the wrong type throws InvalidCastException.
+		/// </summary>
+		public override T[] toArray<T>(T[] array){
+			T[] tmpArr = new T[size()];
+			for(int i=0; i<size(); i++) tmpArr[i] = (T)get(i);
+			return tmpArr;
+			
+		}
+		
+	}
+}

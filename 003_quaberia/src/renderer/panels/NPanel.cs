@@ -1,0 +1,19 @@
+namespace quaberia.renderer.panels
+{
+	using quaberia.common.mathml.beans;
+	using quaberia.common.mathml.tokens;
+
+	using quaberia.common.utils.layout;
+
+	using quaberia.renderer;
+	using quaberia.renderer.managers;
+
+	using quaberia.common.utils;
+	
+	/// <summary>
+	/// Adds nothing to TokenPanel and, unlike SPanel, keeps the inherited isBreakablePanelBefore.
+	/// </summary>
+	public class NPanel : TokenPanel {
+		public NPanel(MathMLBean _bean, Panel _parent) : base(_bean, _parent) {}
+	}
+}
