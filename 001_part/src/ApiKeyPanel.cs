@@ -9,10 +9,10 @@ public sealed partial class ApiKeyPanel : FormBase
 		// the dialog in dwq, so each click makes a new holder and dialog pair. A handler only ever
 		// acts on the dialog created in the same click.
 		ApiKeyPanel.ImageOcrState imageState = new ApiKeyPanel.ImageOcrState();
-		ou.AppSettings settings = SettingsProvider.ems();
+		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
 		// This runs on every click, before the gate below, so it happens even when no dialog is
 		// opened.
-		ControlHelper.cmc(this);
+		CatchTools.CenterForm.CenterChild(this);
 		imageState.dwq = new ResultForm();
 		// The dialog opens only when dnw's text contains one of these two strings. Otherwise the
 		// click does nothing beyond the steps above. The other four buttons use the same two
@@ -57,7 +57,7 @@ public sealed partial class ApiKeyPanel : FormBase
 					imageState.dwq.bga = StringResources.agz(2025571010);
 					imageState.dwq.bfz = StringResources.agz(2025570855);
 					// CustomKey is dereferenced here without a null check, as it is in every key
-					// branch. SettingsProvider.ems() must therefore return settings whose
+					// branch. SaveDataInit.JsonRoot() must therefore return settings whose
 					// CustomKey is already set.
 					imageState.dwq.bgc.Text = settings.CustomKey.TxtOCR.Sougouapikey;
 					imageState.dwq.bgi.Text = settings.CustomKey.TxtOCR.Sougousecretkey;
@@ -156,8 +156,8 @@ public sealed partial class ApiKeyPanel : FormBase
 	private void ColumnKeyButton_Click(object l, System.EventArgs p)
 	{
 		ApiKeyPanel.ColumnOcrState columnState = new ApiKeyPanel.ColumnOcrState();
-		ou.AppSettings settings = SettingsProvider.ems();
-		ControlHelper.cmc(this);
+		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
+		CatchTools.CenterForm.CenterChild(this);
 		// The ResultForm is built before the gate and before the engine is known. Only the
 		// branches that use it set its caption and fields.
 		columnState.dxz = new ResultForm();
@@ -237,8 +237,8 @@ public sealed partial class ApiKeyPanel : FormBase
 		// The table holder's dyi dialog serves four of the five engines. Only the custom-script
 		// engine uses a separate dialog held in tableForms.
 		ApiKeyPanel.TableOcrState tableState = new ApiKeyPanel.TableOcrState();
-		ou.AppSettings settings = SettingsProvider.ems();
-		ControlHelper.cmc(this);
+		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
+		CatchTools.CenterForm.CenterChild(this);
 		tableState.dyi = new ResultForm();
 		if (this.dnv.Text.Contains(StringResources.agz(2025571195)) || this.dnv.Text.Contains(StringResources.agz(2025571180)))
 		{
@@ -328,8 +328,8 @@ public sealed partial class ApiKeyPanel : FormBase
 	private void MathKeyButton_Click(object l, System.EventArgs p)
 	{
 		ApiKeyPanel.MathOcrState mathState = new ApiKeyPanel.MathOcrState();
-		ou.AppSettings settings = SettingsProvider.ems();
-		ControlHelper.cmc(this);
+		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
+		CatchTools.CenterForm.CenterChild(this);
 		// The math holder's dwk dialog serves two engines, whose field pairs are mathpix* and
 		// youdao*. The tencent and custom-script engines use the mathForms holder instead.
 		mathState.dwk = new ResultForm();
@@ -400,8 +400,8 @@ public sealed partial class ApiKeyPanel : FormBase
 	private void TranslateKeyButton_Click(object l, System.EventArgs p)
 	{
 		ApiKeyPanel.TranslateState translateState = new ApiKeyPanel.TranslateState();
-		ou.AppSettings settings = SettingsProvider.ems();
-		ControlHelper.cmc(this);
+		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
+		CatchTools.CenterForm.CenterChild(this);
 		// The translate holder's dxj dialog serves five engines. The sixth uses CustransForm
 		// through translateForms.
 		translateState.dxj = new ResultForm();
@@ -428,7 +428,7 @@ public sealed partial class ApiKeyPanel : FormBase
 										// before its nine fields are copied into the dialog.
 										if (settings.Custrans == null)
 										{
-											settings.Custrans = new ou.CustransKeys();
+											settings.Custrans = new VelnoVel.SaveStatus.Custrans();
 										}
 										// Each language field goes to its own text box. The json
 										// and url fields are copied the same way.
@@ -459,7 +459,7 @@ public sealed partial class ApiKeyPanel : FormBase
 									// check.
 									if (settings.CustomKey.Translate == null)
 									{
-										settings.CustomKey.Translate = new ou.TranslateKeys();
+										settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 									}
 									translateState.dxj.bgc.Text = settings.CustomKey.Translate.youdaoAppid;
 									translateState.dxj.bgi.Text = settings.CustomKey.Translate.youdaoKey;
@@ -479,7 +479,7 @@ public sealed partial class ApiKeyPanel : FormBase
 								translateState.dxj.bgg.Top += 20;
 								if (settings.CustomKey.Translate == null)
 								{
-									settings.CustomKey.Translate = new ou.TranslateKeys();
+									settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 									if (settings.CustomKey.Translate.caiyuntoken == null)
 									{
 										settings.CustomKey.Translate.caiyuntoken = string.Empty;
@@ -499,7 +499,7 @@ public sealed partial class ApiKeyPanel : FormBase
 							translateState.dxj.bgj.Text = StringResources.agz(2025570914);
 							if (settings.CustomKey.Translate == null)
 							{
-								settings.CustomKey.Translate = new ou.TranslateKeys();
+								settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 							}
 							translateState.dxj.bgc.Text = settings.CustomKey.Translate.sougouAppid;
 							translateState.dxj.bgi.Text = settings.CustomKey.Translate.sougouKey;
@@ -516,7 +516,7 @@ public sealed partial class ApiKeyPanel : FormBase
 						translateState.dxj.bgj.Text = StringResources.agz(2025571790);
 						if (settings.CustomKey.Translate == null)
 						{
-							settings.CustomKey.Translate = new ou.TranslateKeys();
+							settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 						}
 						translateState.dxj.bgc.Text = settings.CustomKey.Translate.baiduAppid;
 						translateState.dxj.bgi.Text = settings.CustomKey.Translate.baiduKey;
@@ -534,7 +534,7 @@ public sealed partial class ApiKeyPanel : FormBase
 					translateState.dxj.bgh.Visible = false;
 					if (settings.CustomKey.Translate == null)
 					{
-						settings.CustomKey.Translate = new ou.TranslateKeys();
+						settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 					}
 					translateState.dxj.bgc.Text = settings.CustomKey.Translate.googlekey;
 					translateState.dxj.bgg.Top += 20;

@@ -11,7 +11,7 @@ using System.Drawing.Drawing2D;
 using CatchTools.PasteFm;
 using Newtonsoft.Json;
 using Image = System.Drawing.Image;
-using VelnoVel.SaveStatus;
+using static CatchTools.NativeMethod;
 
 namespace CatchTools
 {
@@ -1049,7 +1049,7 @@ namespace CatchTools
             {
                 StartMy();
             }
-            else if (SaveSetJson.Set.Recodermode.ToLower() == "licecap")
+            else if (SaveSetJson.Set.Recodermode?.ToLower() == "licecap")
             {
                 StartLicecap();
             }

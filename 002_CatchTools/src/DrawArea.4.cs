@@ -3,19 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using CatchTools.Views;
-using Net.Dom.Dll.Pan;
-using Stem.BaiDu.Dll.OCR;
 using OpenCvSharp;
 using OpenCvSharp.Extensions;
 using Newtonsoft.Json;
-using Net.Dom.Dll.Http;
-using Stem.Dll.Plug;
-using Stem.Dll.Config;
-using DSkin.Forms;
-using Stem.Dll.Model.Api;
-using Stem.Dll.DataBase;
-using Stem.Dll.Model;
 using System.Dynamic;
 
 namespace CatchTools

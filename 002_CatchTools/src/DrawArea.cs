@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
+using static CatchTools.NativeMethod;
 namespace CatchTools
 {
     public partial class DrawArea : Form

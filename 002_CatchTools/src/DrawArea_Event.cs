@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Application = System.Windows.Forms.Application;
+using static CatchTools.NativeMethod;
 
 namespace CatchTools
 {

@@ -1,9 +1,3 @@
-using CatchTools.Classes;
-using CatchTools.UI.DompPubLished;
-using CatchTools.UI.DragMenu;
-using CatchTools.UI.GDB;
-using CatchTools.UI.PlanPublished.Views;
-using CatchTools.UI.SDM.View;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

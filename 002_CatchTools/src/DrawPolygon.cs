@@ -1,5 +1,3 @@
-using CatchTools.Classes;
-using CatchTools.UI.DompPubLished;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using DSkin.Windows;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

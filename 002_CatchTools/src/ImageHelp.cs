@@ -1581,7 +1581,7 @@ namespace CatchTools
         /// </summary>
         /// <param name="Ischeck"></param>
         /// <returns></returns>
-        public static Image CreateArrowBoth(bool Ischeck)
+        public static Image CreateArrowBoth(bool Ischeck = false)
         {
             Rectangle rect = new Rectangle(PrimaryScreen.DPIValue(8), PrimaryScreen.DPIValue(8), PrimaryScreen.DPIValue(15), PrimaryScreen.DPIValue(15));
             Bitmap bmp1 = new Bitmap(PrimaryScreen.DPIValue(30), PrimaryScreen.DPIValue(30));

@@ -10,11 +10,11 @@ namespace CatchTools
     /// Runs queued actions one at a time, in FIFO order, on a single background thread created by
     /// the static constructor.
     /// </summary>
-    public class QueueHelper
+    public class BackgroundTasks
     {
         public static ConcurrentQueue<Action> entities;
         static ManualResetEvent _event;
-        static QueueHelper()
+        static BackgroundTasks()
         {
             entities = new ConcurrentQueue<Action>();
             // The event starts signalled, so the worker drains the queue at once without waiting
@@ -103,6 +103,17 @@ namespace CatchTools
         public static void Resume()
         {
             _event.Set();
+        }
+        /// <summary>
+        /// Drops the actions still queued (a recording that was stopped) and lets the worker run
+        /// again if an action had thrown.
+        /// </summary>
+        public static void StartClearTask()
+        {
+            while (entities.TryDequeue(out _))
+            {
+            }
+            Resume();
         }
         public static void Add(Action entity2)
         {

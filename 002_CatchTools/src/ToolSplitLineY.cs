@@ -1,5 +1,3 @@
-using AForge.Imaging;
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using System;
 using System.Collections.Generic;

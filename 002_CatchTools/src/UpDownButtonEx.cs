@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
@@ -36,6 +37,135 @@ namespace CatchTools
                 }
                 g.FillPolygon(brush, point);
             }
+        }
+    }
+
+    /// <summary>
+    /// Step-number spinner of the options bar: a TextboxEx holding 1–99 with an up and a down
+    /// UpDownButton beside it. Every change of the number goes through Change(), which hands it
+    /// to the Step tool as the number of the next step mark.
+    /// </summary>
+    public class UpDownButtonEx : UserControl, ISupportInitialize
+    {
+        private TextboxEx textboxEx;
+        private UpDownButton upButton;
+        private UpDownButton downButton;
+
+        public UpDownButtonEx()
+        {
+            InitializeComponent();
+            textboxEx.init(this);
+            base.Text = textboxEx.Text;
+        }
+
+        /// <summary>
+        /// The number as text. Setting it from outside also shows it in the text box, whose
+        /// TextChanged then calls Change().
+        /// </summary>
+        [Browsable(true)]
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (base.Text == value)
+                {
+                    return;
+                }
+                base.Text = value;
+                if (textboxEx != null && textboxEx.Text != value)
+                {
+                    textboxEx.Text = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Pushes the current number to the Step tool.
+        /// </summary>
+        public void Change()
+        {
+            int number;
+            if (int.TryParse(Text, out number))
+            {
+                ToolStep.StepNumber = number;
+            }
+        }
+
+        private void Step(int delta)
+        {
+            int number;
+            if (!int.TryParse(textboxEx.Text, out number))
+            {
+                number = 1;
+            }
+            number += delta;
+            if (number < 1 || number > 99)
+            {
+                return;
+            }
+            textboxEx.Text = number.ToString();
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        /// <summary>
+        /// The designer ends its setup here; the Step tool then starts from the shown number.
+        /// </summary>
+        public void EndInit()
+        {
+            Change();
+        }
+
+        private void InitializeComponent()
+        {
+            this.textboxEx = new TextboxEx();
+            this.upButton = new UpDownButton();
+            this.downButton = new UpDownButton();
+            this.SuspendLayout();
+            // 
+            // textboxEx
+            // 
+            this.textboxEx.BorderStyle = BorderStyle.FixedSingle;
+            this.textboxEx.Font = new Font("微软雅黑", 9F);
+            this.textboxEx.Location = new Point(2, 6);
+            this.textboxEx.MaxLength = 3;
+            this.textboxEx.Name = "textboxEx";
+            this.textboxEx.Size = new Size(30, 23);
+            this.textboxEx.TabIndex = 0;
+            this.textboxEx.TextAlign = HorizontalAlignment.Center;
+            // 
+            // upButton
+            // 
+            this.upButton.BackColor = Color.White;
+            this.upButton.IsUp = true;
+            this.upButton.Location = new Point(33, 6);
+            this.upButton.Name = "upButton";
+            this.upButton.Size = new Size(15, 11);
+            this.upButton.TabStop = false;
+            this.upButton.Click += (s, e) => Step(1);
+            // 
+            // downButton
+            // 
+            this.downButton.BackColor = Color.White;
+            this.downButton.IsUp = false;
+            this.downButton.Location = new Point(33, 18);
+            this.downButton.Name = "downButton";
+            this.downButton.Size = new Size(15, 11);
+            this.downButton.TabStop = false;
+            this.downButton.Click += (s, e) => Step(-1);
+            // 
+            // UpDownButtonEx
+            // 
+            this.BackColor = Color.White;
+            this.Controls.Add(this.textboxEx);
+            this.Controls.Add(this.upButton);
+            this.Controls.Add(this.downButton);
+            this.Name = "UpDownButtonEx";
+            this.Size = new Size(50, 35);
+            this.ResumeLayout(false);
         }
     }
 
@@ -107,6 +237,20 @@ namespace CatchTools
             // painting on the window DC, so it sits on top and covers the non-client edge.
             if (m.Msg == 0xF || m.Msg == 0x133)
             {
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    // user32 has no window DC outside Windows: the border goes on the control's
+                    // own surface.
+                    if (this.BorderStyle == BorderStyle.FixedSingle)
+                    {
+                        using (Pen p = new Pen(Color.Silver, 1))
+                        using (Graphics g = CreateGraphics())
+                        {
+                            g.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
+                        }
+                    }
+                    return;
+                }
                 IntPtr hDC = GetWindowDC(m.HWnd);
                 if (hDC.ToInt32() == 0)
                 {

@@ -1,5 +1,4 @@
 using CatchTools.Properties;
-using DSkin;
 using DSkin.Forms;
 using System;
 using System.ComponentModel;

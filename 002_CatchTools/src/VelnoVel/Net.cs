@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Drawing;
-using Point = System.Windows.Point;
 
 namespace VelnoVel
 {
@@ -95,6 +94,11 @@ namespace VelnoVel
         public static SaveStatus.Root JsonRoot()
         {
 
+            // A fresh machine has no settings file yet: it starts from the defaults.
+            if (!File.Exists(DataPath))
+            {
+                Save(fix(new SaveStatus.Root()));
+            }
             var data = System.IO.File.ReadAllText(DataPath);
 
             var temp = DesEncryption.DecryptDES(data);
@@ -112,6 +116,11 @@ namespace VelnoVel
 
 
         }
+        /// <summary>Writes the settings back to the DES-encrypted file JsonRoot reads.</summary>
+        public static void Save(SaveStatus.Root rt)
+        {
+            CatchTools.TxtHelper.Write(DataPath, DesEncryption.EncryptDES(Newtonsoft.Json.JsonConvert.SerializeObject(rt)));
+        }
         static SaveStatus.Root fix(SaveStatus.Root rt)
         {
             if (rt.Set == null)
@@ -122,6 +131,16 @@ namespace VelnoVel
             {
                 rt.OCRPlus = new SaveStatus.OCRPlus();
             }
+            // The key panel reads these sections without null checks (Translate and Custrans it creates itself).
+            rt.Interface = rt.Interface ?? new SaveStatus.Interface();
+            rt.CustomKey = rt.CustomKey ?? new SaveStatus.CustomKey();
+            rt.CustomKey.TxtOCR = rt.CustomKey.TxtOCR ?? new SaveStatus.TxtOCR();
+            rt.CustomKey.ColumnOCR = rt.CustomKey.ColumnOCR ?? new SaveStatus.ColumnOCR();
+            rt.CustomKey.TableOCR = rt.CustomKey.TableOCR ?? new SaveStatus.TableOCR();
+            rt.CustomKey.MathOCR = rt.CustomKey.MathOCR ?? new SaveStatus.MathOCR();
+            rt.CustOCRTxt = rt.CustOCRTxt ?? new SaveStatus.CustOCR();
+            rt.CustOCRTable = rt.CustOCRTable ?? new SaveStatus.CustOCR();
+            rt.CustOCRMath = rt.CustOCRMath ?? new SaveStatus.CustOCR();
             return rt;
         }
     }
@@ -272,6 +291,28 @@ namespace VelnoVel
 
             public string TencentAppid { get; set; }
             public string TencentKey { get; set; }
+
+            public string baiduhandwritingAppid { get; set; }
+            public string baiduhandwritingKey { get; set; }
+            public string tencent_appid { get; set; }
+            public string tencent_secretId { get; set; }
+            public string tencent_secretKey { get; set; }
+            public string tencent_userid { get; set; }
+            public string youdaoAppid { get; set; }
+            public string youdaoKey { get; set; }
+        }
+        public class ColumnOCR
+        {
+            public string baiduAppid { get; set; }
+            public string baiduKey { get; set; }
+            public string baiduaccurateAppid { get; set; }
+            public string baiduaccurateKey { get; set; }
+            public string tencent_appid { get; set; }
+            public string tencent_secretId { get; set; }
+            public string tencent_secretKey { get; set; }
+            public string tencent_userid { get; set; }
+            public string youdaoAppid { get; set; }
+            public string youdaoKey { get; set; }
         }
         public class TableOCR
         {
@@ -282,11 +323,24 @@ namespace VelnoVel
             public string tencent_secretId { get; set; }
             public string tencent_secretKey { get; set; }
             public string tencent_userid { get; set; }
+            public string youdaoAppid { get; set; }
+            public string youdaoKey { get; set; }
         }
         public class MathOCR
         {
             public string mathpixAppid { get; set; }
             public string mathpixKey { get; set; }
+            public string tencent_appid { get; set; }
+            public string tencent_secretId { get; set; }
+            public string tencent_secretKey { get; set; }
+            public string tencent_userid { get; set; }
+            public string youdaoAppid { get; set; }
+            public string youdaoKey { get; set; }
+        }
+        public class CustOCR
+        {
+            //自定义识别脚本
+            public string Custom_script { get; set; }
         }
         public class Translate
         {
@@ -297,11 +351,15 @@ namespace VelnoVel
             public string tencentAppid { get; set; }
             public string tencentKey { get; set; }
             public string caiyuntoken { get; set; }
+            public string googlekey { get; set; }
+            public string youdaoAppid { get; set; }
+            public string youdaoKey { get; set; }
 
         }
         public class CustomKey
         {
             public TxtOCR TxtOCR { get; set; }
+            public ColumnOCR ColumnOCR { get; set; }
             public TableOCR TableOCR { get; set; }
             public MathOCR MathOCR { get; set; }
             public Translate Translate { get; set; }
@@ -342,6 +400,9 @@ namespace VelnoVel
             public SaveStatus.Interface Interface { get; set; }
             public SaveStatus.CustomKey CustomKey { get; set; }
             public SaveStatus.Custrans Custrans { get; set; }
+            public SaveStatus.CustOCR CustOCRTxt { get; set; }
+            public SaveStatus.CustOCR CustOCRTable { get; set; }
+            public SaveStatus.CustOCR CustOCRMath { get; set; }
         }
         public class Custrans
         {

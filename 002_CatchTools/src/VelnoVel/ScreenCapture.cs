@@ -19,6 +19,16 @@ namespace VelnoVel
             {
                 return null;
             }
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                // gdi32 BitBlt crashes Mono: grab through GDI+ instead.
+                Bitmap grab = new Bitmap(windowRect.Width, windowRect.Height);
+                using (Graphics g = Graphics.FromImage(grab))
+                {
+                    g.CopyFromScreen(windowRect.Location, Point.Empty, windowRect.Size);
+                }
+                return grab;
+            }
 
             IntPtr winHwnd = User32.GetDesktopWindow();
             IntPtr winDC = User32.GetWindowDC(winHwnd);

@@ -3,7 +3,6 @@ using System;
 
 using quaberia.common;
 using quaberia.common.mathml.beans;
-using quaberia.common.mathml.tags;
 using quaberia.conversion;
 using quaberia.implspec;
 using quaberia.renderer.fontutil;

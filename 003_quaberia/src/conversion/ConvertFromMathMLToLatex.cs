@@ -4,7 +4,6 @@ namespace quaberia.conversion
 	using quaberia.common.util;
 	using quaberia.common.mathml.beans;
 	using quaberia.conversion.tolatex;
-    using quaberia.conversion.tolatex.rules;
     using quaberia.implspec;
 
 	public class ConvertFromMathMLToLatex
@@ -26,7 +25,7 @@ namespace quaberia.conversion
 		{
 			mathml = quaberia.common.util.StringUtil.replace(mathml, "&", "&amp;");
 			mathml = MathMLUtil.removeNamespace(mathml);
-			MathMLBean rootBean = CreateBeansFromMathML.createBeanStructure(mathml, settings);
+			MathMLBean rootBean = (MathMLBean)CreateBeansFromMathML.createBeanStructure(mathml, settings);
 			return convertToLatexFromBeans(rootBean);
 		}
 

@@ -133,8 +133,8 @@ namespace quaberia.implspec
                     float start_y = 0;
                     for (int j = 0; j < actionList.size(); j++) {
                         renderer.shapes.PathAction action = (renderer.shapes.PathAction)actionList.get(j);
-                        float end_x = x + action.getX();
-                        float end_y = y + action.getY();
+                        float end_x = (float)(x + action.getX());
+                        float end_y = (float)(y + action.getY());
                         
                         // A Move only repositions the pen: its point becomes the start of the next
                         // segment, with nothing added to the path.
@@ -151,10 +151,10 @@ namespace quaberia.implspec
                             // point lies 70% of the way from the midpoint of start and (X1,Y1)
                             // toward (X,Y). For example, start (0,0), X1,Y1 (10,0) and X,Y (5,10)
                             // give the control point (5,7).
-                            float inter_x = x + action.getX1();
-                            float inter_y = y + action.getY1();
-                            float end2_x = x + action.getX();
-                            float end2_y = y + action.getY();
+                            float inter_x = (float)(x + action.getX1());
+                            float inter_y = (float)(y + action.getY1());
+                            float end2_x = (float)(x + action.getX());
+                            float end2_y = (float)(y + action.getY());
                             float tmp = 0.7f;
                             float tmp_x = (end2_x - (inter_x + start_x) / 2) * tmp + (inter_x + start_x) / 2;
                             float tmp_y = (end2_y - (inter_y + start_y) / 2) * tmp + (inter_y + start_y) / 2;
@@ -241,7 +241,7 @@ namespace quaberia.implspec
                     ColorInfo borderColor = linShapeinfo.getBorderColor();
                     if (borderColor != null)
                     {
-                        float linethickness = linShapeinfo.getLinethickness();
+                        float linethickness = (float)linShapeinfo.getLinethickness();
                         Pen borderPen = new Pen(Color.FromArgb(borderColor.getR(), borderColor.getG(), borderColor.getB()), linethickness);
                         if ("dashed".Equals(linShapeinfo.getType()))
                         {

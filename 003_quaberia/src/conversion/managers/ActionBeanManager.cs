@@ -5,7 +5,6 @@ using quaberia.conversion.omml;
 using quaberia.conversion.tolatex;
 using quaberia.implspec;
 using quaberia.common;
-using quaberia.common.mathml.tags;
 
 namespace quaberia.conversion.managers
 {

@@ -4,7 +4,6 @@ using java.util;
 
 using quaberia.common;
 using quaberia.common.mathml.beans;
-using quaberia.common.mathml.tags;
 using quaberia.conversion.omml;
 using quaberia.conversion.tolatex;
 using quaberia.implspec;
@@ -21,8 +20,8 @@ namespace quaberia.conversion.managers
         /// </summary>
         public static String processToLatex(FracBean bean, LatexDefaultStyle lStyle)
         {
-            String num = LatexDispatch.process(bean.getNum(), lStyle);
-            String denum = LatexDispatch.process(bean.getDenum(), lStyle);
+            String num = LatexDispatch.process((MathMLBean)bean.getNum(), lStyle);
+            String denum = LatexDispatch.process((MathMLBean)bean.getDenum(), lStyle);
             // The parts are trimmed so no surrounding whitespace ends up inside the braces.
             num = StringUtil.trim(num);
             denum = StringUtil.trim(denum);
@@ -65,11 +64,11 @@ namespace quaberia.conversion.managers
             sb.append(addTabs(level + 1) + "<" + info.getNamespace() + "num>\n");
             // Numerator and denominator each get their own copy of info, so one cannot affect the
             // other.
-            sb.append(ConvertFromMathMLtoOMML.processBeans(bean.getNum(), level + 2, copyInfoRTagAndRow(info)));
+            sb.append(ConvertFromMathMLtoOMML.processBeans((MathMLBean)bean.getNum(), level + 2, copyInfoRTagAndRow(info)));
             sb.append(addTabs(level + 1) + "</" + info.getNamespace() + "num>\n");
 
             sb.append(addTabs(level + 1) + "<" + info.getNamespace() + "den>\n");
-            sb.append(ConvertFromMathMLtoOMML.processBeans(bean.getDenum(), level + 2, copyInfoRTagAndRow(info)));
+            sb.append(ConvertFromMathMLtoOMML.processBeans((MathMLBean)bean.getDenum(), level + 2, copyInfoRTagAndRow(info)));
             sb.append(addTabs(level + 1) + "</" + info.getNamespace() + "den>\n");
 
             sb.append(addTabs(level) + "</" + info.getNamespace() + "f>\n");

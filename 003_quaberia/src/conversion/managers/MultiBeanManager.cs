@@ -1,7 +1,6 @@
 using System;
 using quaberia.common;
 using quaberia.common.mathml.beans;
-using quaberia.common.mathml.treevisitor;
 using quaberia.common.util;
 using quaberia.conversion.omml;
 using quaberia.conversion.tolatex;

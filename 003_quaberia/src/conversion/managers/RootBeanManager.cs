@@ -17,9 +17,9 @@ namespace quaberia.conversion.managers
 		{
 			// Trimmed so that surrounding whitespace does not land inside the brackets. For
 			// example, an index of " 3 " gives \sqrt[3]{x}.
-			System.String indexLatex = quaberia.conversion.tolatex.LatexDispatch.process(bean.getIndex(), lStyle);
+			System.String indexLatex = quaberia.conversion.tolatex.LatexDispatch.process((MathMLBean)bean.getIndex(), lStyle);
 			indexLatex = quaberia.common.util.StringUtil.trim(indexLatex);
-			return "\\sqrt" + "[" + indexLatex + "]" + "{" + quaberia.conversion.tolatex.LatexDispatch.process(bean.getBase(), lStyle) + "}";
+			return "\\sqrt" + "[" + indexLatex + "]" + "{" + quaberia.conversion.tolatex.LatexDispatch.process((MathMLBean)bean.getBase(), lStyle) + "}";
 		}
 
 		/// <summary>
@@ -35,10 +35,10 @@ namespace quaberia.conversion.managers
 			res.append(addTabs(level + 2) + "</" + info.getNamespace() + "ctrlPr>\n");
 			res.append(addTabs(level + 1) + "</" + info.getNamespace() + "radPr>\n");
 			res.append(addTabs(level + 1) + "<" + info.getNamespace() + "deg>\n");
-			res.append(ConvertFromMathMLtoOMML.processBeans(bean.getIndex(), level + 2, copyInfoRTagAndRow(info)));
+			res.append(ConvertFromMathMLtoOMML.processBeans((MathMLBean)bean.getIndex(), level + 2, copyInfoRTagAndRow(info)));
 			res.append(addTabs(level + 1) + "</" + info.getNamespace() + "deg>\n");
 			res.append(addTabs(level + 1) + "<" + info.getNamespace() + "e>\n");
-			res.append(ConvertFromMathMLtoOMML.processBeans(bean.getBase(), level + 2, copyInfoRTagAndRow(info)));
+			res.append(ConvertFromMathMLtoOMML.processBeans((MathMLBean)bean.getBase(), level + 2, copyInfoRTagAndRow(info)));
 			res.append(addTabs(level + 1) + "</" + info.getNamespace() + "e>\n");
 			res.append(addTabs(level) + "</" + info.getNamespace() + "rad>\n");
 			// Resets the parent-row flag on the caller's info object after both parts are written.

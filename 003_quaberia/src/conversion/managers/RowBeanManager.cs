@@ -6,7 +6,6 @@ using quaberia.common.mathml.beans;
 using quaberia.common;
 using quaberia.common.util;
 using quaberia.conversion.omml;
-using quaberia.conversion.common;
 using quaberia.conversion.tolatex;
 using quaberia.implspec;
 

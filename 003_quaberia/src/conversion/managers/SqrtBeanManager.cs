@@ -4,7 +4,6 @@ using java.util;
 
 using quaberia.common;
 using quaberia.common.mathml.beans;
-using quaberia.common.mathml.tags;
 using quaberia.conversion.omml;
 using quaberia.conversion.tolatex;
 using quaberia.implspec;

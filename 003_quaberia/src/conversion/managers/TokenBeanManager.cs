@@ -1,12 +1,8 @@
-using FP = quaberia.conversion.fonts;
 using TEX = quaberia.conversion.tolatex;
-using TEX_RULE = quaberia.conversion.tolatex.rules;
 using MM = quaberia.conversion.tomathml;
 using OM = quaberia.conversion.omml;
-using OMR = quaberia.common.ommath.rules;
 using quaberia.implspec;
 using quaberia.common.mathml.beans;
-using quaberia.conversion.omml.rules;
 
 namespace quaberia.conversion.managers
 {

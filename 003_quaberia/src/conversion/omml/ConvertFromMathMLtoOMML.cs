@@ -44,7 +44,7 @@ namespace quaberia.conversion.omml
 			mathml = MathMLUtil.removeNamespace(mathml);
 
 			MathMLSettings settings = new MathMLSettings();
-			MathMLBean rootBean = CreateBeansFromMathML.createBeanStructure(mathml, settings);
+			MathMLBean rootBean = (MathMLBean)CreateBeansFromMathML.createBeanStructure(mathml, settings);
 			String omml = convertToOmmlFromBeans(rootBean);
 
 			return omml;

@@ -7,11 +7,35 @@ namespace java.util
 		/// <summary>
 		/// The backing list is non-generic, so get returns object and callers must cast.
 		/// </summary>
-		private System.Collections.ArrayList mylist;
+		private System.Collections.IList mylist;
 		
 		public ArrayList()
 		{
 			mylist = new System.Collections.ArrayList();
+		}
+
+		/// <summary>
+		/// Wraps the given list: both share the same items.
+		/// </summary>
+		public ArrayList(System.Collections.IList store)
+		{
+			mylist = store;
+		}
+
+		/// <summary>
+		/// Moves the items into a List of T on the first request and keeps that list as the store,
+		/// so the typed list handed out stays shared with this one.
+		/// </summary>
+		internal List<T> asList<T>()
+		{
+			List<T> typed = mylist as List<T>;
+			if (typed == null)
+			{
+				typed = new List<T>();
+				foreach (object item in mylist) typed.Add((T)item);
+				mylist = typed;
+			}
+			return typed;
 		}
 
 		public override int size(){

@@ -1,6 +1,5 @@
 using System;
 using quaberia.implspec;
-using quaberia.renderer.ratios;
 namespace quaberia.renderer.fontutil{
 	/// <summary>
 	/// Holds font settings for a family and mathvariant, and whether the font file is embedded.

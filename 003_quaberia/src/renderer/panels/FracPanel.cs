@@ -6,7 +6,6 @@ using quaberia.common.mathml;
 
 using quaberia.common.dict;
 using quaberia.common;
-using quaberia.win;
 using quaberia.renderer.shapes;
 
 namespace quaberia.renderer.panels

@@ -10,7 +10,7 @@ namespace quaberia.renderer.panels
         /// <summary>
         /// Overloaded constructor for IPanel.cs.
         /// </summary>
-        public IPanel(MathMLBean _bean, System.Windows.Forms.Panel _parent)
+        public IPanel(MathMLBean _bean, Panel _parent)
             : base(_bean, _parent)
         {
         }

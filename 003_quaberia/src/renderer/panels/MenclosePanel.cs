@@ -3,7 +3,6 @@ using quaberia.common.mathml.beans;
 using quaberia.common.dict;
 using quaberia.common.util;
 using quaberia.renderer.shapes;
-using quaberia.renderer.fonts;
 namespace quaberia.renderer.panels
 {
     public class MenclosePanel : RowPanel

@@ -1,14 +1,10 @@
 namespace quaberia.renderer.panels
 {
 	using quaberia.common.mathml.beans;
-	using quaberia.common.mathml.tokens;
 
-	using quaberia.common.utils.layout;
 
 	using quaberia.renderer;
-	using quaberia.renderer.managers;
 
-	using quaberia.common.utils;
 	
 	/// <summary>
 	/// Adds nothing to TokenPanel and, unlike SPanel, keeps the inherited isBreakablePanelBefore.

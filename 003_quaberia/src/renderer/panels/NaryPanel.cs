@@ -1,4 +1,3 @@
-using quaberia.common.mathml.attributes;
 using quaberia.common.mathml.beans;
 
 namespace quaberia.renderer.panels {

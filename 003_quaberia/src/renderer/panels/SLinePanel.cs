@@ -1,7 +1,6 @@
 using System;
 using quaberia.common.mathml.beans;
 using quaberia.common.dict;
-using quaberia.common.metrics;
 using quaberia.renderer.shapes;
 using quaberia.common;
 using System.Windows.Forms;

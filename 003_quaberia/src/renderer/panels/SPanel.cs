@@ -1,14 +1,10 @@
 namespace quaberia.renderer.panels
 {
 	using quaberia.common.mathml.beans;
-	using quaberia.common.mathml.tokens;
 
-	using quaberia.common.utils.layout;
 
 	using quaberia.renderer;
-	using quaberia.renderer.managers;
 
-	using quaberia.common.utils;
 	
 	public class SPanel : TokenPanel {
 		public SPanel(MathMLBean _bean, Panel _parent) : base(_bean, _parent) {}

@@ -1,7 +1,5 @@
 using System;
 using quaberia.common.dict;
-using quaberia.common.dict.IO;
-using quaberia.common.interfaces;
 using quaberia.common.mathml.beans;
 
 namespace quaberia.renderer.panels

@@ -233,7 +233,7 @@ namespace quaberia.renderer.panels
 				return null;
 			}
 			
-			quaberia.common.mathml.beans.TextBean rightBean = quaberia.common.CreateBeansFromMathML.getTextBean(bean.getParentBean(), rightSplitTextBean);
+			quaberia.common.mathml.beans.TextBean rightBean = quaberia.common.CreateBeansFromMathML.getTextBean((quaberia.common.mathml.beans.MathMLBean)bean.getParentBean(), rightSplitTextBean);
 			bean.copyAttributes(rightBean);
 			// The right panel is built from a bean carrying the copied attributes, before the bean
 			// text is shortened.

@@ -4,7 +4,6 @@ using System.Collections;
 using quaberia.renderer.shapes;
 using quaberia.common.mathml.beans;
 using quaberia.common.dict;
-using quaberia.renderer.utility;
 using quaberia.implspec;
 
 namespace quaberia.renderer.panels

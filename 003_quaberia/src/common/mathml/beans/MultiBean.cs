@@ -2,7 +2,6 @@ using System;
 using quaberia.common.mathml.beans;
 using java.util;
 
-using System.Collections;
 
 namespace quaberia.common.mathml.beans
 {

@@ -2,8 +2,6 @@ using System;
 using quaberia.common;
 using quaberia.common.dict;
 using java.util;
-using java.awt;
-using quaberia.common.mathml.visitor;
 using quaberia.implspec;
 
 namespace quaberia.common.mathml.beans {

@@ -3,7 +3,6 @@ using quaberia.common.dict;
 using System.Collections.Generic;
 using quaberia.implspec;
 
-using java.lang;
 using java.util;
 using String = System.String;
 using List = java.util.List;

@@ -5,7 +5,6 @@ namespace quaberia.conversion.tomathml.rules
 	using quaberia.common;
 	using quaberia.common.dict;
 	using quaberia.common.mathml.beans;
-	using quaberia.conversion.omml.rules;
 	using quaberia.conversion.tolatex;
     using quaberia.implspec;
 

@@ -1,5 +1,4 @@
 using System;
-using quaberia.common.mathml.treevisitor;
 using quaberia.implspec;
 
 namespace quaberia.conversion.tomathml.rules

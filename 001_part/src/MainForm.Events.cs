@@ -1,0 +1,98 @@
+using System;
+using System.Windows.Forms;
+
+public sealed partial class MainForm {
+    /// <summary>Settings read at start (VelnoVel.SaveDataInit, shared with the capture part).</summary>
+    private VelnoVel.SaveStatus.Root settings;
+
+    /// <summary>The capture part; its jobs report back to this window's handle.</summary>
+    private CatchTools.RunCatch runCatch;
+
+    /// <summary>
+    /// Loads the settings and creates the RunCatch the capture jobs use. SkinnedForm fades the
+    /// window in after Load (EnableAnimation).
+    /// </summary>
+    private void MainForm_Load(object sender, EventArgs e) {
+        settings = VelnoVel.SaveDataInit.JsonRoot();
+        runCatch = new CatchTools.RunCatch(CatchTools.StaticValue.ThemeColor, Handle, Handle);
+    }
+
+    /// <summary>Shows the window again from the tray and brings it to the front.</summary>
+    private void notifyIcon1_Click(object sender, EventArgs e) {
+        Show();
+        if (WindowState == FormWindowState.Minimized) {
+            WindowState = FormWindowState.Normal;
+        }
+        Activate();
+    }
+
+    // The handlers below are the main window jobs (issue 10); for now they do nothing.
+    private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
+    }
+
+    private void pnlTitle_Paint(object sender, PaintEventArgs e) {
+    }
+
+    private void multiplayer_CellPaint(object sender, TableLayoutCellPaintEventArgs e) {
+    }
+
+    private void txt_State_MouseDown(object sender, MouseEventArgs e) {
+    }
+
+    private void btn_Default_MouseDown(object sender, MouseEventArgs e) {
+    }
+
+    private void btn_ChangeKeys_MouseDown(object sender, MouseEventArgs e) {
+    }
+
+    private void btn_Feedback_MouseDown(object sender, MouseEventArgs e) {
+    }
+
+    private void btn_History_MouseDown(object sender, MouseEventArgs e) {
+    }
+
+    private void btn_File_Click(object sender, EventArgs e) {
+    }
+
+    private void btn_File_MouseDown(object sender, MouseEventArgs e) {
+    }
+
+    private void btn_Screenshot_MouseDown(object sender, MouseEventArgs e) {
+    }
+
+    private void btn_File2_MouseDown(object sender, MouseEventArgs e) {
+    }
+
+    private void btn_Right1_Click(object sender, EventArgs e) {
+    }
+
+    private void btn_Right_Click(object sender, EventArgs e) {
+    }
+
+    private void btn_Right1_2_Click(object sender, EventArgs e) {
+    }
+
+    private void Option_TextChanged(object sender, EventArgs e) {
+    }
+
+    private void lbl_Left1_2_Click(object sender, EventArgs e) {
+    }
+
+    private void cbo_ToolLB_Click(object sender, EventArgs e) {
+    }
+
+    private void cbo_ToolLB_2_Click(object sender, EventArgs e) {
+    }
+
+    private void cbo_Style2_TextChanged(object sender, EventArgs e) {
+    }
+
+    private void cbo_Style2_MouseDown(object sender, MouseEventArgs e) {
+    }
+
+    private void dskLabel1_Click(object sender, EventArgs e) {
+    }
+
+    private void timer1_Tick(object sender, EventArgs e) {
+    }
+}
