@@ -15,6 +15,7 @@ public sealed partial class MainForm {
     private void MainForm_Load(object sender, EventArgs e) {
         settings = VelnoVel.SaveDataInit.JsonRoot();
         runCatch = new CatchTools.RunCatch(CatchTools.StaticValue.ThemeColor, Handle, Handle);
+        RestoreChoices();
     }
 
     /// <summary>Shows the window again from the tray and brings it to the front.</summary>
@@ -26,65 +27,89 @@ public sealed partial class MainForm {
         Activate();
     }
 
-    // The handlers below are the main window jobs (issue 10); for now they do nothing.
     private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
+        CloseOrHide(e);
     }
 
     private void pnlTitle_Paint(object sender, PaintEventArgs e) {
+        PaintTitle(e.Graphics);
     }
 
     private void multiplayer_CellPaint(object sender, TableLayoutCellPaintEventArgs e) {
+        PaintCell(e);
     }
 
     private void txt_State_MouseDown(object sender, MouseEventArgs e) {
+        // "请先登录": a click on it opens the login.
+        if (sender == txt_State2 && token == null) {
+            ShowAccountDialog(false);
+        }
     }
 
     private void btn_Default_MouseDown(object sender, MouseEventArgs e) {
+        DefaultChoices();
     }
 
     private void btn_ChangeKeys_MouseDown(object sender, MouseEventArgs e) {
+        new ApiKeyPanel().Show(this);
     }
 
     private void btn_Feedback_MouseDown(object sender, MouseEventArgs e) {
+        SaveFeedback();
     }
 
     private void btn_History_MouseDown(object sender, MouseEventArgs e) {
+        ShowHistory();
     }
 
     private void btn_File_Click(object sender, EventArgs e) {
+        ChooseFile(false);
     }
 
     private void btn_File_MouseDown(object sender, MouseEventArgs e) {
+        // The file is taken on Click.
     }
 
     private void btn_Screenshot_MouseDown(object sender, MouseEventArgs e) {
+        // After the mouse is let go, so the overlay gets it.
+        bool translate = sender == btn_Screenshot2;
+        BeginInvoke((Action)(() => CaptureAndRecognise(translate)));
     }
 
     private void btn_File2_MouseDown(object sender, MouseEventArgs e) {
+        ChooseFile(true);
     }
 
     private void btn_Right1_Click(object sender, EventArgs e) {
+        DefaultChoices();
     }
 
     private void btn_Right_Click(object sender, EventArgs e) {
+        ShowAccountDialog(true);
     }
 
     private void btn_Right1_2_Click(object sender, EventArgs e) {
+        ShowAccountDialog(false);
     }
 
     private void Option_TextChanged(object sender, EventArgs e) {
+        ApplyOption((FlatButton)sender);
     }
 
     private void lbl_Left1_2_Click(object sender, EventArgs e) {
+        SwapLanguages();
     }
 
     private void cbo_ToolLB_Click(object sender, EventArgs e) {
+        TogglePane(0, cbo_ToolLB);
     }
 
     private void cbo_ToolLB_2_Click(object sender, EventArgs e) {
+        TogglePane(1, cbo_ToolLB_2);
     }
 
     private void cbo_Style2_TextChanged(object sender, EventArgs e) {
+        CustomEngineChosen();
     }
 
     private void cbo_Style2_MouseDown(object sender, MouseEventArgs e) {
@@ -94,5 +119,8 @@ public sealed partial class MainForm {
     }
 
     private void timer1_Tick(object sender, EventArgs e) {
+        if (token != null) {
+            QueryVip();
+        }
     }
 }

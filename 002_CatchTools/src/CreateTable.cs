@@ -46,22 +46,21 @@ namespace CatchTools
             using (Mat src = BitmapConverter.ToMat(bitmap))
             using (Mat binary = Binary(src))
             {
-                using (Mat lines = LineMask(binary))
+                using (Mat mask = LineMask(binary))
                 {
-                    binary.SetTo(Scalar.All(0), lines);
+                    binary.SetTo(Scalar.All(0), mask);
                 }
                 List<int[]> runs = Runs(Profile(binary, ReduceDimension.Row));
-                // A gap narrower than a third of the widest run lies inside a character
-                // (e.g. between the strokes of 川), not between two columns.
-                int widest = 0;
-                foreach (int[] run in runs)
-                {
-                    widest = Math.Max(widest, run[1] - run[0]);
-                }
+                // A gap narrower than half a character lies inside a character (between the
+                // strokes of 川), not between two columns. The character size is the median
+                // height of the rows of ink.
+                List<int[]> lines = Runs(Profile(binary, ReduceDimension.Column));
+                lines.Sort((a, b) => (a[1] - a[0]).CompareTo(b[1] - b[0]));
+                int minGap = lines.Count == 0 ? 2 : Math.Max(2, (lines[lines.Count / 2][1] - lines[lines.Count / 2][0]) / 2);
                 List<int[]> columns = new List<int[]>();
                 foreach (int[] run in runs)
                 {
-                    if (columns.Count > 0 && run[0] - columns[columns.Count - 1][1] < Math.Max(2, widest / 3))
+                    if (columns.Count > 0 && run[0] - columns[columns.Count - 1][1] < minGap)
                     {
                         columns[columns.Count - 1][1] = run[1];
                     }
@@ -177,11 +176,11 @@ namespace CatchTools
 
         /// <summary>
         /// The straight runs of ink of one direction that are longer than any character stroke:
-        /// at least 1/15 of the image and 20 pixels.
+        /// at least 1/15 of the image and 30 pixels.
         /// </summary>
         private static Mat Lines(Mat binary, bool horizontal)
         {
-            int length = Math.Max(20, (horizontal ? binary.Cols : binary.Rows) / 15);
+            int length = Math.Max(30, (horizontal ? binary.Cols : binary.Rows) / 15);
             Mat lines = new Mat();
             using (Mat kernel = Cv2.GetStructuringElement(MorphShapes.Rect, horizontal ? new Size(length, 1) : new Size(1, length)))
             {

@@ -31,6 +31,7 @@ namespace CatchTools
             DrawMosaic obj = new DrawMosaic();
             obj.Rectangle = Rectangle;
             obj.BackgroundImageEx = BackgroundImageEx;
+            obj.IsCache = IsCache;
 
             FillDrawObjectFields(obj);
 

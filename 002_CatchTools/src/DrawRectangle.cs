@@ -9,7 +9,7 @@ namespace CatchTools
     /// dragged past the opposite edge. Drawing, hit testing and Normalize work on a normalized
     /// copy.
     /// </summary>
-    internal class DrawRectangle : DrawObject
+    public class DrawRectangle : DrawObject
     {
         public Rectangle rectangle;
         #region Serialization Constants

@@ -10,7 +10,7 @@ namespace CatchTools
     {
         private static float dpi;
 
-        public static float Dpi
+        private static float Dpi
         {
             get
             {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.InteropServices;
@@ -37,13 +38,38 @@ namespace CatchTools
             Application.SetCompatibleTextRenderingDefault(false);           
             // A zero timeout returns at once, and false means another process owns the mutex. The
             // owning thread's wait succeeds again because mutexes are reentrant.
-            if (Mutex.WaitOne(TimeSpan.Zero, true))
+            if (Mutex.WaitOne(TimeSpan.Zero, true) && LockInstance())
             {
+                Application.Run(new MainForm());
                 Mutex.ReleaseMutex();
             }
             else
             {
                 MessageBox.Show("软件已经在运行中！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private static FileStream instanceLock;
+
+        /// <summary>
+        /// Mono shares no named mutex between processes; there a lock on a file in the temp folder
+        /// tells the second process that the first one runs.
+        /// </summary>
+        private static bool LockInstance()
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                return true;
+            }
+            try
+            {
+                instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), "CatchTools.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                instanceLock.Lock(0, 1);
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
             }
         }
 

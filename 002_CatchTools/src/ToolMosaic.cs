@@ -45,25 +45,6 @@ namespace CatchTools
         }
 
         /// <summary>
-        /// 添加当前的矩形到画图区中。
-        /// </summary>
-        /// <param name="drawArea">当前画图区。</param>
-        /// <param name="o">当前的矩形。</param>
-        protected void AddNewObject(DrawArea drawArea, DrawObject o)
-        {
-            // 把所有矩形都设置为非选中，采用新的矩形添加到画图区。
-            drawArea.GraphicsList.UnselectAll();
-            // Setting Capture keeps mouse events coming to drawArea while the drag goes past its
-            // edge.
-            drawArea.GraphicsList.Add(o);
-
-            // 绘画这个矩形。
-            drawArea.Capture = true;
-            o.Selected = true;
-            drawArea.Refresh();
-        }
-
-        /// <summary>
         /// 响应鼠标移动事件。
         /// </summary>
         /// <param name="drawArea">当前画图区。</param>

@@ -36,25 +36,23 @@ namespace CatchTools
         private readonly Bitmap bitmap;
         private BitmapData bitmapData;
         private ColorBgra* pointer;
-        private ImageLockMode lockMode;
 
         public int Width { get; private set; }
         public int Height { get; private set; }
-        public bool IsLocked { get; private set; }
+        private bool IsLocked;
 
         public UnsafeBitmap(Bitmap bitmap, bool lockBitmap = false, ImageLockMode imageLockMode = ImageLockMode.ReadWrite)
         {
             this.bitmap = bitmap;
             Width = bitmap.Width;
             Height = bitmap.Height;
-            lockMode = imageLockMode;
             if (lockBitmap)
             {
                 Lock(imageLockMode);
             }
         }
 
-        public void Lock(ImageLockMode imageLockMode = ImageLockMode.ReadWrite)
+        private void Lock(ImageLockMode imageLockMode)
         {
             if (!IsLocked)
             {
@@ -64,7 +62,7 @@ namespace CatchTools
             }
         }
 
-        public void Unlock()
+        private void Unlock()
         {
             if (IsLocked)
             {

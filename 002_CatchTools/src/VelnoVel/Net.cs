@@ -141,6 +141,11 @@ namespace VelnoVel
             rt.CustOCRTxt = rt.CustOCRTxt ?? new SaveStatus.CustOCR();
             rt.CustOCRTable = rt.CustOCRTable ?? new SaveStatus.CustOCR();
             rt.CustOCRMath = rt.CustOCRMath ?? new SaveStatus.CustOCR();
+            // The main window keeps its choices in Form and the account name in Information.
+            rt.Form = rt.Form ?? new SaveStatus.Form();
+            rt.Form.OCR = rt.Form.OCR ?? new SaveStatus.OCR();
+            rt.Form.Trans = rt.Form.Trans ?? new SaveStatus.Trans();
+            rt.Information = rt.Information ?? new SaveStatus.Information();
             return rt;
         }
     }
@@ -260,6 +265,10 @@ namespace VelnoVel
             public string IsGifCopy { get; set; } = "保存图片";
             public bool CopyWithFile { get; set; } = true;
             public bool Updateini { get; set; } = false;
+            /// <summary>Address of the OCR web API the main window posts images to.</summary>
+            public string OcrApiUrl { get; set; } = null;
+            /// <summary>Address of the sign-in service (login, register, logout, VIP query).</summary>
+            public string AccountApiUrl { get; set; } = null;
         }
         public class HotkeyData
         {

@@ -370,6 +370,9 @@ namespace quaberia.implspec
                     break;
                 }
             }
+            // Under Mono, libgdiplus draws a family from the private collection as boxes with wrong
+            // measurements; the installed family of the same name draws right.
+            if (font != null && Type.GetType("Mono.Runtime") != null) font = new FontFamily(fontName);
             // The cast truncates. For example, size 22 becomes 15 (from 15.994).
             fontSize = (int)(fontSize * 0.727); // .727 => 1/1.375
             return new Font(font, fontSize, fontStyle);

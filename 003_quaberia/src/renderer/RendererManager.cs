@@ -121,7 +121,7 @@ namespace quaberia.renderer
 				TableBean table = (TableBean)bean;
 				if (table.getHasLabel() == false)
 				{
-					panelChild = new TablePanel(bean, panelChild);
+					panelChild = new TablePanel(bean, parent);
 				}
 				else
 				{

@@ -42,7 +42,9 @@ namespace quaberia.common.util
             {
                 int pos = omml.IndexOf(" xmlns:");
                 int httpPos = omml.IndexOf("http", pos);
-                int endPos = pos;
+                // The declaration ends at the first space or '>' after its URI, whichever comes
+                // first, or at the end of the text.
+                int endPos = omml.Length;
 
 
                 int lookpos = omml.IndexOf(" ", httpPos);

@@ -18,6 +18,7 @@ namespace quaberia.conversion.managers
   {
     public static string processToLatex(FencedBean bean, LatexDefaultStyle lStyle)
     {
+      removeFences(bean);
       // The fences must be turned into entity form before any comparison below. Otherwise a
       // non-ASCII fence never matches "&Verbar;".
       bean.setOpen(changeCharToLatexCode(bean.getOpen()));
@@ -96,6 +97,31 @@ namespace quaberia.conversion.managers
         }
       }
       return "\\left" + getFence(bean.getOpen()) + processChildren(bean, lStyle) + "\\right" + getFence(bean.getClose());
+    }
+
+    /// <summary>
+    /// FencedBean.copyParentStyle adds the fences, for the renderer, as operators without an id at
+    /// the start of the first row and the end of the last one (or as the only children). The
+    /// conversions write them from open and close, so they are taken out here, once.
+    /// </summary>
+    private static void removeFences(FencedBean bean)
+    {
+      java.util.List children = bean.getChildren();
+      if (!(children.get(0) is RowLineBean))
+      {
+        removeFence(children, children.size() - 1);
+        removeFence(children, 0);
+        return;
+      }
+      java.util.List last = ((MathMLBean) children.get(children.size() - 1)).getChildren();
+      removeFence(last, last.size() - 1);
+      removeFence(((MathMLBean) children.get(0)).getChildren(), 0);
+    }
+
+    private static void removeFence(java.util.List row, int index)
+    {
+      if (index >= 0 && row.get(index) is OBean && ((OBean) row.get(index)).getId() == null)
+        row.remove(index);
     }
 
     /// <summary>
@@ -313,6 +339,7 @@ namespace quaberia.conversion.managers
     /// </summary>
     public static string processToOmml(FencedBean bean, int level, ParentToChildrenInfo info)
     {
+      removeFences(bean);
       java.util.StringBuffer stringBuffer = new java.util.StringBuffer("");
       stringBuffer.append(BaseManager.addTabs(level) + "<" + info.getNamespace() + "d>\n");
       stringBuffer.append(BaseManager.addTabs(level + 1) + "<" + info.getNamespace() + "dPr>\n");

@@ -51,7 +51,7 @@ namespace quaberia.conversion.managers
         /// Otherwise they get one "e" wrapper, with the flag set so nested rows do not add another.
         /// An empty row gives "".
         /// </summary>
-        public static String processToOmml(RowBean bean, int level, ParentToChildrenInfo info)
+        public static String processToOmml(RowLineBean bean, int level, ParentToChildrenInfo info)
         {
             changeNaryBeans(bean);
             StringBuilder sb = new StringBuilder("");
@@ -95,7 +95,7 @@ namespace quaberia.conversion.managers
         /// because the list has changed. A NaryBean is not one of the checked types, so the
         /// recursion ends.
         /// </summary>
-        public static void changeNaryBeans(RowBean bean)
+        public static void changeNaryBeans(RowLineBean bean)
         {
             List<MathMLBean> childs = bean.getChildren();
 

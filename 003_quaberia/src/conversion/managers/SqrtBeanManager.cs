@@ -55,11 +55,11 @@ namespace quaberia.conversion.managers
         }
 
         /// <summary>
-        /// Only "sqrt" nodes are touched. Always returns false.
+        /// Only "msqrt" nodes are touched. Always returns false.
         /// </summary>
         public static bool processToMathML(XML node)
         {
-            if (("sqrt".Equals(node.name())))
+            if (("msqrt".Equals(node.name())))
             {
                 transformTextInMText(node);
             }

@@ -60,11 +60,11 @@ namespace quaberia.conversion.managers
 
         /// <summary>
         /// Wraps each base element that is directly followed by sub, but not then by sup, into a
-        /// new msub. Only msub and msubsup nodes are scanned. Always returns false.
+        /// new msub. Nodes that already are msub or msubsup are not scanned. Always returns false.
         /// </summary>
         public static bool processToMathML(XML node)
         {
-            if (!"msub".Equals(node.name()) && !"msubsup".Equals(node.name())) return false;
+            if ("msub".Equals(node.name()) || "msubsup".Equals(node.name())) return false;
             XML[] children = node.children();
             for (int i = 0; i < children.Length; i++)
             {

@@ -76,7 +76,7 @@ public static String processToOmml(SubSupBean bean, int level,
         // Always returns false. Rewrites the node in place: each "base" child followed by "sub"
         // and "sup" in either order is grouped into a new msubsup with its children in the order
         // base, sub, sup.
-        if (!"msubsup".Equals(node.name())) return false;
+        if ("msubsup".Equals(node.name())) return false;
 
         XML[] children = node.children();
         for (int i = 0; i < children.Length; i++)

@@ -62,7 +62,7 @@ namespace quaberia.conversion.managers
         /// </summary>
         public static bool processToMathML(XML node)
         {
-            if (!"msup".Equals(node.name()) && !"msubsup".Equals(node.name()))
+            if ("msup".Equals(node.name()) || "msubsup".Equals(node.name()))
             {
                 return false;
             }

@@ -264,8 +264,9 @@ namespace quaberia.conversion.managers
 					throw new Exception("textcolor has 2 params"); 
 				}
 
-				// The colour is the text of the first argument's first child.
-				string color = (childrens[0]).children()[0].text();
+				// The colour is the first argument's text, or the text of its first child when the
+				// argument was cut from mixed content.
+				string color = childrens[0].text() ?? (childrens[0]).children()[0].text();
 				XML newNode = childrens[1];
 				// Inserting the content after the \textcolor node and then deleting that node
 				// leaves the content in its place.

@@ -45,9 +45,11 @@ public class TableBeanManager:BaseManager {
 			return StringUtil.trim(table.toString());
 		} else {
 			StringBuffer sb = new StringBuffer("");	
-			// displayAlignTag returns an empty string when every column is centred, so the array
-			// then has no column spec.
-			sb.append("\\begin{array}"+displayAlignTag(bean));
+			// displayAlignTag returns an empty string when every column is centred; the array
+			// still needs its spec, one 'c' per cell of the first row.
+			String align = displayAlignTag(bean);
+			if (align.Length == 0) align = "{" + new String('c', ((MathMLBean) bean.getChildren().get(0)).getChildren().size()) + "}";
+			sb.append("\\begin{array}"+align);
 			sb.append(buildTable(bean, lStyle));
 			sb.append("\\end{array}");
 			return StringUtil.trim(sb.toString());
@@ -68,7 +70,7 @@ public class TableBeanManager:BaseManager {
 			matrix.append(value);
 			// The separator goes only between rows, so none follows the last row.
 			if (i < bean.getChildren().size() - 1)
-				matrix.append("\\ ");
+				matrix.append("\\\\ ");
 		} 
 		return matrix.toString();
 	}
@@ -83,7 +85,7 @@ public class TableBeanManager:BaseManager {
 			TrBean child = (TrBean) bean.getChildren().get(i);
 			for (int j = 0; j < child.getChildren().size(); j++) {
 				TdBean td = (TdBean) child.getChildren().get(j);
-		     	if(td.getColumnalign().Length > 0){
+		     	if(td.getColumnalign() != null && td.getColumnalign().Length > 0){
 		     		char align = td.getColumnalign()[0];
 					op = op + align;
 					if(!('c'.Equals(align))){

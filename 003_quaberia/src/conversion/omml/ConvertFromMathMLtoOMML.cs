@@ -84,6 +84,8 @@ namespace quaberia.conversion.omml
 				return FencedBeanManager.processToOmml((FencedBean)bean, level, info);
 			}else if(bean is SqrtBean){
 				return SqrtBeanManager.processToOmml((SqrtBean)bean, level, info);
+			}else if(bean is RowLineBean){
+				return RowLineBeanManager.processToOmml((RowLineBean)bean, level, info);
 			}else if(bean is RowBean){
 				return RowBeanManager.processToOmml((RowBean)bean, level, info);
 			}else if(bean is TBean){

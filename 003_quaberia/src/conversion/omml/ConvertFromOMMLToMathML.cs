@@ -97,7 +97,7 @@ namespace quaberia.conversion.omml
 						{
 							// replace the character with the entity
 							text = text.JavaSubstring(0, i) +
-								"&amp;" + retval + ";" + text.JavaSubstring(i + 1, text.Length);
+								"&" + retval + ";" + text.JavaSubstring(i + 1, text.Length);
 
 						}
 					}

@@ -250,7 +250,7 @@ public class LatexDispatch {
 					result += stringValue1;
 				} else {
 					String stringValue2 = DictionaryMathML.getFirstCodeForNumber(intValue);
-					if (stringValue2 != null) {
+					if (stringValue2.Length > 0) {
 						result = result	+ "\\" + stringValue2;
 					
 					} else {

@@ -51,6 +51,7 @@ namespace quaberia.renderer.panels
                 }
             }
 
+            postionPanels(_base, sup, superscriptshift, superscriptPostion);
 
         }
 

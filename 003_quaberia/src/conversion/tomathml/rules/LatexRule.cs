@@ -157,10 +157,10 @@ namespace quaberia.conversion.tomathml.rules
                     {
                         TextSelection item = (TextSelection)list.get(i_0);
                         if (!item.isParam()) continue;
-                        // Only the parameter count is checked here. With more than one, each
-                        // parameter becomes its own param child. Otherwise its text replaces the
-                        // element's text.
-                        if (getNbParams() > 1)
+                        // As in the branch below, options count as parameters: with more than
+                        // one in total, each becomes its own param child. Otherwise its text
+                        // replaces the element's text.
+                        if (getNbParams() + getNbOptins() > 1)
                         {
                             XML param = new XML();
                             param.setName("param");

@@ -1,0 +1,216 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using quaberia.common;
+using quaberia.common.mathml.beans;
+using quaberia.components;
+using quaberia.conversion;
+using quaberia.conversion.omml;
+using quaberia.renderer;
+using WinMathML;
+using Xunit;
+
+// 003_quaberia: the five jobs through their entry points, then the faults mended on the way.
+public class QuaberiaTests
+{
+    const string Fraction = "<math><mfrac><mi>a</mi><mi>b</mi></mfrac></math>";
+    const string Sum = "<math><munderover><mo>&sum;</mo><mrow><mi>i</mi><mo>=</mo><mn>1</mn></mrow><mi>n</mi></munderover><mi>i</mi></math>";
+    const string OmmlNs = "xmlns:m=\"http://schemas.openxmlformats.org/officeDocument/2006/math\"";
+    const string OmmlFraction = "<m:oMath " + OmmlNs + "><m:f><m:num><m:r><m:t>a</m:t></m:r></m:num><m:den><m:r><m:t>b</m:t></m:r></m:den></m:f></m:oMath>";
+
+    // The fonts configuration (003_quaberia/fonts) is copied next to the build output.
+    static QuaberiaTests()
+    {
+        MathMLView.setFolderUrlForFonts(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fonts"));
+    }
+
+    static int Ink(Bitmap bmp, int y0, int y1)
+    {
+        int n = 0;
+        for (int y = y0; y < y1; y++)
+            for (int x = 0; x < bmp.Width; x++)
+                if (bmp.GetPixel(x, y).A > 128) n++;
+        return n;
+    }
+
+    // Also: SqrtBeanManager looked for "sqrt" nodes and left the text of msqrt bare.
+    [Fact]
+    public void LatexToMathML_FractionOfRoot()
+    {
+        string mathml = ConvertFromLatexToMathML.convertToMathML(@"$\frac{a+b}{\sqrt{x}}$");
+        Assert.Matches(@"<mfrac>\s*<mrow>\s*<mtext>a</mtext>\s*<mo>\+</mo>\s*<mtext>b</mtext>\s*</mrow>\s*<msqrt>\s*<mtext>x</mtext>\s*</msqrt>\s*</mfrac>", mathml);
+    }
+
+    [Fact]
+    public void MathMLToLatex_Fraction()
+    {
+        Assert.Contains(@"\frac{a}{b}", ConvertFromMathMLToLatex.convertToLatex(Fraction));
+    }
+
+    // Also needs the RowLineBean branch (else an empty <m:oMath>) and java.util.List views that
+    // are live (a copy overflows the stack in changeNaryBeans).
+    [Fact]
+    public void MathMLToOmml_SumWithLimits()
+    {
+        string omml = ConvertFromMathMLtoOMML.convertToOMML(Sum);
+        Assert.Matches(@"<m:nary>\s*<m:naryPr>\s*<m:chr m:val=""∑""/>\s*<m:limLoc m:val=""undOvr""/>", omml);
+        Assert.Matches(@"<m:sup>\s*<m:r>\s*<w:rPr>.*</w:rPr>\s*<m:t>n</m:t>", omml);
+        Assert.Matches(@"<m:e>\s*<m:r>\s*<w:rPr>.*</w:rPr>\s*<m:t>i</m:t>\s*</m:r>\s*</m:e>\s*</m:nary>", omml);
+    }
+
+    [Fact]
+    public void OmmlToMathML_FractionAndList()
+    {
+        Assert.Matches(@"<mfrac>\s*<mi>a</mi>\s*<mi>b</mi>\s*</mfrac>", ConvertFromOMMLToMathML.createMathMLFromOmml(OmmlFraction));
+        java.util.List list = new java.util.ArrayList();
+        list.add(OmmlFraction);
+        list.add(OmmlFraction);
+        string both = ConvertFromOMMLToMathML.createMathMLFromOmmlList(list);
+        Assert.Matches(@"^<math>\s*<mrow>\s*<mfrac>(.|\n)*</mrow>\s*<mspace linebreak='newline'/>\s*<mrow>\s*<mfrac>", both);
+    }
+
+    [Fact]
+    public void Bitmap_FractionHasNumeratorBarAndDenominator()
+    {
+        Bitmap bmp = MathMLView.generateBitmap(Fraction);
+        Assert.InRange(bmp.Width, 8, 60);
+        Assert.InRange(bmp.Height, 20, 90);
+        int third = bmp.Height / 3;
+        Assert.True(Ink(bmp, 0, third) > 10, "numerator");
+        Assert.True(Ink(bmp, third, 2 * third) > bmp.Width / 2, "bar");
+        Assert.True(Ink(bmp, 2 * third, bmp.Height) > 10, "denominator");
+    }
+
+    [Theory]
+    [InlineData("latex")]
+    [InlineData("word")]
+    [InlineData("adobe")]
+    [InlineData("openoffice")]
+    [InlineData("mathml")]
+    public void Bitmap_EachStylePreset(string preset)
+    {
+        MathMLFormula formula = new MathMLFormula();
+        if (preset == "latex") formula.setLatexSettings();
+        else if (preset == "word") formula.setWordSettings();
+        else if (preset == "adobe") formula.setAdobeSettings();
+        else if (preset == "openoffice") formula.setOpenOfficeSettings();
+        else formula.setMathMLSettings();
+        Bitmap bmp = formula.drawFormula(Fraction).drawImage();
+        Assert.InRange(bmp.Height, 20, 120);
+        Assert.True(Ink(bmp, 0, bmp.Height) > 30);
+    }
+
+    [Fact]
+    public void View_ShowsContentsAtBitmapSize()
+    {
+        Bitmap expected = MathMLView.generateBitmap(Fraction);
+        using (Form form = new Form())
+        {
+            MathMLView view = new MathMLView();
+            form.Controls.Add(view);
+            form.Show();
+            view.Contents = Fraction;
+            view.Refresh();
+            Application.DoEvents();
+            Assert.Equal(expected.Size, view.Size);
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void Bitmap_RootIndexAndChosenAction()
+    {
+        int sqrt = MathMLView.generateBitmap("<math><msqrt><mi>x</mi></msqrt></math>").Width;
+        Assert.True(MathMLView.generateBitmap("<math><mroot><mi>x</mi><mn>3</mn></mroot></math>").Width > sqrt);
+        int wide = MathMLView.generateBitmap("<math><mi>wwwww</mi></math>").Width;
+        Assert.Equal(wide, MathMLView.generateBitmap("<math><maction selection='2'><mi>a</mi><mi>wwwww</mi></maction></math>").Width);
+    }
+
+    // SupPanel placed the exponent on the baseline: it must be raised above the base.
+    [Fact]
+    public void Bitmap_SuperscriptIsRaised()
+    {
+        Assert.True(MathMLView.generateBitmap("<math><msup><mi>x</mi><mn>2</mn></msup></math>").Height
+            > MathMLView.generateBitmap("<math><mi>x</mi><mn>2</mn></math>").Height);
+    }
+
+    // The guards in Sup/Sub/SubSupBeanManager only scanned nodes that already were scripts.
+    [Theory]
+    [InlineData(@"$x^{2}$", @"<msup>\s*<mtext>x</mtext>\s*<mn>2</mn>\s*</msup>")]
+    [InlineData(@"$x_{i}$", @"<msub>\s*<mtext>x</mtext>\s*<mtext>i</mtext>\s*</msub>")]
+    [InlineData(@"$x_{i}^{2}$", @"<msubsup>\s*<mtext>x</mtext>\s*<mtext>i</mtext>\s*<mn>2</mn>\s*</msubsup>")]
+    public void LatexToMathML_Scripts(string latex, string pattern)
+    {
+        Assert.Matches(pattern, ConvertFromLatexToMathML.convertToMathML(latex));
+    }
+
+    // The option of \sqrt[n] was overwritten by the radicand; \textcolor read its colour from a child.
+    [Theory]
+    [InlineData(@"$\sqrt[3]{x}$", @"<mroot>\s*<mtext>x</mtext>\s*<mn>3</mn>\s*</mroot>")]
+    [InlineData(@"$\textcolor{red}{x}$", @"<mtext mathcolor='red'>x</mtext>")]
+    public void LatexToMathML_CommandArguments(string latex, string pattern)
+    {
+        Assert.Matches(pattern, ConvertFromLatexToMathML.convertToMathML(latex));
+    }
+
+    // No columnalign threw; rows were split by "\ " and an all-centred array had no spec.
+    [Fact]
+    public void MathMLToLatex_TableWithoutColumnalign()
+    {
+        string latex = ConvertFromMathMLToLatex.convertToLatex("<math><mtable><mtr><mtd><mi>a</mi></mtd><mtd><mi>b</mi></mtd></mtr><mtr><mtd><mi>c</mi></mtd><mtd><mi>d</mi></mtd></mtr></mtable></math>");
+        Assert.Contains(@"\begin{array}{cc}a & b\\ c & d\end{array}", latex);
+    }
+
+    // The fences were written twice, and a copied child list lost a separator.
+    [Theory]
+    [InlineData("<mfenced><mi>x</mi><mi>y</mi><mi>z</mi><mi>w</mi></mfenced>", @"\left(x , y , z , w\right)")]
+    [InlineData("<mfenced open='&lang;' close='&rang;'><mi>x</mi></mfenced>", @"\left\langle x\right\rangle")]
+    public void MathMLToLatex_FencesOnce(string mfenced, string expected)
+    {
+        Assert.Contains(expected, ConvertFromMathMLToLatex.convertToLatex("<math>" + mfenced + "</math>"));
+    }
+
+    [Fact]
+    public void MathMLToOmml_FencesOnce()
+    {
+        string omml = ConvertFromMathMLtoOMML.convertToOMML("<math><mfenced><mi>x</mi><mi>y</mi></mfenced></math>");
+        Assert.Contains("<m:d>", omml);
+        Assert.DoesNotContain("<m:t>(</m:t>", omml);
+    }
+
+    // A character without LaTeX code or entity name became a lone backslash.
+    [Fact]
+    public void MathMLToLatex_UnnamedCharacterKept()
+    {
+        Assert.Contains("中x", ConvertFromMathMLToLatex.convertToLatex("<math><mtext>中</mtext><mi>x</mi></math>"));
+    }
+
+    // removeNamespace looped for ever when no space followed the last xmlns declaration.
+    [Fact]
+    public async Task OmmlToMathML_NoSpaceAfterNamespace()
+    {
+        Task<string> run = Task.Run(() => ConvertFromOMMLToMathML.createMathMLFromOmml(OmmlFraction));
+        Assert.Same(run, await Task.WhenAny(run, Task.Delay(20000)));
+        Assert.Contains("<mfrac>", await run);
+    }
+
+    [Fact]
+    public void OmmlToMathML_EntityNotEscapedTwice()
+    {
+        string mathml = ConvertFromOMMLToMathML.createMathMLFromOmml("<m:oMath " + OmmlNs + "><m:nary><m:naryPr><m:chr m:val=\"∑\"/></m:naryPr><m:sub><m:r><m:t>i</m:t></m:r></m:sub><m:sup><m:r><m:t>n</m:t></m:r></m:sup><m:e><m:r><m:t>i</m:t></m:r></m:e></m:nary></m:oMath>");
+        Assert.Contains("<mo>&sum;</mo>", mathml);
+    }
+
+    // RendererManager handed a null parent to the unlabelled TablePanel.
+    [Fact]
+    public void Renderer_TablePanelKeepsItsParent()
+    {
+        MathMLBean root = (MathMLBean)CreateBeansFromMathML.createBeanStructure("<math><mtable><mtr><mtd><mi>a</mi></mtd></mtr></mtable></math>", new MathMLSettings());
+        MathMLBean row = (MathMLBean)root.getChildren().get(0);
+        MathMLBean table = (MathMLBean)row.getChildren().get(0);
+        quaberia.renderer.panels.Panel parent = new quaberia.renderer.panels.Panel(row, null);
+        Assert.Same(parent, RendererManager.generatePanelStructure(table, parent).getParent());
+    }
+}
