@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -126,27 +127,45 @@ public class CaptureHelpersTests
     }
 
     [Fact]
-    public void SendMessage_ReachesTheMainWindow_FromItsThreadAndFromAnother()
+    public void Overlay_ReportsShownAndClosingToTheMainWindow_AndSendMessageWorksFromAnotherThread()
     {
-        using (HostWindow main = new HostWindow())
+        string dir = Path.Combine(Path.GetTempPath(), "ocr-msg-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        VelnoVel.SaveDataInit.GifTextDataPath = dir + "/";
+        VelnoVel.SaveDataInit.DataPath = dir + "/Data";
+        VelnoVel.SaveDataInit.Datatemp = dir + "/Datatemp";
+        try
         {
-            main.Show();
-            Application.DoEvents();
-            IntPtr handle = main.Handle;
-
-            NativeMethod.SendMessage(handle, 0x0312, 701);
-            Assert.Equal(new[] { 701 }, main.Received);
-
-            Thread other = new Thread(() => NativeMethod.SendMessage(handle, 0x0312, 10086));
-            other.Start();
-            Assert.True(other.Join(5000));
-            for (int i = 0; i < 100 && main.Received.Count < 2; i++)
+            using (HostWindow main = new HostWindow())
             {
-                Application.DoEvents();
-                Thread.Sleep(20);
+                main.Show();
+                new RunCatch(Color.DodgerBlue, main.Handle, main.Handle);
+                using (DrawArea overlay = new DrawArea())
+                {
+                    overlay.Prepare();
+                    overlay.Show();
+                    Application.DoEvents();
+                    overlay.Close();
+                }
+                Assert.Equal(new[] { 701, 702 }, main.Received);
+
+                IntPtr handle = main.Handle;
+                Thread other = new Thread(() => NativeMethod.SendMessage(handle, 0x0312, 10086));
+                other.Start();
+                Assert.True(other.Join(5000));
+                for (int i = 0; i < 100 && main.Received.Count < 3; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.Equal(new[] { 701, 702, 10086 }, main.Received);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, main.ReceivedOnThread);
             }
-            Assert.Equal(new[] { 701, 10086 }, main.Received);
-            Assert.Equal(Thread.CurrentThread.ManagedThreadId, main.ReceivedOnThread);
+        }
+        finally
+        {
+            StaticValue.isCatchScreen = false;
+            Directory.Delete(dir, true);
         }
     }
 }

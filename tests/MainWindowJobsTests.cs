@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using VelnoVel;
 using Xunit;
 
@@ -93,7 +94,7 @@ public class MainWindowJobsTests : IDisposable
         bool? seenMulti = null;
         using (Timer closer = CloseOverlay(area => seenMulti = area.IsMulti))
         {
-            Control("cbo_Toolslx").Text = int.TryParse(item, out int id) ? StringResources.Get(id) : item;
+            Choose("cbo_Toolslx", int.TryParse(item, out int id) ? StringResources.Get(id) : item);
             Pump(() => seenMulti != null);
         }
         Assert.Equal(multi, seenMulti);
@@ -152,12 +153,10 @@ public class MainWindowJobsTests : IDisposable
             Assert.True(Run<bool>("SignIn", false, "amy", "secret"));
             Assert.Equal("amy", SaveDataInit.JsonRoot().Information.Account);
 
-            Control("cbo_VipOrFunction").Text = "Vip查询";
-            Raise(Control("cbo_VipOrFunction"), "OnTextChanged", EventArgs.Empty);
+            Choose("cbo_VipOrFunction", "Vip查询");
             Pump(() => Text("txt_State2") == "未开通VIP");
 
-            Control("btn_Right_2").Text = "登出";
-            Raise(Control("btn_Right_2"), "OnTextChanged", EventArgs.Empty);
+            Choose("btn_Right_2", "登出");
             Pump(() => Text("txt_State2") == "请先登录");
             Assert.Null(SaveDataInit.JsonRoot().Information.Account);
         }
@@ -239,6 +238,15 @@ public class MainWindowJobsTests : IDisposable
     private string Text(string name)
     {
         return Control(name).Text;
+    }
+
+    /// <summary>Picks the item from the box's drop-down, as a click on it does.</summary>
+    private void Choose(string box, string item)
+    {
+        Raise(Control(box), "OnClick", EventArgs.Empty);
+        ContextMenuStrip menu = (ContextMenuStrip)typeof(CatchTools.ListButton).GetField("listMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Control(box));
+        menu.Items.Cast<ToolStripItem>().First(i => i.Text == item).PerformClick();
+        menu.Close();
     }
 
     private static void Raise(Control control, string method, EventArgs e)

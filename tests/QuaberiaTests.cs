@@ -26,16 +26,23 @@ public class QuaberiaTests
         MathMLView.setFolderUrlForFonts(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fonts"));
     }
 
-    static int Ink(Bitmap bmp, int y0, int y1)
+    // Pixels with ink in rows y0..y1, and the columns they take.
+    static int Ink(Bitmap bmp, int y0, int y1) { int columns; return Ink(bmp, y0, y1, out columns); }
+
+    static int Ink(Bitmap bmp, int y0, int y1, out int columns)
     {
         int n = 0;
-        for (int y = y0; y < y1; y++)
-            for (int x = 0; x < bmp.Width; x++)
+        columns = 0;
+        for (int x = 0; x < bmp.Width; x++)
+        {
+            int before = n;
+            for (int y = y0; y < y1; y++)
                 if (bmp.GetPixel(x, y).A > 128) n++;
+            if (n > before) columns++;
+        }
         return n;
     }
 
-    // Also: SqrtBeanManager looked for "sqrt" nodes and left the text of msqrt bare.
     [Fact]
     public void LatexToMathML_FractionOfRoot()
     {
@@ -74,13 +81,15 @@ public class QuaberiaTests
     [Fact]
     public void Bitmap_FractionHasNumeratorBarAndDenominator()
     {
-        Bitmap bmp = MathMLView.generateBitmap(Fraction);
+        Bitmap bmp = MathMLView.generateBitmap("<math><mfrac><mi>w</mi><mi>i</mi></mfrac></math>");
         Assert.InRange(bmp.Width, 8, 60);
         Assert.InRange(bmp.Height, 20, 90);
-        int third = bmp.Height / 3;
-        Assert.True(Ink(bmp, 0, third) > 10, "numerator");
+        int third = bmp.Height / 3, wide, narrow;
+        Assert.True(Ink(bmp, 0, third, out wide) > 10, "numerator");
         Assert.True(Ink(bmp, third, 2 * third) > bmp.Width / 2, "bar");
-        Assert.True(Ink(bmp, 2 * third, bmp.Height) > 10, "denominator");
+        Assert.True(Ink(bmp, 2 * third, bmp.Height, out narrow) > 5, "denominator");
+        // Real glyphs: w is wider than i; the boxes drawn for missing glyphs are not.
+        Assert.True(wide > 2 * narrow, wide + " " + narrow);
     }
 
     [Theory]

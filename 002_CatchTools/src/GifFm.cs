@@ -51,7 +51,7 @@ namespace CatchTools
             int border = PrimaryScreen.DPIValue(3);
             this.Padding = new Padding(border);
             this.Location = new Point(rectangle.X - border, rectangle.Y - border);
-            this.Size = new Size(rectangle.Width + border * 2, rectangle.Height + border * 2);
+            this.ClientSize = new Size(rectangle.Width + border * 2, rectangle.Height + border * 2);
             this.StatusColor = StatusColors.normal;
             StaticValue.gifFm = this;
         }

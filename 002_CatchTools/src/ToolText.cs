@@ -174,6 +174,8 @@ namespace CatchTools
             drawArea.ActiveControl = null;
             drawArea.Controls.Remove(input);
             input.Dispose();
+            // The overlay's keys (undo, copy, …) work again.
+            drawArea.Focus();
 
             GraphicsList list = drawArea.GraphicsList;
             if (string.IsNullOrWhiteSpace(text.Text))

@@ -5,7 +5,7 @@ namespace java.util
 	public class ArrayList: List{
 		
 		/// <summary>
-		/// The backing list is non-generic, so get returns object and callers must cast.
+		/// The backing list holds objects, so get returns object and callers must cast.
 		/// </summary>
 		private System.Collections.IList mylist;
 		
@@ -24,7 +24,8 @@ namespace java.util
 
 		/// <summary>
 		/// Moves the items into a List of T on the first request and keeps that list as the store,
-		/// so the typed list handed out stays shared with this one.
+		/// so the typed list handed out stays shared with this one. A later request for another
+		/// element type moves them again, and the list handed out before is no longer shared.
 		/// </summary>
 		internal List<T> asList<T>()
 		{
