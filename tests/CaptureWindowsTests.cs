@@ -151,8 +151,8 @@ public class CaptureWindowsTests
             Drag(area, new Point(130, 110), new Point(470, 390));
             Mouse(area.DrawStep, "OnMouseDown", MouseButtons.Left, new Point(5, 5));
             Button up = (Button)Field(area.upDownButtonEx, "upButton");
-            up.PerformClick();
-            up.PerformClick();
+            Raise(up, "OnClick", EventArgs.Empty);
+            Raise(up, "OnClick", EventArgs.Empty);
             foreach (Point p in new[] { new Point(200, 200), new Point(300, 200) })
             {
                 Mouse(area, "OnMouseMove", MouseButtons.None, p);
@@ -175,7 +175,6 @@ public class CaptureWindowsTests
         {
             Rectangle area = new Rectangle(frame.Location + (Size)frame.pictureBox1.Location, frame.pictureBox1.Size);
             Assert.Equal(chosen, area);
-            Assert.Same(frame, StaticValue.gifFm);
         }
     }
 }

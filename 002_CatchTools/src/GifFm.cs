@@ -53,7 +53,6 @@ namespace CatchTools
             this.Location = new Point(rectangle.X - border, rectangle.Y - border);
             this.ClientSize = new Size(rectangle.Width + border * 2, rectangle.Height + border * 2);
             this.StatusColor = StatusColors.normal;
-            StaticValue.gifFm = this;
         }
 
         private void GifFm_Shown(object sender, EventArgs e)

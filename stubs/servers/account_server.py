@@ -65,6 +65,9 @@ ROUTES = {"/register": register, "/login": login, "/logout": logout, "/vip": vip
 
 
 class Handler(BaseHTTPRequestHandler):
+    # HTTP/1.1: keeps connections open and answers "Expect: 100-continue", as .NET clients ask.
+    protocol_version = "HTTP/1.1"
+
     def do_POST(self):
         route = ROUTES.get(self.path.split("?")[0].rstrip("/"))
         try:

@@ -73,6 +73,9 @@ def match_model(lines):
 
 
 class Handler(BaseHTTPRequestHandler):
+    # HTTP/1.1: keeps connections open and answers "Expect: 100-continue", as .NET clients ask.
+    protocol_version = "HTTP/1.1"
+
     def do_POST(self):
         url = urlparse(self.path)
         lang = parse_qs(url.query).get("lang", [""])[0]

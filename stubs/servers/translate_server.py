@@ -41,6 +41,9 @@ def translate(text):
 
 
 class Handler(BaseHTTPRequestHandler):
+    # HTTP/1.1: keeps connections open and answers "Expect: 100-continue", as .NET clients ask.
+    protocol_version = "HTTP/1.1"
+
     def do_POST(self):
         raw = self.rfile.read(int(self.headers.get("Content-Length", 0)))
         try:
