@@ -199,6 +199,8 @@ namespace CatchTools
                     StaticValue.current_ToolType = DrawToolType.QuickCatch;//快截
 
                     target.Status = "OCR增强";
+                    // Closing the capture window clears R_Status, so it is read before.
+                    string status = R_Status;
                     Image result = null;
                     if (target.ShowDialog() == DialogResult.OK)
                     {
@@ -228,7 +230,7 @@ namespace CatchTools
                                     // In paste mode the same bitmap object is both returned and
                                     // handed to a floating paste window placed at the first
                                     // vertex.
-                                    if (R_Status == "粘贴图片")
+                                    if (status == "粘贴图片")
                                     {
                                         Point point = form.vertex[0];
                                         var fmScreenPaste = new FmScreenPaste(bitmap, point,false);
