@@ -67,7 +67,7 @@ namespace CatchTools
                 img_Format = System.Drawing.Imaging.ImageFormat.Png;
             }
             string time_str = Image_path + StaticValue.CatchName+"_"+ServicesName+"." + format;
-            image.Save(time_str, img_Format);
+            using (FileStream file = File.Create(time_str)) image.Save(file, img_Format);
             imageFiles[0] = time_str;
             IDataObject iData = new DataObject();
             iData.SetData(DataFormats.FileDrop, false, imageFiles);//文件

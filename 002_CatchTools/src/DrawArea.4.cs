@@ -329,7 +329,6 @@ namespace CatchTools
             this.DrawColumn.TabIndex = 24;
             this.DrawColumn.TabStop = false;
             this.DrawColumn.Tag = "竖排编辑";
-            this.DrawColumn.Visible = false;
             this.DrawColumn.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Draw_MouseDown);
             // 
             // DrawMagic
@@ -345,7 +344,6 @@ namespace CatchTools
             this.DrawMagic.TabIndex = 23;
             this.DrawMagic.TabStop = false;
             this.DrawMagic.Tag = "透视编辑";
-            this.DrawMagic.Visible = false;
             this.DrawMagic.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Draw_MouseDown);
             // 
             // DrawTable

@@ -547,6 +547,9 @@ namespace CatchTools
             {
                 ShowCross.Image = ImageHelp.EditCross(false);
                 TempshowZoom = false;
+                // 取色器: the picked colour becomes the custom swatch and is chosen.
+                CustomColor.Custom = CurrentColor;
+                Tools_MouseDown(RectangleCus, e);
                 Refresh();
                 return;
             }

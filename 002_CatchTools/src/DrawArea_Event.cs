@@ -735,6 +735,7 @@ namespace CatchTools
                 // Maximum, so stored brightness and contrast must stay in range.
                 trackBrightness.Value = oCRStatus.OCRPlus.Brightness;
                 trackContrast.Value = oCRStatus.OCRPlus.Contrast;
+                ColumnGuid.Text = oCRStatus.OCRPlus.LeftorRight;
             }
         }
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace CatchTools
@@ -41,19 +42,20 @@ namespace CatchTools
 
         /// <summary>
         /// Saves the image. When GDI+ refuses (the bitmap is still tied to the file or stream it
-        /// came from, e.g. saving over that file), it saves a copy instead.
+        /// came from, e.g. saving over that file), it saves a copy instead. The file is opened
+        /// through a stream, as libgdiplus does not map "\\" paths.
         /// </summary>
         public static void SafeSave(this Image image, string path, ImageFormat format)
         {
             try
             {
-                image.Save(path, format);
+                using (FileStream file = File.Create(path)) image.Save(file, format);
             }
             catch (ExternalException)
             {
                 using (Bitmap copy = new Bitmap(image))
                 {
-                    copy.Save(path, format);
+                    using (FileStream file = File.Create(path)) copy.Save(file, format);
                 }
             }
         }

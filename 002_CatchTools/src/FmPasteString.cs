@@ -72,7 +72,7 @@ namespace CatchTools
                 if (e.Control && e.KeyCode == Keys.V)
                 {
                     e.SuppressKeyPress = true;
-                    this.richTextBox1.Paste(DataFormats.GetFormat(DataFormats.Text));
+                    this.richTextBox1.Paste(DataFormats.GetFormat(DataFormats.UnicodeText));
                 }
                 else if (e.KeyCode == Keys.Escape)
                 {
@@ -153,7 +153,7 @@ namespace CatchTools
                     this.richTextBox1.Copy();//复制选择框中的文本
                     break;
                 case "粘贴文本ToolStripMenuItem":
-                    this.richTextBox1.Paste(DataFormats.GetFormat(DataFormats.Text));        //插入剪贴板的对象
+                    this.richTextBox1.Paste(DataFormats.GetFormat(DataFormats.UnicodeText));        //插入剪贴板的对象
                     break;
                 case "保存文本ToolStripMenuItem":
                     this.SaveFile(this.richTextBox1.Text);

@@ -626,16 +626,17 @@ namespace CatchTools
 
         #region 粘贴板部分
         /// <summary>
-        /// Image.FromFile keeps its file locked while the image lives. Loading a copy leaves the
-        /// user's file free. TempPath is joined directly, so it must end with a separator. The name
-        /// has one-second resolution, and a copy in the same second replaces the earlier one.
+        /// The loaded image keeps its file open while it lives (read through a stream, as libgdiplus
+        /// does not map "\\" paths). Loading a copy leaves the user's file free. TempPath is joined
+        /// directly, so it must end with a separator. The name has one-second resolution, and a copy
+        /// in the same second replaces the earlier one.
         /// </summary>
         public static Image ReadImageFile(String path)
         {
             string extension = System.IO.Path.GetExtension(path);
             string tempfile = StaticValue.TempPath+ System.DateTime.Now.ToString("yyyyMMddHHmmss")+ extension;
             File.Copy(path, tempfile, true);
-            Image sourceImage1 = System.Drawing.Image.FromFile(tempfile);
+            Image sourceImage1 = System.Drawing.Image.FromStream(File.OpenRead(tempfile));
 
             return sourceImage1;
 
@@ -691,7 +692,7 @@ namespace CatchTools
             }
             else if (iData.GetDataPresent(DataFormats.Text))
             {
-                Paste_Text = (string)iData.GetData(DataFormats.Text);//复制板text                                                                     
+                Paste_Text = (string)iData.GetData(DataFormats.UnicodeText);//复制板text                                                                     
                 if (RGB(Paste_Text, out Color color))
                 {
                     ColorValue.color = color;

@@ -258,7 +258,7 @@ namespace VelnoVel
             public bool DrawLine { get; set; } = true;
             public bool IsCover { get; set; } = false;
             public string PlusAuto { get; set; } = "手动操作";
-            public string Recodermode { get; set; } = null;
+            public string Recodermode { get; set; } = "自带";
             public string ThemeColor { get; set; } = null;
             public string AnimationPath { get; set; } = null;
             public int Animationfps { get; set; } = 0;
