@@ -459,10 +459,14 @@ namespace CatchTools.PasteFm
             g.DrawImage(img, new Rectangle(rect.X, rect.Bottom - sizenum, sizenum, sizenum), new Rectangle(0, img.Height - sizenum, sizenum, sizenum), GraphicsUnit.Pixel);
             g.DrawImage(img, new Rectangle(rect.Right - sizenum, rect.Bottom - sizenum, sizenum, sizenum), new Rectangle(img.Width - sizenum, img.Height - sizenum, sizenum, sizenum), GraphicsUnit.Pixel);
 
-            g.DrawImage(img, new Rectangle(rect.X, rect.Y + sizenum, sizenum, rect.Height - sizenum * 2), new Rectangle(0, sizenum, sizenum, img.Height - sizenum * 2), GraphicsUnit.Pixel);
-            g.DrawImage(img, new Rectangle(rect.X + sizenum, rect.Y, rect.Width - sizenum * 2, sizenum), new Rectangle(sizenum, 0, img.Width - sizenum * 2, sizenum), GraphicsUnit.Pixel);
-            g.DrawImage(img, new Rectangle(rect.Right - sizenum, rect.Y + sizenum, sizenum, rect.Height - sizenum * 2), new Rectangle(img.Width - sizenum, sizenum, sizenum, img.Height - sizenum * 2), GraphicsUnit.Pixel);
-            g.DrawImage(img, new Rectangle(rect.X + sizenum, rect.Bottom - sizenum, rect.Width - sizenum * 2, sizenum), new Rectangle(sizenum, img.Height - sizenum, img.Width - sizenum * 2, sizenum), GraphicsUnit.Pixel);
+            // The edges are drawn from cut pieces: libgdiplus draws a source rectangle stretched
+            // along one axis only at its own size. Nearest pixels keep the pieces' ends unblended.
+            g.InterpolationMode = InterpolationMode.NearestNeighbor;
+            g.PixelOffsetMode = PixelOffsetMode.Half;
+            g.DrawImage(((Bitmap)img).Clone(new Rectangle(0, sizenum, sizenum, img.Height - sizenum * 2), img.PixelFormat), new Rectangle(rect.X, rect.Y + sizenum, sizenum, rect.Height - sizenum * 2));
+            g.DrawImage(((Bitmap)img).Clone(new Rectangle(sizenum, 0, img.Width - sizenum * 2, sizenum), img.PixelFormat), new Rectangle(rect.X + sizenum, rect.Y, rect.Width - sizenum * 2, sizenum));
+            g.DrawImage(((Bitmap)img).Clone(new Rectangle(img.Width - sizenum, sizenum, sizenum, img.Height - sizenum * 2), img.PixelFormat), new Rectangle(rect.Right - sizenum, rect.Y + sizenum, sizenum, rect.Height - sizenum * 2));
+            g.DrawImage(((Bitmap)img).Clone(new Rectangle(sizenum, img.Height - sizenum, img.Width - sizenum * 2, sizenum), img.PixelFormat), new Rectangle(rect.X + sizenum, rect.Bottom - sizenum, rect.Width - sizenum * 2, sizenum));
 
             g.DrawImage(img, new Rectangle(rect.X + sizenum, rect.Y + sizenum, rect.Width - sizenum * 2, rect.Height - sizenum * 2), new Rectangle(sizenum, sizenum, img.Width - sizenum * 2, img.Height - sizenum * 2), GraphicsUnit.Pixel);
         }

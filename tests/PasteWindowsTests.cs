@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CatchTools;
+using CatchTools.PasteFm;
+using Xunit;
+
+/// <summary>
+/// RunCatch's headless entries and Paste(), and the windows it opens: the pinned image
+/// (FmScreenPaste) and the note (FmPasteString).
+/// </summary>
+public class PasteWindowsTests
+{
+    private static readonly string Dir = Path.Combine(Path.GetTempPath(), "ocr-paste-tests") + "/";
+
+    /// <summary>200x100: blue top-left quarter, green bottom-right quarter, orange elsewhere.</summary>
+    private static Bitmap Picture()
+    {
+        Bitmap bitmap = new Bitmap(200, 100);
+        using (Graphics g = Graphics.FromImage(bitmap))
+        {
+            g.Clear(Color.Orange);
+            g.FillRectangle(Brushes.Blue, 0, 0, 100, 50);
+            g.FillRectangle(Brushes.Green, 100, 50, 100, 50);
+        }
+        return bitmap;
+    }
+
+    private static void AssertPicture(Func<int, int, Color> pixel)
+    {
+        Assert.Equal(Color.Blue.ToArgb(), pixel(10, 10).ToArgb());
+        Assert.Equal(Color.Orange.ToArgb(), pixel(150, 10).ToArgb());
+        Assert.Equal(Color.Green.ToArgb(), pixel(190, 90).ToArgb());
+    }
+
+    /// <summary>As the main window sets it: a folder ending in "\\".</summary>
+    private static RunCatch Runner()
+    {
+        Directory.CreateDirectory(Dir + "paste");
+        RunCatch runCatch = new RunCatch(Color.Blue, IntPtr.Zero, IntPtr.Zero) { TempPath = Dir + "paste\\" };
+        runCatch.init();
+        return runCatch;
+    }
+
+    private static void Pump(int times = 10)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(20);
+        }
+    }
+
+    private static void Raise(Control control, string handler, EventArgs args)
+    {
+        control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null)
+            .Invoke(control, new object[] { args });
+    }
+
+    private static T Opened<T>(Action open) where T : Form
+    {
+        foreach (T old in Application.OpenForms.OfType<T>().ToList()) old.Dispose();
+        open();
+        T form = Assert.Single(Application.OpenForms.OfType<T>());
+        Pump();
+        return form;
+    }
+
+    [Theory]
+    [InlineData("255,128,0", true, 255, 255, 128, 0)]
+    [InlineData("#FF8000", true, 255, 255, 128, 0)]
+    [InlineData("#80FF0000", true, 128, 255, 0, 0)]
+    [InlineData("FF8000", false, 255, 0, 0, 0)]
+    [InlineData("256,0,0", false, 255, 0, 0, 0)]
+    [InlineData("", false, 255, 0, 0, 0)]
+    public void RGB_ParsesDecimalAndHexColours(string text, bool ok, int a, int r, int g, int b)
+    {
+        Assert.Equal(ok, Runner().RGB(text, out Color color));
+        Assert.Equal(Color.FromArgb(a, r, g, b).ToArgb(), color.ToArgb());
+    }
+
+    [Fact]
+    public void ColourCard_ShowsTheColourStrip_AndItsTexts()
+    {
+        Color orange = Color.FromArgb(255, 128, 0);
+        using (Bitmap card = RunCatch.CreatColorPanel(orange))
+        {
+            Assert.Equal(new Size(150.DPIValue(), 60.DPIValue()), card.Size);
+            Assert.Equal(orange.ToArgb(), card.GetPixel(card.Width / 2, 2).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), card.GetPixel(card.Width - 3, card.Height - 3).ToArgb());
+        }
+        Assert.Equal("#FF8000", RunCatch.GetInfoText_HEXcolor(orange));
+        Assert.Equal("FF8000", RunCatch.ColorToHex(orange));
+        Assert.Equal("255 , 128 , 0", RunCatch.GetInfoText_color(orange));
+    }
+
+    [Fact]
+    public void ReadImageFile_LoadsACopyInTempPath_ImageCompareStringIsItsPng()
+    {
+        RunCatch runCatch = Runner();
+        foreach (string old in Directory.GetFiles(Dir + "paste")) File.Delete(old);
+        string source = Dir + "source.png";
+        using (Bitmap picture = Picture()) picture.Save(source, ImageFormat.Png);
+
+        Image image = RunCatch.ReadImageFile(source);
+        Assert.Single(Directory.GetFiles(Dir + "paste"));
+        AssertPicture(((Bitmap)image).GetPixel);
+        byte[] png = Convert.FromBase64String(RunCatch.ImageCompareString(image));
+        Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4).ToArray());
+        using (Bitmap decoded = new Bitmap(new MemoryStream(png))) AssertPicture(decoded.GetPixel);
+    }
+
+    [Fact]
+    public void Paste_ImageFileList_PinsTheImage_OtherText_OpensANote()
+    {
+        // Mono's clipboard keeps no bitmap in-process (Clipboard.SetImage, then nothing comes back),
+        // so the image arrives as a copied file, as from a file manager.
+        string file = Dir + "copied.png";
+        Directory.CreateDirectory(Dir);
+        using (Bitmap picture = Picture()) picture.Save(file, ImageFormat.Png);
+        Clipboard.SetFileDropList(new System.Collections.Specialized.StringCollection { file });
+        FmScreenPaste pinned = Opened<FmScreenPaste>(() => Runner().Paste());
+        try
+        {
+            Assert.Equal(new Size(208, 108), pinned.ClientSize);
+        }
+        finally
+        {
+            pinned.Dispose();
+        }
+
+        Clipboard.SetText("便签 note 123");
+        FmPasteString note = Opened<FmPasteString>(() => Runner().Paste());
+        try
+        {
+            Assert.Equal("便签 note 123", note.Controls.Find("richTextBox1", true).Single().Text);
+        }
+        finally
+        {
+            note.Dispose();
+        }
+    }
+
+    [Fact]
+    public void PinnedImage_ShowsTheImage_DragsZoomsCopiesTogglesAndCloses()
+    {
+        FmScreenPaste pinned = Opened<FmScreenPaste>(() => new FmScreenPaste(Picture()).Show());
+        try
+        {
+            // The image, 1:1, 4 px inside a window 8 px larger.
+            Assert.Equal(new Size(208, 108), pinned.ClientSize);
+            using (Bitmap screen = new Bitmap(200, 100))
+            {
+                using (Graphics g = Graphics.FromImage(screen)) g.CopyFromScreen(pinned.PointToScreen(new Point(4, 4)), Point.Empty, screen.Size);
+                AssertPicture(screen.GetPixel);
+            }
+
+            Point start = pinned.Location;
+            Raise(pinned, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 30, 0));
+            Cursor.Position = pinned.PointToScreen(new Point(90, 55));
+            Raise(pinned, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 90, 55, 0));
+            Raise(pinned, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 90, 55, 0));
+            Assert.Equal(new Point(start.X + 40, start.Y + 25), pinned.Location);
+
+            Raise(pinned, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 50, 30, 120));
+            Assert.Equal(new Size(229, 119), pinned.Size);
+            Raise(pinned, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 50, 30, -120));
+            Assert.Equal(new Size(208, 108), pinned.Size);
+
+            ToolStripItemCollection menu = pinned.ContextMenuStrip.Items;
+            menu["copyItem"].PerformClick();
+            string copied = Assert.Single((string[])Clipboard.GetDataObject().GetData(DataFormats.FileDrop));
+            using (Stream stream = File.OpenRead(copied))
+            using (Bitmap file = new Bitmap(stream)) AssertPicture(file.GetPixel);
+
+            menu["topItem"].PerformClick();
+            Assert.False(pinned.TopMost);
+            menu["隐藏阴影ToolStripMenuItem"].PerformClick();
+            Assert.Null(pinned.BackgroundImage);
+            menu["隐藏阴影ToolStripMenuItem"].PerformClick();
+            Assert.NotNull(pinned.BackgroundImage);
+            menu["closeItem"].PerformClick();
+            Assert.True(pinned.IsDisposed);
+        }
+        finally
+        {
+            pinned.Dispose();
+        }
+    }
+
+    [Fact]
+    public void Note_CopiesAll_PastesPlainText_TogglesTopMost_EscCloses()
+    {
+        FmPasteString note = Opened<FmPasteString>(() =>
+        {
+            FmPasteString form = new FmPasteString();
+            form.SendTxt("便签 one");
+            form.Show();
+        });
+        try
+        {
+            RichTextBox text = (RichTextBox)note.Controls.Find("richTextBox1", true).Single();
+            ToolStripItemCollection menu = text.ContextMenuStrip.Items;
+            menu["复制全部ToolStripMenuItem"].PerformClick();
+            Assert.Equal("便签 one", Clipboard.GetText());
+
+            Clipboard.SetText(" 二");
+            text.Select(text.TextLength, 0);
+            menu["粘贴文本ToolStripMenuItem"].PerformClick();
+            Assert.Equal("便签 one 二", text.Text);
+
+            menu["取消置顶ToolStripMenuItem"].PerformClick();
+            Assert.False(note.TopMost);
+            Raise(note, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+            Assert.True(note.IsDisposed);
+        }
+        finally
+        {
+            note.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Copy/pin with shadow: the shadow frame's 9-slice edges are stretched along the image, so
+    /// 3 px in from the outside every edge is as dark as the corner.
+    /// </summary>
+    [Fact]
+    public void ImageAddshadow_FramesTheImageInAnEvenShadow()
+    {
+        MethodInfo addShadow = typeof(FmScreenPaste).Assembly.GetType("CatchTools.PasteFm.RenderHelper").GetMethod("ImageAddshadow");
+        using (Bitmap shadowed = (Bitmap)addShadow.Invoke(null, new object[] { Picture() }))
+        {
+            Assert.Equal(new Size(220, 120), shadowed.Size);
+            AssertPicture((x, y) => shadowed.GetPixel(x + 10, y + 8));
+            byte corner = shadowed.GetPixel(3, 3).A;
+            Assert.InRange(corner, (byte)1, (byte)254);
+            Assert.Equal(new[] { corner, corner, corner, corner },
+                new[] { shadowed.GetPixel(110, 3).A, shadowed.GetPixel(3, 60).A, shadowed.GetPixel(216, 60).A, shadowed.GetPixel(110, 116).A });
+        }
+    }
+}
