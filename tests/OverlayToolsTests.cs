@@ -79,7 +79,7 @@ public class OverlayToolsTests : IDisposable
     /// Runs Catch; once the overlay shows, the region is dragged and the step acts on it. A save
     /// dialog is answered with the path given. After 20 s every overlay and dialog is closed.
     /// </summary>
-    private Image Catch(Action<DrawArea> step, out string flag, string savePath = null)
+    private Image Catch(Action<DrawArea> step, out string flag, string savePath = null, int right = 350)
     {
         bool acted = false;
         // The dialog opens inside the step, while the step's own timer is busy.
@@ -103,7 +103,7 @@ public class OverlayToolsTests : IDisposable
                 if (area != null && !acted)
                 {
                     acted = true;
-                    Drag(area, Origin, new Point(350, 250));
+                    Drag(area, Origin, new Point(right, 250));
                     step(area);
                 }
             };
@@ -236,7 +236,7 @@ public class OverlayToolsTests : IDisposable
             Mouse(area, "OnMouseDown", MouseButtons.Left, new Point(120, 120));
             Mouse(area, "OnMouseUp", MouseButtons.Left, new Point(120, 120));
             Drag(area, new Point(260, 140), new Point(340, 210));
-            area.listButton1.PerformClick();
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(area.listButton1, new object[] { EventArgs.Empty });
         }, out string flag);
         Assert.Equal(Color.Red.ToArgb(), CustomColor.Custom.ToArgb());
         Color edge = EdgePixel(image);
@@ -286,6 +286,22 @@ public class OverlayToolsTests : IDisposable
         DSkin.DirectUI.DuiPictureBox picture = (DSkin.DirectUI.DuiPictureBox)typeof(FmScreenPaste)
             .GetField("duiPictureBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pinned);
         Assert.Equal(CustomColor.blue.ToArgb(), EdgePixel(picture.Image).ToArgb());
+    }
+
+    [Fact]
+    public void Toolbar_FirstShownRightAlignedUnderTheCapture_OverlayCoversTheScreen()
+    {
+        Rectangle toolbar = Rectangle.Empty;
+        Size client = Size.Empty;
+        Catch(area =>
+        {
+            toolbar = area.toolspanel.Bounds;
+            client = area.ClientSize;
+            Key(area, Keys.Escape);
+        }, out string flag, right: 1000);
+        Assert.Equal(1000, toolbar.Right);
+        Assert.True(toolbar.Top > 250);
+        Assert.Equal(SystemInformation.VirtualScreen.Size, client);
     }
 
     [Theory]

@@ -15,7 +15,7 @@ public sealed partial class MainForm {
     private void MainForm_Load(object sender, EventArgs e) {
         settings = VelnoVel.SaveDataInit.JsonRoot();
         runCatch = new CatchTools.RunCatch(CatchTools.StaticValue.ThemeColor, Handle, Handle);
-        RestoreChoices();
+        StartJobs();
     }
 
     /// <summary>Shows the window again from the tray and brings it to the front.</summary>
@@ -113,9 +113,11 @@ public sealed partial class MainForm {
     }
 
     private void cbo_Style2_MouseDown(object sender, MouseEventArgs e) {
+        // The click drops the engines down (FlatButton); the choice is taken in TextChanged.
     }
 
     private void dskLabel1_Click(object sender, EventArgs e) {
+        // Neither the label's name nor its caption tells of a job: it has none here.
     }
 
     private void timer1_Tick(object sender, EventArgs e) {

@@ -63,14 +63,33 @@ public sealed partial class MainForm {
         settings = root;
     }
 
-    /// <summary>Shows the stored choices in the option boxes; called once the window is loaded.</summary>
-    private void RestoreChoices() {
+    /// <summary>
+    /// Called once the window is loaded: the stored choices shown in the option boxes, the folder
+    /// RunCatch.Paste copies image files to, the help menu's handler and the bars' icons.
+    /// </summary>
+    private void StartJobs() {
         defaultChoices = new[] { cbo_Style, lbl_OcrListen, cbo_BeginChar, cbo_BeginChar_2 }.ToDictionary(b => b, b => b.Text);
         SaveStatus.Form form = settings.Form;
         SetChoices(form.OCR.OCRInterface, form.OCR.OCRLanguagle, form.Trans.FromLanguagle, form.Trans.ToLanguagle);
         runCatch.TempPath = SaveDataInit.GifTextDataPath;
         runCatch.init();
         tab_Help.ItemSelected += tab_Help_ItemSelected;
+        ShowIcons();
+    }
+
+    /// <summary>The bars' icon buttons get no image from the designer: they are drawn here.</summary>
+    private void ShowIcons() {
+        Color color = txt_State.ForeColor;
+        btn_Screenshot.Image = ImageHelp.CreateOCR(color);
+        btn_Screenshot2.Image = ImageHelp.CreateOCR(color);
+        btn_File.Image = ImageHelp.CreatePaste(color);
+        btn_File2.Image = ImageHelp.CreatePaste(color);
+        btn_History.Image = ImageHelp.CreateCopy(color);
+        btn_History2.Image = ImageHelp.CreateCopy(color);
+        btn_Feedback.Image = ImageHelp.CreateText(color);
+        btn_Feedback2.Image = ImageHelp.CreateText(color);
+        btn_ChangeKeys.Image = ImageHelp.CreateTable(color);
+        btn_Default.Image = ImageHelp.CreateUndo(color);
     }
 
     private void SetChoices(string style, string language, string from, string to) {
@@ -450,7 +469,11 @@ public sealed partial class MainForm {
         string folder = SaveDataInit.GifTextDataPath + "Feedback\\";
         string name = folder + DateTime.Now.ToString("yyyyMMddHHmmss");
         TxtHelper.Write(name + ".txt", lastText + "\r\n\r\n" + out2.Text);
-        lastImage?.Save(name + ".png", ImageFormat.Png);
+        if (lastImage != null) {
+            using (FileStream file = File.Create(name + ".png")) {
+                lastImage.Save(file, ImageFormat.Png);
+            }
+        }
         txt_State.Text = "反馈已保存到 " + folder;
     }
 

@@ -216,7 +216,28 @@ namespace CatchTools
             {
                 using Pen p = CreatePen(borderColor, size);
                 g.DrawLine(p, points[0], points[1]);
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    // libgdiplus draws no custom line caps: the heads are filled in their shape.
+                    using Brush brush = new SolidBrush(borderColor);
+                    FillHead(g, brush, points[1], points[0], size);
+                    if (MathHelpers.Distance(startPoint, endPoint) > 6 * size * 2)
+                    {
+                        FillHead(g, brush, points[0], points[1], size);
+                    }
+                }
             }
+        }
+
+        /// <summary>
+        /// The cap of CreatePen at the tip: 6 pen widths long and 4 wide.
+        /// </summary>
+        private static void FillHead(Graphics g, Brush brush, Point tip, Point from, int size)
+        {
+            double angle = Math.Atan2(tip.Y - from.Y, tip.X - from.X);
+            float backX = tip.X - (float)(6 * size * Math.Cos(angle)), backY = tip.Y - (float)(6 * size * Math.Sin(angle));
+            float dx = (float)(2 * size * Math.Sin(angle)), dy = (float)(2 * size * Math.Cos(angle));
+            g.FillPolygon(brush, new[] { new PointF(tip.X, tip.Y), new PointF(backX + dx, backY - dy), new PointF(backX - dx, backY + dy) });
         }
 
         public override void Draw(Graphics g)
