@@ -184,11 +184,16 @@ public class OverlayToolsTests : IDisposable
     [Fact]
     public void CtrlS_SaveDialog_WritesTheAnnotatedCaptureAsBmp()
     {
-        string path = Path.Combine(Path.GetTempPath(), "ocr-overlay-save.bmp");
-        File.Delete(path);
+        // The dialog opens on an empty folder: Mono's dialog deadlocks when it is closed while
+        // it still makes thumbnails of the images in its folder.
+        string dir = Path.Combine(Path.GetTempPath(), "ocr-overlay-save");
+        if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        Directory.CreateDirectory(dir);
+        string path = Path.Combine(dir, "saved.bmp");
         Image image = Catch(area =>
         {
             DrawBlueRectangle(area);
+            area.saveFileDialog1.InitialDirectory = dir;
             Key(area, Keys.Control | Keys.S);
         }, out string flag, path);
         Assert.Null(image);
@@ -199,6 +204,8 @@ public class OverlayToolsTests : IDisposable
             Assert.Equal(CustomColor.blue.ToArgb(), EdgePixel(saved).ToArgb());
             Assert.Equal(Color.Lime.ToArgb(), saved.GetPixel(265 - Origin.X, 175 - Origin.Y).ToArgb());
         }
+        // Mono's dialogs reopen on this folder: it is left empty.
+        File.Delete(path);
     }
 
     [Fact]

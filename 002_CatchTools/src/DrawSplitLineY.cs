@@ -1,82 +1,28 @@
-using System.Drawing;
-using System.Drawing.Drawing2D;
-
 namespace CatchTools
 {
     /// <summary>
-    /// 打断竖线: the temporary vertical cut line of ToolSplitLineY, shown dashed while it is
-    /// dragged and removed on release.
+    /// 打断竖线: the vertical cut line of ToolSplitLineY.
     /// </summary>
-    internal class DrawSplitLineY : DrawLinebase
+    internal class DrawSplitLineY : DrawSplitLine
     {
-        public Point startPoint;
-        public Point endPoint;
-
         public DrawSplitLineY()
             : this(0, 0, 0, 1)
         {
         }
 
         public DrawSplitLineY(int x1, int y1, int x2, int y2)
+            : base(x1, y1, x2, y2, false)
         {
-            startPoint = new Point(x1, y1);
-            endPoint = new Point(x2, y2);
-            Initialize();
         }
 
         public override DrawObject Clone()
         {
-            DrawSplitLineY obj = new DrawSplitLineY();
-            obj.startPoint = startPoint;
-            obj.endPoint = endPoint;
-            FillDrawObjectFields(obj);
-            return obj;
+            return CloneInto(new DrawSplitLineY());
         }
 
         public override DrawToolType NoteType
         {
             get { return DrawToolType.SplitLineY; }
-        }
-
-        public override Rectangle Rectangle
-        {
-            get { return DrawRectangle.GetNormalizedRectangle(startPoint, endPoint); }
-            set { }
-        }
-
-        public override void Draw(Graphics g)
-        {
-            using (Pen pen = new Pen(Color.Red, PrimaryScreen.DPIValue(1)))
-            {
-                pen.DashStyle = DashStyle.Dash;
-                g.DrawLine(pen, startPoint, endPoint);
-            }
-        }
-
-        public override Rectangle GetBoundingBox()
-        {
-            Rectangle rect = Rectangle;
-            rect.Inflate(PrimaryScreen.DPIValue(10), PrimaryScreen.DPIValue(10));
-            return rect;
-        }
-
-        /// <summary>
-        /// A cut line is never picked by the pointer.
-        /// </summary>
-        public override int HitTest(Point point)
-        {
-            return -1;
-        }
-
-        /// <summary>
-        /// Handle 2 drags the end point; the line stays vertical.
-        /// </summary>
-        public override void MoveHandleTo(Point point, int handleNumber)
-        {
-            if (handleNumber == 1)
-                startPoint = new Point(endPoint.X, point.Y);
-            else
-                endPoint = new Point(startPoint.X, point.Y);
         }
     }
 }

@@ -32,12 +32,7 @@ namespace CatchTools
             }
             else
             {
-                if (e.Button == MouseButtons.Left)
-                {
-                    StaticValue.current_ToolType = drawArea.ActiveTool;
-                    drawArea.ActiveTool = DrawToolType.Pointer;
-                    drawArea.tools[3].OnMouseDown(drawArea, e);
-                }
+                PassToPointer(drawArea, e);
             }
         }
 

@@ -30,6 +30,20 @@ namespace CatchTools
         }
 
         /// <summary>
+        /// Hands a left press to the pointer tool (tools[3]), which moves or resizes what is under
+        /// it; the active tool is kept in StaticValue.current_ToolType.
+        /// </summary>
+        protected static void PassToPointer(DrawArea drawArea, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                StaticValue.current_ToolType = drawArea.ActiveTool;
+                drawArea.ActiveTool = DrawToolType.Pointer;
+                drawArea.tools[3].OnMouseDown(drawArea, e);
+            }
+        }
+
+        /// <summary>
         /// Sets the cursor for the point under the mouse: a handle cursor over a handle of a
         /// selected drawing, Move over a drawing, then the capture's own handles; Cross inside the
         /// capture (or anywhere when there is no capture, as in the GIF editor or multi mode), the

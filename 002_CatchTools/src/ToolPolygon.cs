@@ -26,12 +26,7 @@ namespace CatchTools
         {
             if (drawArea.Cursor != CursorEx.Cross)
             {
-                if (e.Button == MouseButtons.Left)
-                {
-                    StaticValue.current_ToolType = drawArea.ActiveTool;
-                    drawArea.ActiveTool = DrawToolType.Pointer;
-                    drawArea.tools[3].OnMouseDown(drawArea, e);
-                }
+                PassToPointer(drawArea, e);
             }
             else
             {

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace CatchTools
 {
     /// <summary>
-    /// 矩形工具. The tools of other rectangular objects (fill, highlight, blur, column, table) use
-    /// the same drag and only create another object in CreateObject.
+    /// 矩形工具. The tools of other rectangular objects (fill, highlight, blur, column, table) and
+    /// the line tool use the same drag and only create another object in CreateObject.
     /// </summary>
     class ToolRectangle : ToolObject
     {
@@ -23,20 +23,22 @@ namespace CatchTools
             return new DrawRectangle(e.X, e.Y, 1, 1);
         }
 
+        /// <summary>
+        /// The handle the drag moves: 5, the bottom-right corner, so the press point stays fixed.
+        /// Shift squares the bounds.
+        /// </summary>
+        protected virtual int DragHandle
+        {
+            get { return 5; }
+        }
+
         //鼠标按下
         public override void OnMouseDown(DrawArea drawArea, MouseEventArgs e)
         {
-            // Away from the crosshair, the press is handed to tools[3] in Pointer mode, and the
-            // current tool is kept in StaticValue.current_ToolType.
+            // Away from the crosshair, the press goes to the pointer.
             if (drawArea.Cursor != CursorEx.Cross)
             {
-                if (e.Button == MouseButtons.Left)
-                {
-                    StaticValue.current_ToolType = drawArea.ActiveTool;
-                    //设置为选择框态
-                    drawArea.ActiveTool = DrawToolType.Pointer;
-                    drawArea.tools[3].OnMouseDown(drawArea, e);
-                }
+                PassToPointer(drawArea, e);
             }
             else
             {
@@ -54,9 +56,7 @@ namespace CatchTools
                 drawRectangle.IsSelected = true;
                 using (new AutomaticCanvasRefresher(drawArea, drawRectangle.GetBoundingBox))
                 {
-                    // Handle 5 is the bottom-right corner, so the press point stays fixed while
-                    // dragging. Shift squares the bounds.
-                    drawRectangle.MoveHandleTo(e.Location, 5, drawArea.IsAnyModifierPressed(KeyModifiers.Shift));
+                    drawRectangle.MoveHandleTo(e.Location, DragHandle, drawArea.IsAnyModifierPressed(KeyModifiers.Shift));
                 }
             }
         }

@@ -29,12 +29,7 @@ namespace CatchTools
             }
             else
             {
-                if (e.Button == MouseButtons.Left)
-                {
-                    StaticValue.current_ToolType = drawArea.ActiveTool;
-                    drawArea.ActiveTool = DrawToolType.Pointer;
-                    drawArea.tools[3].OnMouseDown(drawArea, e);
-                }
+                PassToPointer(drawArea, e);
             }
         }
         public override void OnMouseMove(DrawArea drawArea, MouseEventArgs e)
