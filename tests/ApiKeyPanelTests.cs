@@ -1,33 +1,27 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using VelnoVel;
 using Xunit;
+using static TestSupport;
 
 // The key panel's dialogs save into the DES-encrypted settings file that SaveDataInit reads.
 [Collection("Settings file")]
 public class ApiKeyPanelTests : IDisposable
 {
-    private readonly string oldPath = SaveDataInit.DataPath;
-    private readonly string dir = Path.Combine(Path.GetTempPath(), "keys_" + Guid.NewGuid().ToString("N"));
+    private readonly SettingsFolder settings = new SettingsFolder();
     private readonly ApiKeyPanel panel = new ApiKeyPanel();
 
     public ApiKeyPanelTests()
     {
-        SaveDataInit.DataPath = Path.Combine(dir, "Data");
         panel.Show();
     }
 
     public void Dispose()
     {
         panel.Close();
-        SaveDataInit.DataPath = oldPath;
-        if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        settings.Dispose();
     }
-
-    private T Field<T>(object o, string name) =>
-        (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
     // Chooses the engine, clicks the section's key button and returns the dialog it opened.
     private T Open<T>(string engineBox, string keyButton, int engine) where T : Form
@@ -46,17 +40,25 @@ public class ApiKeyPanelTests : IDisposable
         Assert.DoesNotContain("{", File.ReadAllText(SaveDataInit.DataPath));
     }
 
-    [Fact]
-    public void ResultForm_SavesAndShowsKeys_EmptyStaysEmpty()
+    // The text OCR and column OCR sections each keep their engine's keys in their own members.
+    [Theory]
+    [InlineData("ImageEngineBox", "dnw", "TxtOCR")]
+    [InlineData("ColumnEngineBox", "dtd", "ColumnOCR")]
+    public void ResultForm_SavesAndShowsKeys_EmptyStaysEmpty(string engineBox, string keyButton, string section)
     {
-        ResultForm dialog = Open<ResultForm>("ImageEngineBox", "dnw", 2025569496);
+        Func<string, object> stored = name =>
+        {
+            object keys = typeof(SaveStatus.CustomKey).GetProperty(section).GetValue(SaveDataInit.JsonRoot().CustomKey);
+            return keys.GetType().GetProperty(name).GetValue(keys);
+        };
+        ResultForm dialog = Open<ResultForm>(engineBox, keyButton, 2025569496);
         dialog.bgc.Text = "id1";
         dialog.bgi.Text = "";
         dialog.bge.PerformClick();
         Assert.True(dialog.IsDisposed);
-        Assert.Equal("id1", SaveDataInit.JsonRoot().CustomKey.TxtOCR.baiduAppid);
-        Assert.Equal("", SaveDataInit.JsonRoot().CustomKey.TxtOCR.baiduKey);
-        dialog = Open<ResultForm>("ImageEngineBox", "dnw", 2025569496);
+        Assert.Equal("id1", stored("baiduAppid"));
+        Assert.Equal("", stored("baiduKey"));
+        dialog = Open<ResultForm>(engineBox, keyButton, 2025569496);
         Assert.Equal("id1", dialog.bgc.Text);
         dialog.Close();
     }
@@ -95,10 +97,25 @@ public class ApiKeyPanelTests : IDisposable
         Assert.Equal("http://127.0.0.1/", custrans.Custrans_url);
     }
 
-    [Fact]
-    public void OptionBox_KeepsChoiceInSettings()
+    // Each box keeps its choice in its own member; some choices are kept under another string.
+    [Theory]
+    [InlineData("doo", 2025567256, 2025568253, "TxtOCR")]
+    [InlineData("dom", 2025567264, 2025568158, "TableOCR")]
+    [InlineData("dok", 2025567313, 2025568059, "MathOCR")]
+    [InlineData("doi", 2025568188, 2025568026, "Trans")]
+    public void OptionBox_KeepsChoiceInSettings(string box, int chosen, int kept, string member)
     {
-        Field<ComboBox>(panel, "dom").SelectedItem = StringResources.agz(2025567264);
-        Assert.Equal(StringResources.agz(2025568158), SaveDataInit.JsonRoot().Interface.TableOCR);
+        Field<ComboBox>(panel, box).SelectedItem = StringResources.agz(chosen);
+        SaveStatus.Interface options = SaveDataInit.JsonRoot().Interface;
+        Assert.Equal(StringResources.agz(kept), typeof(SaveStatus.Interface).GetProperty(member).GetValue(options));
+    }
+
+    [Fact]
+    public void ModeBox_KeepsTheChosenMode()
+    {
+        Field<ComboBox>(panel, "dne").SelectedItem = StringResources.agz(2025576730);
+        Assert.Equal(AppContext.py.czd, AppContext.cyr);
+        Field<ComboBox>(panel, "dne").SelectedItem = StringResources.agz(2025576727);
+        Assert.Equal(AppContext.py.cza, AppContext.cyr);
     }
 }

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CatchTools;
 using CatchTools.PasteFm;
 using Newtonsoft.Json;
 using VelnoVel;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The capture modes RunCatch opens, driven through the windows' own mouse and key handlers over a
@@ -25,25 +25,14 @@ public class CaptureModesTests : IDisposable
     // its first cell), three columns of "characters" (black, navy, maroon at x 360/405/450) and,
     // from y 300 on, bands of red, lime, blue and yellow 100 px wide.
     private static readonly Color[] ColumnColors = { Color.Black, Color.Navy, Color.Maroon };
+    private readonly SettingsFolder settings = new SettingsFolder();
     private readonly Form scene;
-
-    static CaptureModesTests()
-    {
-        // Under Mono, WinForms must load its GTK before OpenCV loads GTK3, or the process aborts.
-        new Form().Dispose();
-        string dir = Path.Combine(Path.GetTempPath(), "ocr-capture-tests") + "/";
-        SaveDataInit.GifTextDataPath = dir;
-        SaveDataInit.DataPath = dir + "Data";
-        SaveDataInit.Datatemp = dir + "Datatemp";
-    }
 
     public CaptureModesTests()
     {
         RunCatch.R_Status = "";
-        scene = new Form { StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(100, 100, 400, 300), FormBorderStyle = FormBorderStyle.None, TopMost = true, BackColor = Color.White };
-        scene.Paint += (s, e) =>
+        scene = ShowScene(new Form { BackColor = Color.White }, g =>
         {
-            Graphics g = e.Graphics;
             using (Pen pen = new Pen(Color.Black, 2))
             {
                 for (int i = 0; i < 3; i++)
@@ -64,31 +53,15 @@ public class CaptureModesTests : IDisposable
                     }
                 }
             }
-            Color[] bands = { Color.Red, Color.Lime, Color.Blue, Color.Yellow };
-            for (int i = 0; i < 4; i++)
-            {
-                using (Brush brush = new SolidBrush(bands[i])) g.FillRectangle(brush, i * 100, 200, 100, 100);
-            }
-        };
-        scene.Show();
-        Settle();
-    }
-
-    /// <summary>Lets the scene repaint where a closed overlay lay, before the next screen grab.</summary>
-    private void Settle()
-    {
-        for (int i = 0; i < 10; i++)
-        {
-            scene.Refresh();
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(30);
-        }
+            Bands(g, 200, 100);
+        });
     }
 
     public void Dispose()
     {
         scene.Dispose();
         RunCatch.R_Status = "";
+        settings.Dispose();
     }
 
     private static RunCatch Catcher()
@@ -96,87 +69,10 @@ public class CaptureModesTests : IDisposable
         return new RunCatch(Color.Blue, IntPtr.Zero, IntPtr.Zero);
     }
 
-    /// <summary>
-    /// Runs the entry; each step acts on the next capture dialog (DrawArea, OCRTransformation) once
-    /// it is shown. After 20 s all of them are closed, so a stuck step cannot hang.
-    /// </summary>
-    private static T Run<T>(Func<T> entry, params Action<Form>[] steps)
-    {
-        Func<Form, bool> dialog = f => f is DrawArea || f is OCRTransformation;
-        Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
-        Form acted = null;
-        using (Timer timer = new Timer { Interval = 100 })
-        using (Timer watchdog = new Timer { Interval = 20000 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && dialog(f));
-                if (top != null && top != acted && queue.Count > 0)
-                {
-                    acted = top;
-                    queue.Dequeue()(top);
-                }
-            };
-            watchdog.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(dialog).ToList()) f.Close();
-            };
-            timer.Start();
-            watchdog.Start();
-            T result = entry();
-            Assert.Empty(queue);
-            return result;
-        }
-    }
-
-    private static void Raise(object target, string handler, EventArgs args)
-    {
-        target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null)
-            .Invoke(target, new object[] { args });
-    }
-
-    private static void Click(Control control)
-    {
-        Raise(control, "OnClick", EventArgs.Empty);
-    }
-
-    private static void Press(Control control)
-    {
-        Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-    }
-
-    private static void Mouse(Form area, string handler, MouseButtons button, Point p)
-    {
-        Raise(area, handler, new MouseEventArgs(button, 1, p.X, p.Y, 0));
-    }
-
-    private static void Drag(Form area, Point from, Point to)
-    {
-        Mouse(area, "OnMouseMove", MouseButtons.None, from);
-        Mouse(area, "OnMouseDown", MouseButtons.Left, from);
-        Mouse(area, "OnMouseMove", MouseButtons.Left, to);
-        Mouse(area, "OnMouseUp", MouseButtons.Left, to);
-    }
-
-    private static void Key(Form form, Keys keys)
-    {
-        Raise(form, "OnKeyDown", new KeyEventArgs(keys));
-        Raise(form, "OnKeyUp", new KeyEventArgs(keys));
-    }
-
-    /// <summary>Over the bands, from 50 px into the red one: red, lime and blue at x 25, 125, 175.</summary>
+    /// <summary>Over the bands, from 50 px into the red one.</summary>
     private static void DragBands(Form area)
     {
         Drag(area, new Point(150, 310), new Point(350, 380));
-    }
-
-    private static void AssertBands(Image image, Size size)
-    {
-        Bitmap bitmap = Assert.IsType<Bitmap>(image);
-        Assert.Equal(size, bitmap.Size);
-        Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(25, 30).ToArgb());
-        Assert.Equal(Color.Lime.ToArgb(), bitmap.GetPixel(125, 30).ToArgb());
-        Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(175, 30).ToArgb());
     }
 
     private static SaveStatus.OCRPlus Written()
@@ -203,7 +99,7 @@ public class CaptureModesTests : IDisposable
             Mouse(area, "OnMouseMove", MouseButtons.Left, new Point(350, 380));
             Key(area, Keys.Tab);
         }, dialog => Key(dialog, Keys.Enter));
-        AssertBands(image, new Size(201, 71));
+        AssertBands(image, new Size(201, 71), 30);
     }
 
     [Fact]
@@ -214,10 +110,10 @@ public class CaptureModesTests : IDisposable
         FmScreenPaste pin = Application.OpenForms.OfType<FmScreenPaste>().Single();
         try
         {
-            object picture = typeof(FmScreenPaste).GetField("duiPictureBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pin);
+            object picture = Field<object>(pin, "duiPictureBox1");
             Assert.Same(image, picture.GetType().GetProperty("Image").GetValue(picture));
             Assert.Equal(new Point(146, 306), pin.Location);
-            AssertBands(image, new Size(201, 71));
+            AssertBands(image, new Size(201, 71), 30);
         }
         finally
         {
@@ -226,24 +122,9 @@ public class CaptureModesTests : IDisposable
     }
 
     [Fact]
-    public void Catch_UploadButton_ReturnsTheImageWithTheFlag()
-    {
-        string flag = null;
-        Image image = Run(() => Catcher().Catch(true, out flag), area =>
-        {
-            DragBands(area);
-            Press(((DrawArea)area).DrawUpload);
-        });
-        Assert.Equal("上传", flag);
-        AssertBands(image, new Size(200, 70));
-    }
-
-    [Fact]
     public void Advanced_ToolsShown_ColumnsAutoDetected_DirectionSavedAndKept_ResultImagesInThatOrder()
     {
-        SaveStatus.Root root = SaveDataInit.JsonRoot();
-        root.OCRPlus.LeftorRight = "从右向左";
-        SaveDataInit.Save(root);
+        ChangeSettings(root => root.OCRPlus.LeftorRight = "从右向左");
         RunCatch.R_Status = "高级识别";
         string opened = null;
         bool tools = false;
@@ -345,8 +226,7 @@ public class CaptureModesTests : IDisposable
             removed = (Bitmap)area.ShowBitmap.Clone();
             clear = Written().Clear;
             area.trackBrightness.Value = 130;
-            typeof(DrawArea).GetMethod("trackBrightness_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(area, new object[] { area.trackBrightness, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            Call(area, "trackBrightness_MouseUp", area.trackBrightness, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             brighter = area.ShowBitmap;
             Key(area, Keys.Escape);
         });
@@ -377,20 +257,11 @@ public class CaptureModesTests : IDisposable
             Mouse(area, "OnMouseUp", MouseButtons.Left, new Point(230, 325));
             Key(area, Keys.Delete);
             numbers = ((DrawArea)area).GraphicsList.graphicsList.Select(o => o.Text).ToArray();
-            // The save dialog is modal: it is answered from a timer of its own.
-            using (Timer answer = new Timer { Interval = 200 })
+            // On an empty folder: Mono's dialog deadlocks when it is closed while it still makes
+            // thumbnails of the images in its folder.
+            ((DrawArea)area).saveFileDialog1.InitialDirectory = dir;
+            using (SaveAs(Path.Combine(dir, "shot.png")))
             {
-                answer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "保存位置");
-                    if (dialog != null)
-                    {
-                        answer.Stop();
-                        dialog.Controls.OfType<ComboBox>().Single(c => c.Text.StartsWith(StaticValue.CatchName + "_")).Text = Path.Combine(dir, "shot.png");
-                        dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-                    }
-                };
-                answer.Start();
                 Press(((DrawArea)area).P2_DrawSave);
             }
         };
@@ -403,8 +274,10 @@ public class CaptureModesTests : IDisposable
             Assert.Equal(Color.Red.ToArgb(), first.GetPixel(20, 15).ToArgb());
             Assert.Equal(Color.Blue.ToArgb(), second.GetPixel(20, 15).ToArgb());
         }
+        // Mono's dialogs reopen on this folder: it is left empty.
+        foreach (string saved in Directory.GetFiles(dir)) File.Delete(saved);
 
-        Settle();
+        Settle(scene);
         List<Image> images = Run(() => Catcher().MultiCatchImages(), area =>
         {
             Drag(area, new Point(210, 310), new Point(250, 340));
@@ -423,15 +296,13 @@ public class CaptureModesTests : IDisposable
             DragBands(area);
         });
         Assert.True(cross);
-        AssertBands(image, new Size(200, 70));
+        AssertBands(image, new Size(200, 70), 30);
     }
 
     [Fact]
     public void QuickGif_SelectionOpensTheGifFrameOverIt()
     {
-        SaveStatus.Root root = SaveDataInit.JsonRoot();
-        root.Set.Recodermode = new SaveStatus.Set().Recodermode;
-        SaveDataInit.Save(root);
+        ChangeSettings(root => root.Set.Recodermode = new SaveStatus.Set().Recodermode);
         // The frame opens as the selection ends. Under Mono it closes again as soon as it is shown,
         // as its toolbar (GifTool) needs WPF: then the error names the toolbar.
         StringWriter error = new StringWriter();

@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CatchTools;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The overlay's tools, driven through the overlay's own mouse and key handlers: the capture and
@@ -14,15 +14,8 @@ using Xunit;
 [Collection("Settings file")]
 public class DrawToolsTests : IDisposable
 {
+    private readonly SettingsFolder settings = new SettingsFolder();
     private readonly DrawArea area;
-
-    static DrawToolsTests()
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "ocr-capture-tests") + "/";
-        VelnoVel.SaveDataInit.GifTextDataPath = dir;
-        VelnoVel.SaveDataInit.DataPath = dir + "Data";
-        VelnoVel.SaveDataInit.Datatemp = dir + "Datatemp";
-    }
 
     public DrawToolsTests()
     {
@@ -41,25 +34,17 @@ public class DrawToolsTests : IDisposable
         area.Close();
         area.Dispose();
         StaticValue.isCatchScreen = false;
-    }
-
-    private static void Mouse(Control control, string handler, MouseButtons button, Point p, int clicks = 1)
-    {
-        control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
-            .Invoke(control, new object[] { new MouseEventArgs(button, clicks, p.X, p.Y, 0) });
+        settings.Dispose();
     }
 
     private void Drag(Point from, Point to)
     {
-        Mouse(area, "OnMouseMove", MouseButtons.None, from);
-        Mouse(area, "OnMouseDown", MouseButtons.Left, from);
-        Mouse(area, "OnMouseMove", MouseButtons.Left, to);
-        Mouse(area, "OnMouseUp", MouseButtons.Left, to);
+        TestSupport.Drag(area, from, to);
     }
 
     private void Key(Keys keys)
     {
-        area.GetType().GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(area, new object[] { new KeyEventArgs(keys) });
+        TestSupport.Key(area, keys);
     }
 
     [Fact]
@@ -74,7 +59,7 @@ public class DrawToolsTests : IDisposable
         Assert.Equal(new Rectangle(110, 105, 220, 160), StaticValue.Catch_Rectangle);
 
         // With the rectangle tool chosen, a press inside the capture draws instead of moving it.
-        Mouse(area.DrawRectangle, "OnMouseDown", MouseButtons.Left, new Point(5, 5));
+        Press(area.DrawRectangle);
         Drag(new Point(150, 150), new Point(200, 200));
         DrawObject rectangle = area.GraphicsList[0];
         Assert.Equal(new Rectangle(150, 150, 50, 50), rectangle.Rectangle);
@@ -99,7 +84,7 @@ public class DrawToolsTests : IDisposable
         EventInfo valueChanged = textTool.GetType().GetEvent("ValueChanged");
         valueChanged.AddEventHandler(textTool, Delegate.CreateDelegate(valueChanged.EventHandlerType, count.Target, count.Method));
 
-        Mouse(area.DrawText, "OnMouseDown", MouseButtons.Left, new Point(5, 5));
+        Press(area.DrawText);
         Drag(new Point(150, 150), new Point(150, 150));
         TextBox input = area.Controls.OfType<TextBox>().Single();
         input.Text = "a b";

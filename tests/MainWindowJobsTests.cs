@@ -8,25 +8,22 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Timer = System.Windows.Forms.Timer;
 using VelnoVel;
 using Xunit;
+using static TestSupport;
 
-// The main window's jobs, run through MainForm against the stand-in servers of stubs/servers,
-// which each test starts on a free loopback port and stops.
+// The main window started on a fresh machine, and its jobs, run through MainForm against the
+// stand-in servers of stubs/servers, which each test starts on a free loopback port and stops.
 [Collection("Settings file")]
 public class MainWindowJobsTests : IDisposable
 {
-    private readonly string dir = Path.Combine(Path.GetTempPath(), "ocr-jobs-" + Guid.NewGuid().ToString("N"));
-    private readonly string[] oldPaths = { SaveDataInit.GifTextDataPath, SaveDataInit.DataPath, SaveDataInit.Datatemp };
+    private readonly SettingsFolder settings = new SettingsFolder();
+    private readonly string dir;
     private readonly MainForm form;
 
     public MainWindowJobsTests()
     {
-        Directory.CreateDirectory(dir);
-        SaveDataInit.GifTextDataPath = dir + "/";
-        SaveDataInit.DataPath = dir + "/Data";
-        SaveDataInit.Datatemp = dir + "/Datatemp";
+        dir = settings.Dir;
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         form = new MainForm();
         form.Show();
@@ -36,10 +33,26 @@ public class MainWindowJobsTests : IDisposable
     public void Dispose()
     {
         form.Dispose();
-        SaveDataInit.GifTextDataPath = oldPaths[0];
-        SaveDataInit.DataPath = oldPaths[1];
-        SaveDataInit.Datatemp = oldPaths[2];
-        Directory.Delete(dir, true);
+        settings.Dispose();
+    }
+
+    [Fact]
+    public void MainWindow_StartsOnFreshMachine_AndTitleCloseEndsIt()
+    {
+        bool closed = false;
+        form.FormClosed += (s, e) => closed = true;
+
+        Assert.True(File.Exists(SaveDataInit.DataPath));
+        Assert.Equal(form.Handle, (IntPtr)CatchTools.StaticValue.MainintPtr);
+        Assert.True(Field<TextInputBox>(form, "out1").Visible);
+        Assert.True(Field<TextInputBox>(form, "out2").Visible);
+        Panel title = Field<Panel>(form, "pnlTitle");
+        Assert.True(title.Visible);
+        Assert.Equal(DockStyle.Top, title.Dock);
+
+        Click(Field<PictureBox>(form, "picClose"));
+        Application.DoEvents();
+        Assert.True(closed);
     }
 
     [Theory]
@@ -49,7 +62,7 @@ public class MainWindowJobsTests : IDisposable
     {
         using (StandIn ocr = new StandIn("ocr_server.py"))
         {
-            Change(s => s.Set.OcrApiUrl = ocr.Url + path);
+            ChangeSettings(s => s.Set.OcrApiUrl = ocr.Url + path);
             Run("RecogniseFile", TextImage("Hello OCR 123"), false);
             Assert.Equal("Hello OCR 123", Text("out1").Trim());
             Assert.Equal("识别完成", Text("txt_State"));
@@ -61,7 +74,7 @@ public class MainWindowJobsTests : IDisposable
     {
         using (StandIn ocr = new StandIn("ocr_server.py"))
         {
-            Change(s => s.Set.OcrApiUrl = ocr.Url + "/image");
+            ChangeSettings(s => s.Set.OcrApiUrl = ocr.Url + "/image");
             string notImage = Path.Combine(dir, "note.png");
             File.WriteAllText(notImage, "no picture here");
             Run("RecogniseFile", notImage, false);
@@ -73,15 +86,22 @@ public class MainWindowJobsTests : IDisposable
         }
     }
 
+    // The overlay tells the window to keep out of its way while it is up (messages 701, 702).
     [Fact]
     public void ScreenshotButton_CancelledCapture_IsToldInTheStateLine()
     {
-        bool overlay = false;
-        using (Timer closer = CloseOverlay(area => overlay = true))
+        bool overlay = false, hidden = false;
+        using (new Driver(area =>
         {
-            typeof(MainForm).GetMethod("CaptureAndRecognise", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
+            overlay = true;
+            hidden = !form.Visible;
+            area.Close();
+        }))
+        {
+            Call(form, "CaptureAndRecognise", false);
         }
         Assert.True(overlay);
+        Assert.True(hidden);
         Assert.Equal("没有截取到图片", Text("txt_State"));
         Assert.True(form.Visible);
     }
@@ -92,7 +112,11 @@ public class MainWindowJobsTests : IDisposable
     public void ToolMenu_RunsTheChosenCaptureJob(string item, bool multi)
     {
         bool? seenMulti = null;
-        using (Timer closer = CloseOverlay(area => seenMulti = area.IsMulti))
+        using (new Driver(area =>
+        {
+            seenMulti = ((CatchTools.DrawArea)area).IsMulti;
+            area.Close();
+        }))
         {
             Choose("cbo_Toolslx", int.TryParse(item, out int id) ? StringResources.Get(id) : item);
             Pump(() => seenMulti != null);
@@ -106,7 +130,7 @@ public class MainWindowJobsTests : IDisposable
         using (StandIn ocr = new StandIn("ocr_server.py"))
         using (StandIn translator = new StandIn("translate_server.py"))
         {
-            Change(s =>
+            ChangeSettings(s =>
             {
                 s.Set.OcrApiUrl = ocr.Url + "/text";
                 s.Custrans = new SaveStatus.Custrans { Custrans_url = translator.Url, Custrans_json = "{\"text\":\"{text}\",\"from\":\"{from}\",\"to\":\"{to}\"}" };
@@ -130,13 +154,13 @@ public class MainWindowJobsTests : IDisposable
         Control("lbl_OcrListen").Text = StringResources.Get(2025569906);
         Control("cbo_BeginChar").Text = StringResources.Get(2025569895);
         Control("cbo_BeginChar_2").Text = StringResources.Get(2025569900);
-        Raise(Control("lbl_Left1_2"), "OnClick", EventArgs.Empty);
+        Click(Control("lbl_Left1_2"));
         SaveStatus.Form chosen = SaveDataInit.JsonRoot().Form;
         Assert.Equal(StringResources.Get(2025569906), chosen.OCR.OCRLanguagle);
         Assert.Equal(StringResources.Get(2025569900), chosen.Trans.FromLanguagle);
         Assert.Equal(StringResources.Get(2025569895), chosen.Trans.ToLanguagle);
 
-        Raise(Control("btn_Right1"), "OnClick", EventArgs.Empty);
+        Click(Control("btn_Right1"));
         Assert.Null(SaveDataInit.JsonRoot().Form.Trans.FromLanguagle);
         Assert.Equal("扩展8", Control("cbo_BeginChar").Text);
         Assert.Equal("截图OCR", Control("lbl_OcrListen").Text);
@@ -147,7 +171,7 @@ public class MainWindowJobsTests : IDisposable
     {
         using (StandIn accounts = new StandIn("account_server.py"))
         {
-            Change(s => s.Set.AccountApiUrl = accounts.Url);
+            ChangeSettings(s => s.Set.AccountApiUrl = accounts.Url);
             Assert.True(Run<bool>("SignIn", true, "amy", "secret"));
             Assert.False(Run<bool>("SignIn", false, "amy", "wrong"));
             Assert.True(Run<bool>("SignIn", false, "amy", "secret"));
@@ -180,40 +204,90 @@ public class MainWindowJobsTests : IDisposable
     [Fact]
     public void Closing_HidesToTheTray_OnlyWhenTheSettingSaysSo()
     {
-        Change(s => s.Set.IsClosing = "最小化到托盘");
+        ChangeSettings(s => s.Set.IsClosing = "最小化到托盘");
         form.Close();
         Assert.False(form.IsDisposed);
         Assert.False(form.Visible);
+        // The tray icon brings it back.
+        Call(form, "notifyIcon1_Click", form, EventArgs.Empty);
+        Assert.True(form.Visible);
 
-        Change(s => s.Set.IsClosing = null);
-        form.Show();
+        ChangeSettings(s => s.Set.IsClosing = null);
         form.Close();
         Assert.True(form.IsDisposed);
     }
 
-    /// <summary>Closes the capture overlay as soon as it is open, after showing it to seen.</summary>
-    private static Timer CloseOverlay(Action<CatchTools.DrawArea> seen)
+    [Fact]
+    public void TitleAndCells_ArePaintedWithTheirBorders()
     {
-        Timer timer = new Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
+        GridPanel panes = Field<GridPanel>(form, "multiplayer");
+        using (Bitmap bitmap = new Bitmap(300, 40))
+        using (Graphics g = Graphics.FromImage(bitmap))
         {
-            CatchTools.DrawArea area = Application.OpenForms.OfType<CatchTools.DrawArea>().FirstOrDefault();
-            if (area != null && area.Visible)
-            {
-                timer.Stop();
-                seen(area);
-                area.Close();
-            }
-        };
-        timer.Start();
-        return timer;
+            g.Clear(Color.White);
+            Call(form, "pnlTitle_Paint", form, new PaintEventArgs(g, new Rectangle(0, 0, 300, 40)));
+            Assert.Contains(Enumerable.Range(0, 300), x => bitmap.GetPixel(x, 20).ToArgb() != Color.White.ToArgb());
+
+            Rectangle cell = new Rectangle(10, 5, 100, 30);
+            Call(form, "multiplayer_CellPaint", panes, new TableLayoutCellPaintEventArgs(g, cell, cell, 0, 0));
+            Assert.Equal(panes.BorderColor.ToArgb(), bitmap.GetPixel(10, 20).ToArgb());
+            Assert.Equal(panes.BorderColor.ToArgb(), bitmap.GetPixel(60, 34).ToArgb());
+        }
     }
 
-    private void Change(Action<SaveStatus.Root> change)
+    [Fact]
+    public void PaneButtons_CollapseTheirPane_AndGiveItBack()
     {
-        SaveStatus.Root root = SaveDataInit.JsonRoot();
-        change(root);
-        SaveDataInit.Save(root);
+        ColumnStyle right = Field<GridPanel>(form, "multiplayer").ColumnStyles[1];
+        Click(Control("cbo_ToolLB_2"));
+        Assert.Equal(SizeType.Absolute, right.SizeType);
+        Assert.Equal(Control("cbo_ToolLB_2").Width, right.Width);
+        Click(Control("cbo_ToolLB_2"));
+        Assert.Equal(SizeType.Percent, right.SizeType);
+        Assert.Equal(50F, right.Width);
+    }
+
+    [Fact]
+    public void KeysButton_OpensTheKeyPanel()
+    {
+        Press(Control("btn_ChangeKeys"));
+        ApiKeyPanel panel = Assert.Single(Application.OpenForms.OfType<ApiKeyPanel>());
+        panel.Close();
+    }
+
+    [Fact]
+    public void History_ShowsThisRunsResults_FeedbackKeepsTheLastOne()
+    {
+        using (StandIn ocr = new StandIn("ocr_server.py"))
+        {
+            ChangeSettings(s => s.Set.OcrApiUrl = ocr.Url + "/text");
+            Run("RecogniseFile", TextImage("Hello OCR 123"), false);
+        }
+        Press(Control("btn_History"));
+        CatchTools.FmPasteString history = Application.OpenForms.OfType<CatchTools.FmPasteString>().Last();
+        Assert.Equal("Hello OCR 123", history.Controls.Find("richTextBox1", true).Single().Text.Trim());
+        history.Dispose();
+
+        Press(Control("btn_Feedback"));
+        string feedback = Path.Combine(dir, "Feedback");
+        Assert.StartsWith("Hello OCR 123", File.ReadAllText(Assert.Single(Directory.GetFiles(feedback, "*.txt"))));
+        Assert.Single(Directory.GetFiles(feedback, "*.png"));
+    }
+
+    [Fact]
+    public void HelpMenu_ShowsWhereTheSettingsAndServicesAre()
+    {
+        ChangeSettings(s => s.Set.OcrApiUrl = "http://127.0.0.1:1/image");
+        TabStrip help = Field<TabStrip>(form, "tab_Help");
+        Click(help);
+        ContextMenuStrip menu = Field<ContextMenuStrip>(help, "menu");
+        menu.Items[0].PerformClick();
+        menu.Close();
+        CatchTools.FmPasteString window = Application.OpenForms.OfType<CatchTools.FmPasteString>().Last();
+        string text = window.Controls.Find("richTextBox1", true).Single().Text;
+        window.Dispose();
+        Assert.Contains(SaveDataInit.DataPath, text);
+        Assert.Contains("http://127.0.0.1:1/image", text);
     }
 
     private string TextImage(string text)
@@ -232,7 +306,7 @@ public class MainWindowJobsTests : IDisposable
 
     private Control Control(string name)
     {
-        return (Control)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        return Field<Control>(form, name);
     }
 
     private string Text(string name)
@@ -243,46 +317,25 @@ public class MainWindowJobsTests : IDisposable
     /// <summary>Picks the item from the box's drop-down, as a click on it does.</summary>
     private void Choose(string box, string item)
     {
-        Raise(Control(box), "OnClick", EventArgs.Empty);
-        ContextMenuStrip menu = (ContextMenuStrip)typeof(CatchTools.ListButton).GetField("listMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Control(box));
+        Click(Control(box));
+        ContextMenuStrip menu = Field<ContextMenuStrip>(Control(box), "listMenu");
         menu.Items.Cast<ToolStripItem>().First(i => i.Text == item).PerformClick();
         menu.Close();
-    }
-
-    private static void Raise(Control control, string method, EventArgs e)
-    {
-        MethodInfo raise = null;
-        for (Type t = control.GetType(); raise == null; t = t.BaseType)
-        {
-            raise = t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-        }
-        raise.Invoke(control, new object[] { e });
     }
 
     /// <summary>Runs one of the window's asynchronous jobs and pumps its messages until it ends.</summary>
     private T Run<T>(string job, params object[] args)
     {
-        Task<T> task = (Task<T>)typeof(MainForm).GetMethod(job, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        Task<T> task = (Task<T>)Call(form, job, args);
         Pump(() => task.IsCompleted);
         return task.Result;
     }
 
     private void Run(string job, params object[] args)
     {
-        Task task = (Task)typeof(MainForm).GetMethod(job, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        Task task = (Task)Call(form, job, args);
         Pump(() => task.IsCompleted);
         task.GetAwaiter().GetResult();
-    }
-
-    private static void Pump(Func<bool> done)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done())
-        {
-            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(60), "timed out");
-            Application.DoEvents();
-            Thread.Sleep(5);
-        }
     }
 
     /// <summary>A stand-in server of stubs/servers, on a free loopback port until disposed.</summary>

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CatchTools;
 using CatchTools.PasteFm;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The overlay's output and editing jobs, opened through RunCatch.Catch over a window of colour
@@ -36,36 +36,14 @@ public class OverlayToolsTests : IDisposable
 
     // The capture (150,130)-(350,250), 200 x 120; a shape drawn from (260,140) has its left edge in the lime band.
     private static readonly Point Origin = new Point(150, 130);
+    private readonly SettingsFolder settings = new SettingsFolder();
     private readonly MainWindow main;
-
-    static OverlayToolsTests()
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "ocr-capture-tests") + "/";
-        VelnoVel.SaveDataInit.GifTextDataPath = dir;
-        VelnoVel.SaveDataInit.DataPath = dir + "Data";
-        VelnoVel.SaveDataInit.Datatemp = dir + "Datatemp";
-    }
 
     public OverlayToolsTests()
     {
         RunCatch.R_Status = "";
         StaticValue.isCatchScreen = false;
-        main = new MainWindow { StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(100, 100, 400, 300), FormBorderStyle = FormBorderStyle.None, TopMost = true };
-        main.Paint += (s, e) =>
-        {
-            Color[] colors = { Color.Red, Color.Lime, Color.Blue, Color.Yellow };
-            for (int i = 0; i < 4; i++)
-            {
-                using (Brush brush = new SolidBrush(colors[i])) e.Graphics.FillRectangle(brush, i * 100, 0, 100, 150);
-            }
-        };
-        main.Show();
-        for (int i = 0; i < 10; i++)
-        {
-            main.Refresh();
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(30);
-        }
+        main = ShowScene(new MainWindow(), g => Bands(g, 0, 150));
     }
 
     public void Dispose()
@@ -73,87 +51,24 @@ public class OverlayToolsTests : IDisposable
         foreach (Form form in Application.OpenForms.OfType<FmScreenPaste>().ToList()) form.Close();
         main.Dispose();
         StaticValue.isCatchScreen = false;
+        settings.Dispose();
     }
 
     /// <summary>
-    /// Runs Catch; once the overlay shows, the region is dragged and the step acts on it. A save
-    /// dialog is answered with the path given. After 20 s every overlay and dialog is closed.
+    /// Runs Catch; once the overlay shows, the region is dragged and the step acts on it. After
+    /// 20 s every overlay and dialog is closed.
     /// </summary>
-    private Image Catch(Action<DrawArea> step, out string flag, string savePath = null, int right = 350)
+    private Image Catch(Action<DrawArea> step, out string flag, int right = 350)
     {
-        bool acted = false;
-        // The dialog opens inside the step, while the step's own timer is busy.
-        using (Timer answer = new Timer { Interval = 100 })
-        using (Timer timer = new Timer { Interval = 100 })
-        using (Timer watchdog = new Timer { Interval = 20000 })
+        string taken = null;
+        Image image = Run(() => new RunCatch(Color.Blue, main.Handle, main.Handle).Catch(true, out taken), form =>
         {
-            answer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName.Contains("CommonDialog"));
-                if (dialog != null && savePath != null)
-                {
-                    All(dialog).OfType<ComboBox>().First(c => c.Text.StartsWith(StaticValue.CatchName + "_")).Text = savePath;
-                    All(dialog).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                    savePath = null;
-                }
-            };
-            timer.Tick += (s, e) =>
-            {
-                DrawArea area = Application.OpenForms.OfType<DrawArea>().FirstOrDefault(f => f.Visible);
-                if (area != null && !acted)
-                {
-                    acted = true;
-                    Drag(area, Origin, new Point(right, 250));
-                    step(area);
-                }
-            };
-            watchdog.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is DrawArea || f.GetType().FullName.Contains("CommonDialog")).ToList()) f.Close();
-            };
-            answer.Start();
-            timer.Start();
-            watchdog.Start();
-            Image image = new RunCatch(Color.Blue, main.Handle, main.Handle).Catch(true, out flag);
-            Assert.True(acted);
-            return image;
-        }
-    }
-
-    private static IEnumerable<Control> All(Control control)
-    {
-        foreach (Control child in control.Controls)
-        {
-            yield return child;
-            foreach (Control grandchild in All(child)) yield return grandchild;
-        }
-    }
-
-    private static void Mouse(Control control, string handler, MouseButtons button, Point p)
-    {
-        control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
-            .Invoke(control, new object[] { new MouseEventArgs(button, 1, p.X, p.Y, 0) });
-    }
-
-    /// <summary>
-    /// A press on a toolbar or options bar button.
-    /// </summary>
-    private static void Press(Control button)
-    {
-        Mouse(button, "OnMouseDown", MouseButtons.Left, new Point(5, 5));
-    }
-
-    private static void Drag(DrawArea area, Point from, Point to)
-    {
-        Mouse(area, "OnMouseMove", MouseButtons.None, from);
-        Mouse(area, "OnMouseDown", MouseButtons.Left, from);
-        Mouse(area, "OnMouseMove", MouseButtons.Left, to);
-        Mouse(area, "OnMouseUp", MouseButtons.Left, to);
-    }
-
-    private static void Key(DrawArea area, Keys keys)
-    {
-        area.GetType().GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(area, new object[] { new KeyEventArgs(keys) });
+            DrawArea area = (DrawArea)form;
+            Drag(area, Origin, new Point(right, 250));
+            step(area);
+        });
+        flag = taken;
+        return image;
     }
 
     /// <summary>
@@ -178,7 +93,7 @@ public class OverlayToolsTests : IDisposable
     private static Image ClipboardFileImage()
     {
         string file = Assert.Single((string[])Clipboard.GetDataObject().GetData(DataFormats.FileDrop));
-        return RunCatch.ReadImageFile(file.Replace('\\', '/'));
+        return new Bitmap(new MemoryStream(File.ReadAllBytes(file.Replace('\\', '/'))));
     }
 
     [Fact]
@@ -194,8 +109,11 @@ public class OverlayToolsTests : IDisposable
         {
             DrawBlueRectangle(area);
             area.saveFileDialog1.InitialDirectory = dir;
-            Key(area, Keys.Control | Keys.S);
-        }, out string flag, path);
+            using (SaveAs(path))
+            {
+                Key(area, Keys.Control | Keys.S);
+            }
+        }, out string flag);
         Assert.Null(image);
         Assert.Equal("BM", new string(File.ReadAllBytes(path).Take(2).Select(b => (char)b).ToArray()));
         using (Bitmap saved = new Bitmap(path))
@@ -243,7 +161,7 @@ public class OverlayToolsTests : IDisposable
             Mouse(area, "OnMouseDown", MouseButtons.Left, new Point(120, 120));
             Mouse(area, "OnMouseUp", MouseButtons.Left, new Point(120, 120));
             Drag(area, new Point(260, 140), new Point(340, 210));
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(area.listButton1, new object[] { EventArgs.Empty });
+            Click(area.listButton1);
         }, out string flag);
         Assert.Equal(Color.Red.ToArgb(), CustomColor.Custom.ToArgb());
         Color edge = EdgePixel(image);
@@ -276,7 +194,51 @@ public class OverlayToolsTests : IDisposable
         Image copied = ClipboardFileImage();
         Assert.Equal(new Size(220, 140), copied.Size);
         // The capture is drawn at (10, 8) inside the shadow.
-        Assert.Equal(CustomColor.blue.ToArgb(), ((Bitmap)copied).GetPixel(260 - Origin.X + 10, 175 - Origin.Y + 8).ToArgb());
+        Bitmap shadowed = (Bitmap)copied;
+        Assert.Equal(CustomColor.blue.ToArgb(), shadowed.GetPixel(260 - Origin.X + 10, 175 - Origin.Y + 8).ToArgb());
+        // The shadow frame's 9-slice edges are stretched along the image, so 3 px in from the
+        // outside every edge is as dark as the corner.
+        byte corner = shadowed.GetPixel(3, 3).A;
+        Assert.InRange(corner, (byte)1, (byte)254);
+        Assert.Equal(new[] { corner, corner, corner, corner },
+            new[] { shadowed.GetPixel(110, 3).A, shadowed.GetPixel(3, 70).A, shadowed.GetPixel(216, 70).A, shadowed.GetPixel(110, 136).A });
+    }
+
+    // Each drawing tool leaves its mark on the output where it is dragged across the lime and
+    // blue bands: colours that neither band has.
+    [Theory]
+    [InlineData("DrawPolygon")]
+    [InlineData("DrawLine")]
+    [InlineData("DrawArrow")]
+    [InlineData("DrawRectangleFill")]
+    [InlineData("DrawHighlight")]
+    [InlineData("DrawMosaic")]
+    [InlineData("DrawGaus")]
+    public void DrawingTool_MarksTheCaptureWhereItIsDragged(string tool)
+    {
+        Rectangle dragged = new Rectangle(275, 150, 60, 50);
+        Image image = Catch(area =>
+        {
+            Press(Field<Control>(area, tool));
+            Point end = new Point(dragged.Right, dragged.Bottom);
+            Mouse(area, "OnMouseMove", MouseButtons.None, dragged.Location);
+            Mouse(area, "OnMouseDown", MouseButtons.Left, dragged.Location);
+            Mouse(area, "OnMouseMove", MouseButtons.Left, end);
+            // As during a user's drag, the overlay paints before the button is let go (an arrow
+            // takes its size from painting).
+            area.Refresh();
+            Mouse(area, "OnMouseUp", MouseButtons.Left, end);
+            Press(area.DrawUpload);
+        }, out string flag);
+        Bitmap bitmap = Assert.IsType<Bitmap>(image);
+        int marked = 0;
+        for (int x = dragged.Left; x <= dragged.Right; x++)
+            for (int y = dragged.Top; y <= dragged.Bottom; y++)
+            {
+                int c = bitmap.GetPixel(x - Origin.X, y - Origin.Y).ToArgb();
+                if (c != Color.Lime.ToArgb() && c != Color.Blue.ToArgb()) marked++;
+            }
+        Assert.True(marked > 20, marked + " pixels marked");
     }
 
     [Fact]
@@ -290,8 +252,7 @@ public class OverlayToolsTests : IDisposable
         FmScreenPaste pinned = Assert.Single(Application.OpenForms.OfType<FmScreenPaste>());
         Assert.True(pinned.Visible);
         Assert.True(pinned.Bounds.Contains(new Rectangle(Origin, new Size(200, 120))), pinned.Bounds.ToString());
-        DSkin.DirectUI.DuiPictureBox picture = (DSkin.DirectUI.DuiPictureBox)typeof(FmScreenPaste)
-            .GetField("duiPictureBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pinned);
+        DSkin.DirectUI.DuiPictureBox picture = Field<DSkin.DirectUI.DuiPictureBox>(pinned, "duiPictureBox1");
         Assert.Equal(CustomColor.blue.ToArgb(), EdgePixel(picture.Image).ToArgb());
     }
 
@@ -319,7 +280,7 @@ public class OverlayToolsTests : IDisposable
         Image image = Catch(area =>
         {
             DrawBlueRectangle(area);
-            Press((Control)typeof(DrawArea).GetField(button).GetValue(area));
+            Press(Field<Control>(area, button));
         }, out string flag);
         Assert.Equal(expectedFlag, flag);
         Assert.Equal(returnsImage, image != null);

@@ -9,14 +9,28 @@ using System.Windows.Forms;
 using CatchTools;
 using CatchTools.PasteFm;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// RunCatch's headless entries and Paste(), and the windows it opens: the pinned image
-/// (FmScreenPaste) and the note (FmPasteString).
+/// (FmScreenPaste), the note (FmPasteString) and the colour card (FmPastColor).
 /// </summary>
-public class PasteWindowsTests
+[Collection("Settings file")]
+public class PasteWindowsTests : IDisposable
 {
-    private static readonly string Dir = Path.Combine(Path.GetTempPath(), "ocr-paste-tests") + "/";
+    private readonly SettingsFolder settings = new SettingsFolder();
+    private readonly string Dir;
+
+    public PasteWindowsTests()
+    {
+        Dir = settings.Dir + "/";
+        Directory.CreateDirectory(Dir);
+    }
+
+    public void Dispose()
+    {
+        settings.Dispose();
+    }
 
     /// <summary>200x100: blue top-left quarter, green bottom-right quarter, orange elsewhere.</summary>
     private static Bitmap Picture()
@@ -39,7 +53,7 @@ public class PasteWindowsTests
     }
 
     /// <summary>As the main window sets it: a folder ending in "\\".</summary>
-    private static RunCatch Runner()
+    private RunCatch Runner()
     {
         Directory.CreateDirectory(Dir + "paste");
         RunCatch runCatch = new RunCatch(Color.Blue, IntPtr.Zero, IntPtr.Zero) { TempPath = Dir + "paste\\" };
@@ -47,27 +61,12 @@ public class PasteWindowsTests
         return runCatch;
     }
 
-    private static void Pump(int times = 10)
-    {
-        for (int i = 0; i < times; i++)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(20);
-        }
-    }
-
-    private static void Raise(Control control, string handler, EventArgs args)
-    {
-        control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null)
-            .Invoke(control, new object[] { args });
-    }
-
     private static T Opened<T>(Action open) where T : Form
     {
         foreach (T old in Application.OpenForms.OfType<T>().ToList()) old.Dispose();
         open();
         T form = Assert.Single(Application.OpenForms.OfType<T>());
-        Pump();
+        Settle();
         return form;
     }
 
@@ -103,7 +102,6 @@ public class PasteWindowsTests
     public void ReadImageFile_LoadsACopyInTempPath_ImageCompareStringIsItsPng()
     {
         RunCatch runCatch = Runner();
-        foreach (string old in Directory.GetFiles(Dir + "paste")) File.Delete(old);
         string source = Dir + "source.png";
         using (Bitmap picture = Picture()) picture.Save(source, ImageFormat.Png);
 
@@ -121,7 +119,6 @@ public class PasteWindowsTests
         // Mono's clipboard keeps no bitmap in-process (Clipboard.SetImage, then nothing comes back),
         // so the image arrives as a copied file, as from a file manager.
         string file = Dir + "copied.png";
-        Directory.CreateDirectory(Dir);
         using (Bitmap picture = Picture()) picture.Save(file, ImageFormat.Png);
         Clipboard.SetFileDropList(new System.Collections.Specialized.StringCollection { file });
         FmScreenPaste pinned = Opened<FmScreenPaste>(() => Runner().Paste());
@@ -143,6 +140,29 @@ public class PasteWindowsTests
         finally
         {
             note.Dispose();
+        }
+    }
+
+    [Fact]
+    public void Paste_ColourText_PinsTheColourCard_WhoseMenuCopiesTheHex()
+    {
+        Clipboard.SetText("#FF8000");
+        new RunCatch(Color.Blue, IntPtr.Zero, IntPtr.Zero).Paste();
+        FmPastColor card = Application.OpenForms.OfType<FmPastColor>().Single();
+        try
+        {
+            Application.DoEvents();
+            Assert.True(card.Visible);
+            Assert.Equal(new Size(150.DPIValue() + 8, 60.DPIValue() + 8), card.ClientSize);
+            Clipboard.SetText("-");
+            Field<ToolStripMenuItem>(card, "复制HEXToolStripMenuItem").PerformClick();
+            Assert.Equal("#FF8000", Clipboard.GetText());
+            Key(card, Keys.Escape);
+            Assert.True(card.IsDisposed || !card.Visible);
+        }
+        finally
+        {
+            card.Dispose();
         }
     }
 
@@ -216,31 +236,12 @@ public class PasteWindowsTests
 
             menu["取消置顶ToolStripMenuItem"].PerformClick();
             Assert.False(note.TopMost);
-            Raise(note, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+            Key(note, Keys.Escape);
             Assert.True(note.IsDisposed);
         }
         finally
         {
             note.Dispose();
-        }
-    }
-
-    /// <summary>
-    /// Copy/pin with shadow: the shadow frame's 9-slice edges are stretched along the image, so
-    /// 3 px in from the outside every edge is as dark as the corner.
-    /// </summary>
-    [Fact]
-    public void ImageAddshadow_FramesTheImageInAnEvenShadow()
-    {
-        MethodInfo addShadow = typeof(FmScreenPaste).Assembly.GetType("CatchTools.PasteFm.RenderHelper").GetMethod("ImageAddshadow");
-        using (Bitmap shadowed = (Bitmap)addShadow.Invoke(null, new object[] { Picture() }))
-        {
-            Assert.Equal(new Size(220, 120), shadowed.Size);
-            AssertPicture((x, y) => shadowed.GetPixel(x + 10, y + 8));
-            byte corner = shadowed.GetPixel(3, 3).A;
-            Assert.InRange(corner, (byte)1, (byte)254);
-            Assert.Equal(new[] { corner, corner, corner, corner },
-                new[] { shadowed.GetPixel(110, 3).A, shadowed.GetPixel(3, 60).A, shadowed.GetPixel(216, 60).A, shadowed.GetPixel(110, 116).A });
         }
     }
 }

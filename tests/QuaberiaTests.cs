@@ -67,10 +67,13 @@ public class QuaberiaTests
         Assert.Matches(@"<m:e>\s*<m:r>\s*<w:rPr>.*</w:rPr>\s*<m:t>i</m:t>\s*</m:r>\s*</m:e>\s*</m:nary>", omml);
     }
 
+    // removeNamespace looped for ever when no space followed the last xmlns declaration.
     [Fact]
     public void OmmlToMathML_FractionAndList()
     {
-        Assert.Matches(@"<mfrac>\s*<mi>a</mi>\s*<mi>b</mi>\s*</mfrac>", ConvertFromOMMLToMathML.createMathMLFromOmml(OmmlFraction));
+        Task<string> one = Task.Run(() => ConvertFromOMMLToMathML.createMathMLFromOmml(OmmlFraction));
+        Assert.True(one.Wait(20000), "removeNamespace does not end");
+        Assert.Matches(@"<mfrac>\s*<mi>a</mi>\s*<mi>b</mi>\s*</mfrac>", one.Result);
         java.util.List list = new java.util.ArrayList();
         list.add(OmmlFraction);
         list.add(OmmlFraction);
@@ -194,15 +197,6 @@ public class QuaberiaTests
     public void MathMLToLatex_UnnamedCharacterKept()
     {
         Assert.Contains("中x", ConvertFromMathMLToLatex.convertToLatex("<math><mtext>中</mtext><mi>x</mi></math>"));
-    }
-
-    // removeNamespace looped for ever when no space followed the last xmlns declaration.
-    [Fact]
-    public async Task OmmlToMathML_NoSpaceAfterNamespace()
-    {
-        Task<string> run = Task.Run(() => ConvertFromOMMLToMathML.createMathMLFromOmml(OmmlFraction));
-        Assert.Same(run, await Task.WhenAny(run, Task.Delay(20000)));
-        Assert.Contains("<mfrac>", await run);
     }
 
     [Fact]
