@@ -9,9 +9,7 @@ partial class ApiKeyPanel
 {
 	private static void SaveKeys(Form dialog, Action<SaveStatus.Root> apply)
 	{
-		SaveStatus.Root settings = SaveDataInit.JsonRoot();
-		apply(settings);
-		SaveDataInit.Save(settings);
+		SaveDataInit.Change(apply);
 		dialog.Close();
 	}
 

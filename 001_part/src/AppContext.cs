@@ -25,16 +25,9 @@ public static class AppContext
 	/// </summary>
 	public sealed class Options
 	{
-		public void bkz(string value) { Keep(i => i.TxtOCR = value); }
-		public void bky(string value) { Keep(i => i.TableOCR = value); }
-		public void bla(string value) { Keep(i => i.MathOCR = value); }
-		public void blb(string value) { Keep(i => i.Trans = value); }
-
-		private static void Keep(System.Action<VelnoVel.SaveStatus.Interface> set)
-		{
-			VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
-			set(settings.Interface);
-			VelnoVel.SaveDataInit.Save(settings);
-		}
+		public void bkz(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.TxtOCR = value); }
+		public void bky(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.TableOCR = value); }
+		public void bla(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.MathOCR = value); }
+		public void blb(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.Trans = value); }
 	}
 }

@@ -2,7 +2,10 @@ using System;
 using System.Windows.Forms;
 
 public sealed partial class MainForm {
-    /// <summary>Settings read at start (VelnoVel.SaveDataInit, shared with the capture part).</summary>
+    /// <summary>
+    /// Settings read at start (VelnoVel.SaveDataInit, shared with the capture part). The jobs read
+    /// the file afresh, as the key panel and the capture part write it too.
+    /// </summary>
     private VelnoVel.SaveStatus.Root settings;
 
     /// <summary>The capture part; its jobs report back to this window's handle.</summary>

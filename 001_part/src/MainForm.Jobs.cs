@@ -47,23 +47,6 @@ public sealed partial class MainForm {
     private string token;
 
     /// <summary>
-    /// The settings as they are in the file now: the key panel and the capture part write it too,
-    /// so every job reads it afresh.
-    /// </summary>
-    private SaveStatus.Root Settings() {
-        settings = SaveDataInit.JsonRoot();
-        return settings;
-    }
-
-    /// <summary>Changes the settings in the file and keeps the result.</summary>
-    private void Keep(Action<SaveStatus.Root> change) {
-        SaveStatus.Root root = SaveDataInit.JsonRoot();
-        change(root);
-        SaveDataInit.Save(root);
-        settings = root;
-    }
-
-    /// <summary>
     /// Called once the window is loaded: the stored choices shown in the option boxes, the folder
     /// RunCatch.Paste copies image files to, the help menu's handler and the bars' icons.
     /// </summary>
@@ -106,7 +89,7 @@ public sealed partial class MainForm {
 
     /// <summary>"默认": the main window's choices go back to their defaults, in the settings too.</summary>
     private void DefaultChoices() {
-        Keep(s => {
+        SaveDataInit.Change(s => {
             s.Form.OCR = new SaveStatus.OCR();
             s.Form.Trans = new SaveStatus.Trans();
         });
@@ -134,13 +117,13 @@ public sealed partial class MainForm {
                 Logout();
             }
         } else if (box == cbo_Style) {
-            Keep(s => s.Form.OCR.OCRInterface = box.Text);
+            SaveDataInit.Change(s => s.Form.OCR.OCRInterface = box.Text);
         } else if (box == lbl_OcrListen) {
-            Keep(s => s.Form.OCR.OCRLanguagle = box.Text);
+            SaveDataInit.Change(s => s.Form.OCR.OCRLanguagle = box.Text);
         } else if (box == cbo_BeginChar) {
-            Keep(s => s.Form.Trans.FromLanguagle = box.Text);
+            SaveDataInit.Change(s => s.Form.Trans.FromLanguagle = box.Text);
         } else if (box == cbo_BeginChar_2) {
-            Keep(s => s.Form.Trans.ToLanguagle = box.Text);
+            SaveDataInit.Change(s => s.Form.Trans.ToLanguagle = box.Text);
         }
     }
 
@@ -199,9 +182,13 @@ public sealed partial class MainForm {
     /// </summary>
     private async Task Recognise(Image image, bool translate) {
         string text = await OcrText(image);
-        if (text == null) {
-            return;
+        if (text != null) {
+            await ShowResult(text, image, translate);
         }
+    }
+
+    /// <summary>The recognised text (of the image, if one) into out1 and this run's history; with translate, on to out2.</summary>
+    private async Task ShowResult(string text, Image image, bool translate) {
         lastImage = image;
         lastText = text;
         history.Add(text);
@@ -214,7 +201,7 @@ public sealed partial class MainForm {
 
     /// <summary>The recognised text, or null when the service could not be asked (told in txt_State).</summary>
     private async Task<string> OcrText(Image image) {
-        SaveStatus.Root root = Settings();
+        SaveStatus.Root root = SaveDataInit.JsonRoot();
         string url = root.Set.OcrApiUrl;
         if (string.IsNullOrWhiteSpace(url)) {
             txt_State.Text = "没有设置OCR服务地址";
@@ -283,7 +270,7 @@ public sealed partial class MainForm {
         if (!CustomEngineChosen()) {
             return;
         }
-        SaveStatus.Root root = Settings();
+        SaveStatus.Root root = SaveDataInit.JsonRoot();
         SaveStatus.Custrans custom = root.Custrans;
         if (custom == null || string.IsNullOrWhiteSpace(custom.Custrans_url) || string.IsNullOrWhiteSpace(custom.Custrans_json)) {
             txt_State2.Text = "没有设置自定义翻译的地址和请求";
@@ -361,14 +348,7 @@ public sealed partial class MainForm {
             }
             texts.Add(text);
         }
-        string all = string.Join("\r\n", texts);
-        history.Add(all);
-        lastText = all;
-        out1.Text = all;
-        txt_State.Text = all.Length == 0 ? "没有识别到文字" : "识别完成";
-        if (translate && all.Length > 0) {
-            await Translate(all);
-        }
+        await ShowResult(string.Join("\r\n", texts), null, translate);
     }
 
     #endregion
@@ -394,7 +374,6 @@ public sealed partial class MainForm {
                 case 10086:
                     // Settings the capture part wrote to Datatemp become the program's settings.
                     SaveDataInit.Save(JsonConvert.DeserializeObject<SaveStatus.Root>(TxtHelper.ReadAllText(SaveDataInit.Datatemp)));
-                    Settings();
                     return;
                 case 1002:
                     txt_State.Text = "已复制带阴影的图片";
@@ -406,7 +385,7 @@ public sealed partial class MainForm {
 
     /// <summary>Closing hides the window to the tray when Set.IsClosing says so; else the program ends.</summary>
     private void CloseOrHide(FormClosingEventArgs e) {
-        if (e.CloseReason == CloseReason.UserClosing && settings != null && Settings().Set.IsClosing == HideToTray) {
+        if (e.CloseReason == CloseReason.UserClosing && SaveDataInit.JsonRoot().Set.IsClosing == HideToTray) {
             e.Cancel = true;
             Hide();
             return;
@@ -479,7 +458,7 @@ public sealed partial class MainForm {
 
     /// <summary>The help menu: what the program holds about itself.</summary>
     private void tab_Help_ItemSelected(object sender, EventArgs e) {
-        SaveStatus.Root root = Settings();
+        SaveStatus.Root root = SaveDataInit.JsonRoot();
         StringBuilder help = new StringBuilder();
         help.AppendLine(tab_Help.SelectedItem);
         help.AppendLine(Application.ProductName + " " + Application.ProductVersion);
@@ -504,7 +483,7 @@ public sealed partial class MainForm {
         dialog.bgd.Text = "账户";
         dialog.bgj.Text = "密码";
         dialog.bge.Text = title;
-        dialog.bgc.Text = Settings().Information.Account;
+        dialog.bgc.Text = SaveDataInit.JsonRoot().Information.Account;
         dialog.bgi.UseSystemPasswordChar = true;
         dialog.bge.Click += async (s, a) => {
             if (await SignIn(register, dialog.bgc.Text.Trim(), dialog.bgi.Text)) {
@@ -526,7 +505,7 @@ public sealed partial class MainForm {
         }
         if (!register) {
             token = (string)answer["token"];
-            Keep(s => s.Information.Account = account);
+            SaveDataInit.Change(s => s.Information.Account = account);
             txt_State2.Text = "已登录：" + account;
         }
         return true;
@@ -537,7 +516,7 @@ public sealed partial class MainForm {
             await AskAccountService("logout", new JObject { ["token"] = token });
         }
         token = null;
-        Keep(s => s.Information.Account = null);
+        SaveDataInit.Change(s => s.Information.Account = null);
         txt_State2.Text = "请先登录";
     }
 
@@ -555,7 +534,7 @@ public sealed partial class MainForm {
 
     /// <summary>The sign-in service's answer, or null when it could not be asked (told in txt_State2).</summary>
     private async Task<JObject> AskAccountService(string route, JObject request) {
-        string url = Settings().Set.AccountApiUrl;
+        string url = SaveDataInit.JsonRoot().Set.AccountApiUrl;
         if (string.IsNullOrWhiteSpace(url)) {
             txt_State2.Text = "没有设置登录服务地址";
             return null;

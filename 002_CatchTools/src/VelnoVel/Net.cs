@@ -121,6 +121,13 @@ namespace VelnoVel
         {
             CatchTools.TxtHelper.Write(DataPath, DesEncryption.EncryptDES(Newtonsoft.Json.JsonConvert.SerializeObject(rt)));
         }
+        /// <summary>Reads the settings file, applies the change and writes it back.</summary>
+        public static void Change(Action<SaveStatus.Root> change)
+        {
+            var rt = JsonRoot();
+            change(rt);
+            Save(rt);
+        }
         static SaveStatus.Root fix(SaveStatus.Root rt)
         {
             if (rt.Set == null)
