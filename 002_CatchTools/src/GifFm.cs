@@ -37,11 +37,7 @@ namespace CatchTools
         public Color StatusColor
         {
             get { return BackColor; }
-            set
-            {
-                BackColor = value;
-                Invalidate();
-            }
+            set { BackColor = value; }
         }
 
         /// <param name="rectangle">the area to record, in screen coordinates</param>

@@ -96,7 +96,7 @@ namespace CatchTools
                 Rectangle changed = PaintTransparent(previous, frame, Color.FromArgb(transparent.A, transparent.R, transparent.G, transparent.B));
                 using (Bitmap cut = frame.Clone(changed, PixelFormat.Format32bppArgb))
                 {
-                    cut.Save(current.Path, ImageFormat.Png);
+                    cut.SafeSave(current.Path, ImageFormat.Png);
                 }
                 current.Rect = new System.Windows.Int32Rect(changed.X, changed.Y, changed.Width, changed.Height);
             }

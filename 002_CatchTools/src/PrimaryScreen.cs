@@ -16,16 +16,9 @@ namespace CatchTools
             {
                 if (dpi == 0)
                 {
-                    try
+                    using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
                     {
-                        using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
-                        {
-                            dpi = g.DpiX;
-                        }
-                    }
-                    catch
-                    {
-                        dpi = 96;
+                        dpi = g.DpiX;
                     }
                 }
                 return dpi;

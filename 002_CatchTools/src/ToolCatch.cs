@@ -81,8 +81,7 @@ namespace CatchTools
             // drawings, at the end of the list.
             now.Selected = false;
             drawArea.GraphicsList.MoveSelectionToBack(now);
-            drawArea.AutoRect = StaticValue.Catch_Rectangle;
-            StaticValue.current_Rectangle = StaticValue.Catch_Rectangle;
+            drawArea.SetMove();
             Finish(drawArea);
             drawArea.Refresh();
         }

@@ -28,7 +28,6 @@ namespace CatchTools
             }
             drawArea.HideMultiTool();
             drawMultiCatch = new DrawMultiCatch(e.X, e.Y, 1, 1);
-            drawMultiCatch.BackgroundImageEx = drawArea.BackgroundImageEx;
             // Marks are numbered 1, 2, 3 … in the order they are drawn.
             drawMultiCatch.Text = (drawArea.GraphicsList.Count + 1).ToString();
             AddNewObject(drawArea, drawMultiCatch);

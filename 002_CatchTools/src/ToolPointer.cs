@@ -185,8 +185,7 @@ namespace CatchTools
             }
             if (resizedObject is DrawCatch || movedObjects.Any(o => o is DrawCatch))
             {
-                drawArea.AutoRect = StaticValue.Catch_Rectangle;
-                StaticValue.current_Rectangle = StaticValue.Catch_Rectangle;
+                drawArea.SetMove();
             }
             selectMode = SelectionMode.None;
             resizedObject = null;

@@ -60,10 +60,7 @@ namespace CatchTools
             drawArea.AddCommandToHistory(new CommandAdd(now));
             // The spinner shows the next number; its Change() writes StepNumber back.
             StepNumber++;
-            if (drawArea.upDownButtonEx != null)
-            {
-                drawArea.upDownButtonEx.Text = StepNumber.ToString();
-            }
+            drawArea.upDownButtonEx.Text = StepNumber.ToString();
             drawArea.Refresh();
         }
     }

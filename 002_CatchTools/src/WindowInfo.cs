@@ -1,22 +1,17 @@
-using System;
 using System.Drawing;
 
 namespace CatchTools
 {
     /// <summary>
-    /// One top-level window listed for the capture overlay's auto-select: its handle, caption and
-    /// bounds in overlay coordinates.
+    /// One top-level window listed for the capture overlay's auto-select: its bounds in overlay
+    /// coordinates.
     /// </summary>
     public class WindowInfo
     {
-        public IntPtr Handle { get; set; }
-        public string Title { get; set; }
-        public Rectangle Rectangle { get; set; }
+        public Rectangle Rectangle { get; }
 
-        public WindowInfo(IntPtr handle, string title, Rectangle rectangle)
+        public WindowInfo(Rectangle rectangle)
         {
-            Handle = handle;
-            Title = title;
             Rectangle = rectangle;
         }
     }

@@ -1,7 +1,6 @@
 // Stand-in for AForge.IntPoint and AForge.Imaging.Filters.SimpleQuadrilateralTransformation of the
 // AForge.NET imaging library (not served on NuGet). The perspective warp is done by OpenCvSharp's
 // GetPerspectiveTransform and WarpPerspective.
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using OpenCvSharp;
@@ -36,10 +35,6 @@ namespace AForge.Imaging.Filters
 
         public SimpleQuadrilateralTransformation(List<IntPoint> sourceQuadrilateral, int newWidth, int newHeight)
         {
-            if (sourceQuadrilateral == null || sourceQuadrilateral.Count != 4)
-            {
-                throw new ArgumentException("The quadrilateral needs exactly 4 corners.");
-            }
             corners = sourceQuadrilateral;
             this.newWidth = newWidth;
             this.newHeight = newHeight;

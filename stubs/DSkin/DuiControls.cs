@@ -201,7 +201,7 @@ namespace DSkin.DirectUI
             HostForm?.Focus();
         }
 
-        public void Invalidate()
+        private void Invalidate()
         {
             HostForm?.Invalidate();
         }

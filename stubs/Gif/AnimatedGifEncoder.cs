@@ -30,11 +30,10 @@ namespace VelnoVel.ImageUtil.Gif.LegacyEncoder
         }
 
         /// <summary>Opens the file; frames go to it as they are added.</summary>
-        public bool Start(string file)
+        public void Start(string file)
         {
             writer = new GifStreamWriter(new FileStream(file, FileMode.Create, FileAccess.Write, FileShare.None), true);
             writer.Repeat = repeat;
-            return true;
         }
 
         /// <summary>Speed/quality trade of a sampling quantiser; ImageSharp's Wu quantiser reads every pixel, so it has no use.</summary>
@@ -59,12 +58,8 @@ namespace VelnoVel.ImageUtil.Gif.LegacyEncoder
         }
 
         /// <summary>Adds the image as the next frame, with its top-left corner at (x, y) on the canvas.</summary>
-        public bool AddFrame(Bitmap image, int x, int y)
+        public void AddFrame(Bitmap image, int x, int y)
         {
-            if (writer == null || image == null)
-            {
-                return false;
-            }
             int w = image.Width, h = image.Height;
             byte[] bgra = new byte[w * h * 4];
             BitmapData data = image.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
@@ -80,7 +75,6 @@ namespace VelnoVel.ImageUtil.Gif.LegacyEncoder
                 image.UnlockBits(data);
             }
             writer.WriteFrame(bgra, w, h, x, y, delay, dispose, transparent, 256);
-            return true;
         }
 
         /// <summary>Finishes the file.</summary>
