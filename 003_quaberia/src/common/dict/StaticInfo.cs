@@ -256,6 +256,8 @@ namespace quaberia.common.dict
 			+ "2243|\\simeq|22A5|\\perp|2261|\\equiv|224D|\\asymp|2323|\\smile|2322|\\frown|2260|\\ne|2260|\\neq|2245|\\cong|"
 			+ "2250|\\doteq|22C8|\\bowtie|22A8|\\models|29F8|\\notChar|21D4|\\Leftrightarrow|21D0|\\Leftarrow|21D2|"
 			+ "\\Rightarrow|2194|\\leftrightarrow|2190|\\leftarrow|2190|\\gets|2192|\\to|2192|\\rightarrow|21A6|\\mapsto|"
+			+ "2191|\\uparrow|2193|\\downarrow|2195|\\updownarrow|21D1|\\Uparrow|21D3|\\Downarrow|21D5|\\Updownarrow|"
+			+ "27E8|\\langle|27E9|\\rangle|"
 			+ "21BC|\\leftharpoonup|21BD|\\leftharpoondown|21C0|\\rightharpoonup|21C1|\\rightharpoondown|2197|\\nearrow|2198|"
 			+ "\\searrow|2196|\\nwarrow|2199|\\swarrow|21CC|\\rightleftharpoons|21AA|\\hookrightarrow|21A9|\\hookleftarrow|"
 			+ "27F5|\\longleftarrow|27F8|\\Longleftarrow|27F6|\\longrightarrow|27F9|\\Longrightarrow|27FA|"
