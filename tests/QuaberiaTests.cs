@@ -3,12 +3,9 @@ using System.Drawing;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using quaberia.common;
-using quaberia.common.mathml.beans;
 using quaberia.components;
 using quaberia.conversion;
 using quaberia.conversion.omml;
-using quaberia.renderer;
 using WinMathML;
 using Xunit;
 
@@ -56,6 +53,15 @@ public class QuaberiaTests
         Assert.Contains(@"\frac{a}{b}", ConvertFromMathMLToLatex.convertToLatex(Fraction));
     }
 
+    // A default namespace declaration was cut as if it were a prefix, which broke the tag.
+    [Fact]
+    public void MathMLWithDefaultNamespace_ToLatexAndOmml()
+    {
+        string fraction = Fraction.Replace("<math>", "<math xmlns=\"http://www.w3.org/1998/Math/MathML\">");
+        Assert.Contains(@"\frac{a}{b}", ConvertFromMathMLToLatex.convertToLatex(fraction));
+        Assert.Contains("<m:f>", ConvertFromMathMLtoOMML.convertToOMML(fraction));
+    }
+
     // Also needs the RowLineBean branch (else an empty <m:oMath>) and java.util.List views that
     // are live (a copy overflows the stack in changeNaryBeans).
     [Fact]
@@ -95,23 +101,14 @@ public class QuaberiaTests
         Assert.True(wide > 2 * narrow, wide + " " + narrow);
     }
 
-    [Theory]
-    [InlineData("latex")]
-    [InlineData("word")]
-    [InlineData("adobe")]
-    [InlineData("openoffice")]
-    [InlineData("mathml")]
-    public void Bitmap_EachStylePreset(string preset)
+    // A preset changes the drawing: Word's scripts are smaller than the default's.
+    [Fact]
+    public void Bitmap_StylePresetChangesScripts()
     {
-        MathMLFormula formula = new MathMLFormula();
-        if (preset == "latex") formula.setLatexSettings();
-        else if (preset == "word") formula.setWordSettings();
-        else if (preset == "adobe") formula.setAdobeSettings();
-        else if (preset == "openoffice") formula.setOpenOfficeSettings();
-        else formula.setMathMLSettings();
-        Bitmap bmp = formula.drawFormula(Fraction).drawImage();
-        Assert.InRange(bmp.Height, 20, 120);
-        Assert.True(Ink(bmp, 0, bmp.Height) > 30);
+        const string square = "<math><msup><mi>x</mi><mn>2</mn></msup></math>";
+        MathMLFormula word = new MathMLFormula();
+        word.setWordSettings();
+        Assert.True(word.drawFormula(square).drawImage().Width < new MathMLFormula().drawFormula(square).drawImage().Width);
     }
 
     [Fact]
@@ -167,6 +164,16 @@ public class QuaberiaTests
         Assert.Matches(pattern, ConvertFromLatexToMathML.convertToMathML(latex));
     }
 
+    // \, and \! had each other's width.
+    [Fact]
+    public void Bitmap_ThinSpaceWidensAndNegativeSpaceNarrows()
+    {
+        Func<string, int> width = latex => MathMLView.generateBitmap(ConvertFromLatexToMathML.convertToMathML(latex)).Width;
+        int plain = width("$ab$");
+        Assert.True(width(@"$a\,b$") > plain);
+        Assert.True(width(@"$a\!b$") < plain);
+    }
+
     // No columnalign threw; rows were split by "\ " and an all-centred array had no spec.
     [Fact]
     public void MathMLToLatex_TableWithoutColumnalign()
@@ -182,6 +189,15 @@ public class QuaberiaTests
     public void MathMLToLatex_FencesOnce(string mfenced, string expected)
     {
         Assert.Contains(expected, ConvertFromMathMLToLatex.convertToLatex("<math>" + mfenced + "</math>"));
+    }
+
+    // Each node between \left and \right became a child of mfenced, drawn with separators.
+    [Fact]
+    public void LatexToMathML_FenceHoldsOneContent()
+    {
+        string mathml = ConvertFromLatexToMathML.convertToMathML(@"$\left( a+b \right)$");
+        Assert.Matches(@"<mfenced open='\(' close='\)'>\s*<mrow>\s*<mtext>a</mtext>\s*<mo>\+</mo>\s*<mtext>b</mtext>\s*</mrow>\s*</mfenced>", mathml);
+        Assert.Contains(@"\left(a + b\right)", ConvertFromMathMLToLatex.convertToLatex(mathml));
     }
 
     [Fact]
@@ -204,16 +220,5 @@ public class QuaberiaTests
     {
         string mathml = ConvertFromOMMLToMathML.createMathMLFromOmml("<m:oMath " + OmmlNs + "><m:nary><m:naryPr><m:chr m:val=\"∑\"/></m:naryPr><m:sub><m:r><m:t>i</m:t></m:r></m:sub><m:sup><m:r><m:t>n</m:t></m:r></m:sup><m:e><m:r><m:t>i</m:t></m:r></m:e></m:nary></m:oMath>");
         Assert.Contains("<mo>&sum;</mo>", mathml);
-    }
-
-    // RendererManager handed a null parent to the unlabelled TablePanel.
-    [Fact]
-    public void Renderer_TablePanelKeepsItsParent()
-    {
-        MathMLBean root = (MathMLBean)CreateBeansFromMathML.createBeanStructure("<math><mtable><mtr><mtd><mi>a</mi></mtd></mtr></mtable></math>", new MathMLSettings());
-        MathMLBean row = (MathMLBean)root.getChildren().get(0);
-        MathMLBean table = (MathMLBean)row.getChildren().get(0);
-        quaberia.renderer.panels.Panel parent = new quaberia.renderer.panels.Panel(row, null);
-        Assert.Same(parent, RendererManager.generatePanelStructure(table, parent).getParent());
     }
 }

@@ -38,9 +38,9 @@ namespace quaberia.common.util
 
         public static string removeNamespace(string omml)
         {
-            while (omml.IndexOf(" xmlns:") > -1)
+            while (omml.IndexOf(" xmlns") > -1)
             {
-                int pos = omml.IndexOf(" xmlns:");
+                int pos = omml.IndexOf(" xmlns");
                 int httpPos = omml.IndexOf("http", pos);
                 // The declaration ends at the first space or '>' after its URI, whichever comes
                 // first, or at the end of the text.

@@ -41,12 +41,12 @@ namespace quaberia.conversion.managers
 			if (StringEx.JavaIndexOf(node.name(), "space!") == 0)
 			{
 				node.setName("mspace");
-				XMLUtils.xmlSetAttribute(node, "width", "thinmathspace");
+				XMLUtils.xmlSetAttribute(node, "width", "negativethinmathspace");
 			}
 			else if (StringEx.JavaIndexOf(node.name(), "space,") == 0)
 			{
 				node.setName("mspace");
-				XMLUtils.xmlSetAttribute(node, "width", "negativethinmathspace");
+				XMLUtils.xmlSetAttribute(node, "width", "thinmathspace");
 			}
 			else if (node.name().Equals("newline"))
 			{

@@ -68,9 +68,14 @@ namespace quaberia.conversion.tomathml.rules
 			int leftIndex = left.childIndex() + 1;
 			int rightIndex = right.childIndex();
 			
+			// What stands between the fences is one content, in one mrow: text here is split into
+			// several nodes only by later rules.
+			XML content = new XML();
+			content.setName("mrow");
+			mfenced.appendChild(content);
 			for (int i = rightIndex, j = leftIndex; j < i; j++)
 			{
-				mfenced.appendChild(children[j]);
+				content.appendChild(children[j]);
 				// Each deletion shifts the next child into leftIndex, so the same index is deleted
 				// each time while the appended node comes from the earlier snapshot.
 				XMLUtils.xmlDeleteChild(node, leftIndex);
