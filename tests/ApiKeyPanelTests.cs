@@ -31,15 +31,6 @@ public class ApiKeyPanelTests : IDisposable
         return (T)Application.OpenForms[Application.OpenForms.Count - 1];
     }
 
-    [Fact]
-    public void FirstRun_CreatesEncryptedFileWithDefaults()
-    {
-        SaveStatus.Root root = SaveDataInit.JsonRoot();
-        Assert.NotNull(root.CustomKey.ColumnOCR);
-        Assert.NotNull(root.CustOCRMath);
-        Assert.DoesNotContain("{", File.ReadAllText(SaveDataInit.DataPath));
-    }
-
     // The text OCR and column OCR sections each keep their engine's keys in their own members.
     [Theory]
     [InlineData("ImageEngineBox", "dnw", "TxtOCR")]

@@ -299,15 +299,22 @@ public class CaptureModesTests : IDisposable
         AssertBands(image, new Size(200, 70), 30);
     }
 
+    private sealed class OnWrite : StringWriter
+    {
+        private readonly Action written;
+        public OnWrite(Action written) { this.written = written; }
+        public override void WriteLine(string value) { written(); }
+    }
+
     [Fact]
     public void QuickGif_SelectionOpensTheGifFrameOverIt()
     {
         ChangeSettings(root => root.Set.Recodermode = new SaveStatus.Set().Recodermode);
         // The frame opens as the selection ends. Under Mono it closes again as soon as it is shown,
-        // as its toolbar (GifTool) needs WPF: then the error names the toolbar.
-        StringWriter error = new StringWriter();
+        // as its toolbar (GifTool) needs WPF: it is taken while it is open, as it writes the error.
+        GifFm frame = null;
         TextWriter console = Console.Error;
-        Console.SetError(error);
+        Console.SetError(new OnWrite(() => frame = Application.OpenForms.OfType<GifFm>().Single()));
         try
         {
             Run(() => { Catcher().QuickGif(); return 0; }, DragBands);
@@ -316,14 +323,9 @@ public class CaptureModesTests : IDisposable
         {
             Console.SetError(console);
         }
-        GifFm frame = Application.OpenForms.OfType<GifFm>().SingleOrDefault();
-        if (frame == null)
-        {
-            Assert.Contains("GifTool", error.ToString());
-            return;
-        }
-        frame.Close();
+        frame = frame ?? Application.OpenForms.OfType<GifFm>().Single();
         Assert.Equal(new Rectangle(150, 310, 200, 70), new Rectangle(frame.Location + (Size)frame.pictureBox1.Location, frame.pictureBox1.Size));
+        frame.Close();
     }
 
     [Fact]

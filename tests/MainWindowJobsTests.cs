@@ -226,7 +226,11 @@ public class MainWindowJobsTests : IDisposable
         {
             g.Clear(Color.White);
             Call(form, "pnlTitle_Paint", form, new PaintEventArgs(g, new Rectangle(0, 0, 300, 40)));
-            Assert.Contains(Enumerable.Range(0, 300), x => bitmap.GetPixel(x, 20).ToArgb() != Color.White.ToArgb());
+            // The icon at x 8 to 24 and the title from x 30; nothing left of the icon.
+            Func<int, bool> ink = x => bitmap.GetPixel(x, 20).ToArgb() != Color.White.ToArgb();
+            Assert.DoesNotContain(Enumerable.Range(0, 8), x => ink(x));
+            Assert.Contains(Enumerable.Range(8, 16), x => ink(x));
+            Assert.Contains(Enumerable.Range(30, 270), x => ink(x));
 
             Rectangle cell = new Rectangle(10, 5, 100, 30);
             Call(form, "multiplayer_CellPaint", panes, new TableLayoutCellPaintEventArgs(g, cell, cell, 0, 0));

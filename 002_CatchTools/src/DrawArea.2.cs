@@ -1049,7 +1049,7 @@ namespace CatchTools
             {
                 StartMy();
             }
-            else if (SaveSetJson.Set.Recodermode?.ToLower() == "licecap")
+            else if (SaveSetJson.Set.Recodermode.ToLower() == "licecap")
             {
                 StartLicecap();
             }

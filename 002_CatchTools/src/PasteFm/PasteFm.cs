@@ -463,10 +463,11 @@ namespace CatchTools.PasteFm
             // along one axis only at its own size. Nearest pixels keep the pieces' ends unblended.
             g.InterpolationMode = InterpolationMode.NearestNeighbor;
             g.PixelOffsetMode = PixelOffsetMode.Half;
-            g.DrawImage(((Bitmap)img).Clone(new Rectangle(0, sizenum, sizenum, img.Height - sizenum * 2), img.PixelFormat), new Rectangle(rect.X, rect.Y + sizenum, sizenum, rect.Height - sizenum * 2));
-            g.DrawImage(((Bitmap)img).Clone(new Rectangle(sizenum, 0, img.Width - sizenum * 2, sizenum), img.PixelFormat), new Rectangle(rect.X + sizenum, rect.Y, rect.Width - sizenum * 2, sizenum));
-            g.DrawImage(((Bitmap)img).Clone(new Rectangle(img.Width - sizenum, sizenum, sizenum, img.Height - sizenum * 2), img.PixelFormat), new Rectangle(rect.Right - sizenum, rect.Y + sizenum, sizenum, rect.Height - sizenum * 2));
-            g.DrawImage(((Bitmap)img).Clone(new Rectangle(sizenum, img.Height - sizenum, img.Width - sizenum * 2, sizenum), img.PixelFormat), new Rectangle(rect.X + sizenum, rect.Bottom - sizenum, rect.Width - sizenum * 2, sizenum));
+            void DrawEdge(Rectangle from, Rectangle to) { using (Bitmap piece = ((Bitmap)img).Clone(from, img.PixelFormat)) g.DrawImage(piece, to); }
+            DrawEdge(new Rectangle(0, sizenum, sizenum, img.Height - sizenum * 2), new Rectangle(rect.X, rect.Y + sizenum, sizenum, rect.Height - sizenum * 2));
+            DrawEdge(new Rectangle(sizenum, 0, img.Width - sizenum * 2, sizenum), new Rectangle(rect.X + sizenum, rect.Y, rect.Width - sizenum * 2, sizenum));
+            DrawEdge(new Rectangle(img.Width - sizenum, sizenum, sizenum, img.Height - sizenum * 2), new Rectangle(rect.Right - sizenum, rect.Y + sizenum, sizenum, rect.Height - sizenum * 2));
+            DrawEdge(new Rectangle(sizenum, img.Height - sizenum, img.Width - sizenum * 2, sizenum), new Rectangle(rect.X + sizenum, rect.Bottom - sizenum, rect.Width - sizenum * 2, sizenum));
 
             g.DrawImage(img, new Rectangle(rect.X + sizenum, rect.Y + sizenum, rect.Width - sizenum * 2, rect.Height - sizenum * 2), new Rectangle(sizenum, sizenum, img.Width - sizenum * 2, img.Height - sizenum * 2), GraphicsUnit.Pixel);
         }
