@@ -145,6 +145,9 @@ public class MainWindowJobsTests : IDisposable
             Run("RecogniseFile", TextImage("hello world"), true);
             Assert.Equal("你好 世界", Text("out2"));
             Assert.Equal("翻译完成", Text("txt_State2"));
+            // Feedback keeps the text with its translation.
+            Press(Control("btn_Feedback"));
+            Assert.EndsWith("你好 世界", File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "Feedback"), "*.txt").Single()));
         }
     }
 
@@ -272,9 +275,11 @@ public class MainWindowJobsTests : IDisposable
         Assert.Equal("Hello OCR 123", history.Controls.Find("richTextBox1", true).Single().Text.Trim());
         history.Dispose();
 
+        // out2 still shows an earlier text's translation: it is not this text's.
+        Control("out2").Text = "你好 世界";
         Press(Control("btn_Feedback"));
         string feedback = Path.Combine(dir, "Feedback");
-        Assert.StartsWith("Hello OCR 123", File.ReadAllText(Assert.Single(Directory.GetFiles(feedback, "*.txt"))));
+        Assert.Equal("Hello OCR 123", File.ReadAllText(Assert.Single(Directory.GetFiles(feedback, "*.txt"))).Trim());
         Assert.Single(Directory.GetFiles(feedback, "*.png"));
     }
 

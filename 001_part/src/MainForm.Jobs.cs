@@ -33,6 +33,8 @@ public sealed partial class MainForm {
     /// <summary>The image and text recognised last (btn_Feedback).</summary>
     private Image lastImage;
     private string lastText;
+    /// <summary>The translation of lastText; null when it was not translated.</summary>
+    private string lastTranslation;
 
     /// <summary>The option boxes' texts as the designer set them (the defaults btn_Default brings back).</summary>
     private Dictionary<FlatButton, string> defaultChoices;
@@ -191,6 +193,7 @@ public sealed partial class MainForm {
     private async Task ShowResult(string text, Image image, bool translate) {
         lastImage = image;
         lastText = text;
+        lastTranslation = null;
         history.Add(text);
         out1.Text = text;
         txt_State.Text = text.Length == 0 ? "没有识别到文字" : "识别完成";
@@ -284,6 +287,9 @@ public sealed partial class MainForm {
         try {
             using (StringContent content = new StringContent(body, Encoding.UTF8, "application/json")) {
                 out2.Text = await Post(custom.Custrans_url, content);
+                if (text == lastText) {
+                    lastTranslation = out2.Text;
+                }
             }
             txt_State2.Text = "翻译完成";
         } catch (Exception ex) when (ex is HttpRequestException || ex is TaskCanceledException) {
@@ -447,7 +453,7 @@ public sealed partial class MainForm {
         }
         string folder = SaveDataInit.GifTextDataPath + "Feedback\\";
         string name = folder + DateTime.Now.ToString("yyyyMMddHHmmss");
-        TxtHelper.Write(name + ".txt", lastText + "\r\n\r\n" + out2.Text);
+        TxtHelper.Write(name + ".txt", lastText + "\r\n\r\n" + lastTranslation);
         if (lastImage != null) {
             using (FileStream file = File.Create(name + ".png")) {
                 lastImage.Save(file, ImageFormat.Png);
