@@ -106,6 +106,27 @@ public class MainWindowJobsTests : IDisposable
         Assert.True(form.Visible);
     }
 
+    // The screen is frozen with the window gone from it: what lies behind the window is captured.
+    [Fact]
+    public void ScreenshotButton_CapturesWhatLiesBehindTheWindow()
+    {
+        using (StandIn ocr = new StandIn("ocr_server.py"))
+        using (Form scene = ShowScene(new Form { BackColor = Color.White }, g => g.DrawString("Behind 42", new Font("DejaVu Sans", 36), Brushes.Black, 20, 25)))
+        {
+            ChangeSettings(s => s.Set.OcrApiUrl = ocr.Url + "/image");
+            scene.TopMost = false;
+            form.Location = new Point(50, 50);
+            form.BringToFront();
+            Settle(form);
+            using (new Driver(area => Drag(area, new Point(110, 110), new Point(490, 200))))
+            {
+                Press(Control("btn_Screenshot"));
+                Pump(() => Text("txt_State") != "就绪" && Text("txt_State") != "识别中…");
+            }
+            Assert.Equal("Behind 42", Text("out1").Trim());
+        }
+    }
+
     [Theory]
     [InlineData("2025568882", false)]
     [InlineData("扩展8", true)]

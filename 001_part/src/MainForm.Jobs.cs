@@ -40,7 +40,7 @@ public sealed partial class MainForm {
     /// <summary>Set while the code itself changes an option box, so the change is not stored again.</summary>
     private bool restoring;
 
-    /// <summary>Set while the window is hidden for the capture overlay (messages 701/702).</summary>
+    /// <summary>Set while the window is hidden for a capture (HideForCapture, message 701; 702 shows it).</summary>
     private bool hiddenForCapture;
 
     /// <summary>The sign-in service's session; null when logged out.</summary>
@@ -138,6 +138,7 @@ public sealed partial class MainForm {
 
     /// <summary>Screenshot button of either pane: capture, recognise, and on the right also translate.</summary>
     private async void CaptureAndRecognise(bool translate) {
+        HideForCapture();
         Image image = null;
         try {
             image = runCatch.QuickCatch();
@@ -323,6 +324,7 @@ public sealed partial class MainForm {
     /// pane's menu).
     /// </summary>
     private void RunTool(string item, bool translate) {
+        HideForCapture();
         if (item == StringResources.Get(2025568882)) {
             Image image = runCatch.Catch(true, out string flag);
             if (image == null && RunCatch.R_Status == "竖排识别增强") {
@@ -355,13 +357,26 @@ public sealed partial class MainForm {
 
     #region Window
 
+    /// <summary>
+    /// The window (and the closed menu's drop-down) off the screen, and the windows behind
+    /// repainted, before the capture freezes the screen; 702 shows it again.
+    /// </summary>
+    private void HideForCapture() {
+        hiddenForCapture = Visible;
+        Hide();
+        // Under X11 the windows below repaint the uncovered area when their events are handled.
+        Application.DoEvents();
+        System.Threading.Thread.Sleep(100);
+        Application.DoEvents();
+    }
+
     /// <summary>Messages of the capture part (0x0312 with 701, 702, 10086, 1002).</summary>
     protected override void WndProc(ref Message m) {
         if (m.Msg == 0x0312) {
             switch ((int)m.WParam) {
                 case 701:
                     // The overlay is up: the window keeps out of it.
-                    hiddenForCapture = Visible;
+                    hiddenForCapture |= Visible;
                     Hide();
                     return;
                 case 702:
