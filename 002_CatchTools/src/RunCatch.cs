@@ -659,10 +659,26 @@ namespace CatchTools
         public void Paste()
         {
             string Paste_Text = "";
-            IDataObject iData = Clipboard.GetDataObject();
-            if (Clipboard.ContainsFileDropList())
+            IDataObject iData;
+            try
             {
-                System.Collections.Specialized.StringCollection Coll = Clipboard.GetFileDropList();
+                iData = Clipboard.GetDataObject();
+            }
+            catch (Exception) when (!IsWindows)
+            {
+                // Mono reads every format it knows from another program and fails on answers it can't
+                // convert: xclip answers all, so its image fails as text, and its text too once this
+                // program has copied something itself.
+                return;
+            }
+            // Mono: an empty clipboard has no data object; another program's copied files come only
+            // as their file:// lines (text/uri-list) in the text.
+            if (iData == null) return;
+            System.Collections.Specialized.StringCollection Coll = Clipboard.GetFileDropList() ?? new System.Collections.Specialized.StringCollection();
+            if (!IsWindows && iData.GetData(DataFormats.UnicodeText) is string uris && uris.StartsWith("file://"))
+                Coll.Add(new Uri(uris.Split('\r', '\n')[0]).LocalPath);
+            if (Coll.Count > 0)
+            {
                 string type = System.IO.Path.GetExtension(Coll[0].ToLower());
                 if ((type.Contains("png")) || (type.Contains("jpeg")) || (type.Contains("jpg")) || (type.Contains("bmp")) || (type.Contains("gif")))
                 {
