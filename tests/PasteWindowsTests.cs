@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CatchTools;
 using CatchTools.PasteFm;
@@ -141,6 +143,48 @@ public class PasteWindowsTests : IDisposable
         {
             note.Dispose();
         }
+    }
+
+    /// <summary>Runs paste while another program owns the clipboard; it says so on stderr first.</summary>
+    private static void WhileOwned(string program, string arguments, Action paste)
+    {
+        using (Process owner = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardError = true }))
+        {
+            try
+            {
+                Assert.True(owner.StandardError.ReadLineAsync().Wait(10000), program + " did not start");
+                Settle();
+                paste();
+            }
+            finally
+            {
+                owner.Kill();
+                owner.WaitForExit(10000);
+            }
+        }
+    }
+
+    private static string ClipboardOwner([CallerFilePath] string here = "")
+    {
+        return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(here)), "stubs", "clipboard_owner.py");
+    }
+
+    [Fact]
+    public void Paste_FromAnotherProgram_ImageAndEmptyClipboardOpenNothing_CopiedFileIsPinned()
+    {
+        string file = Dir + "copied.png";
+        using (Bitmap picture = Picture()) picture.Save(file, ImageFormat.Png);
+        int open = Application.OpenForms.Count;
+        WhileOwned("xclip", "-quiet -selection clipboard -t image/png -i \"" + file + "\"", () => Runner().Paste());
+        Settle();
+        Runner().Paste();
+        Assert.Equal(open, Application.OpenForms.Count);
+
+        // Mono reads a file manager's copied file only as its URI in the text. A GTK program gives
+        // it here: xclip, which answers every format, can't be read once this process has copied.
+        FmScreenPaste pinned = null;
+        WhileOwned("python3", "\"" + ClipboardOwner() + "\" " + new Uri(file).AbsoluteUri, () => pinned = Opened<FmScreenPaste>(() => Runner().Paste()));
+        using (pinned) Assert.Equal(new Size(208, 108), pinned.ClientSize);
     }
 
     [Fact]
