@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CatchTools;
 using CatchTools.PasteFm;
@@ -84,21 +86,6 @@ public class PasteWindowsTests : IDisposable
     }
 
     [Fact]
-    public void ColourCard_ShowsTheColourStrip_AndItsTexts()
-    {
-        Color orange = Color.FromArgb(255, 128, 0);
-        using (Bitmap card = RunCatch.CreatColorPanel(orange))
-        {
-            Assert.Equal(new Size(150.DPIValue(), 60.DPIValue()), card.Size);
-            Assert.Equal(orange.ToArgb(), card.GetPixel(card.Width / 2, 2).ToArgb());
-            Assert.Equal(Color.White.ToArgb(), card.GetPixel(card.Width - 3, card.Height - 3).ToArgb());
-        }
-        Assert.Equal("#FF8000", RunCatch.GetInfoText_HEXcolor(orange));
-        Assert.Equal("FF8000", RunCatch.ColorToHex(orange));
-        Assert.Equal("255 , 128 , 0", RunCatch.GetInfoText_color(orange));
-    }
-
-    [Fact]
     public void ReadImageFile_LoadsACopyInTempPath_ImageCompareStringIsItsPng()
     {
         RunCatch runCatch = Runner();
@@ -143,6 +130,48 @@ public class PasteWindowsTests : IDisposable
         }
     }
 
+    /// <summary>Runs paste while another program owns the clipboard; it says so on stderr first.</summary>
+    private static void WhileOwned(string program, string arguments, Action paste)
+    {
+        using (Process owner = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardError = true }))
+        {
+            try
+            {
+                Assert.True(owner.StandardError.ReadLineAsync().Wait(10000), program + " did not start");
+                Settle();
+                paste();
+            }
+            finally
+            {
+                owner.Kill();
+                owner.WaitForExit(10000);
+            }
+        }
+    }
+
+    private static string ClipboardOwner([CallerFilePath] string here = "")
+    {
+        return Path.Combine(Path.GetDirectoryName(here), "clipboard_owner.py");
+    }
+
+    [Fact]
+    public void Paste_FromAnotherProgram_ImageAndEmptyClipboardOpenNothing_CopiedFileIsPinned()
+    {
+        string file = Dir + "copied.png";
+        using (Bitmap picture = Picture()) picture.Save(file, ImageFormat.Png);
+        int open = Application.OpenForms.Count;
+        WhileOwned("xclip", "-quiet -selection clipboard -t image/png -i \"" + file + "\"", () => Runner().Paste());
+        Settle();
+        Runner().Paste();
+        Assert.Equal(open, Application.OpenForms.Count);
+
+        // Mono reads a file manager's copied file only as its URI in the text. A GTK program gives
+        // it here: xclip, which answers every format, can't be read once this process has copied.
+        FmScreenPaste pinned = null;
+        WhileOwned("python3", "\"" + ClipboardOwner() + "\" " + new Uri(file).AbsoluteUri, () => pinned = Opened<FmScreenPaste>(() => Runner().Paste()));
+        using (pinned) Assert.Equal(new Size(208, 108), pinned.ClientSize);
+    }
+
     [Fact]
     public void Paste_ColourText_PinsTheColourCard_WhoseMenuCopiesTheHex()
     {
@@ -154,6 +183,9 @@ public class PasteWindowsTests : IDisposable
             Application.DoEvents();
             Assert.True(card.Visible);
             Assert.Equal(new Size(150.DPIValue() + 8, 60.DPIValue() + 8), card.ClientSize);
+            // The card's strip has the pasted colour.
+            Bitmap strip = (Bitmap)Field<DSkin.DirectUI.DuiPictureBox>(card, "duiPictureBox1").Image;
+            Assert.Equal(Color.FromArgb(255, 128, 0).ToArgb(), strip.GetPixel(strip.Width / 2, 2).ToArgb());
             Clipboard.SetText("-");
             Field<ToolStripMenuItem>(card, "复制HEXToolStripMenuItem").PerformClick();
             Assert.Equal("#FF8000", Clipboard.GetText());
