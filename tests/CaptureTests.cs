@@ -127,4 +127,27 @@ public class CaptureTests : IDisposable
         Assert.Equal(Color.Red.ToArgb(), ((Bitmap)images.Single(i => i.Width == 41)).GetPixel(20, 15).ToArgb());
         Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)images.Single(i => i.Width == 81)).GetPixel(40, 30).ToArgb());
     }
+
+    [Fact]
+    public void ColumnImages_DragsMarkColumns_EnterGivesTheirCropsLeftToRight()
+    {
+        bool shown = false;
+        List<Image> images = Run(() => new RunCatch(Color.Blue, IntPtr.Zero, IntPtr.Zero).ColumnImages(), form =>
+        {
+            Drag(form, new Point(310, 110), new Point(390, 170));
+            Drag(form, new Point(110, 110), new Point(150, 140));
+            // The columns are drawn on the overlay: their tinted fill over the red band.
+            form.Refresh();
+            using (Bitmap drawn = new Bitmap(1, 60))
+            {
+                using (Graphics g = Graphics.FromImage(drawn)) g.CopyFromScreen(new Point(130, 125), Point.Empty, drawn.Size);
+                shown = drawn.GetPixel(0, 0).ToArgb() != drawn.GetPixel(0, 55).ToArgb();
+            }
+            Key(form, Keys.Enter);
+        });
+        Assert.True(shown);
+        Assert.Equal(new[] { 40, 80 }, images.Select(i => i.Width));
+        Assert.Equal(Color.Red.ToArgb(), ((Bitmap)images[0]).GetPixel(20, 15).ToArgb());
+        Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)images[1]).GetPixel(40, 30).ToArgb());
+    }
 }

@@ -155,7 +155,7 @@ public class PasteWindowsTests : IDisposable
     }
 
     [Fact]
-    public void Paste_FromAnotherProgram_ImageAndEmptyClipboardOpenNothing_CopiedFileIsPinned()
+    public void Paste_FromAnotherProgram_ImageAndEmptyClipboardOpenNothing_CopiedFileIsPinned_FileLikeTextIsANote()
     {
         string file = Dir + "copied.png";
         using (Bitmap picture = Picture()) picture.Save(file, ImageFormat.Png);
@@ -170,6 +170,12 @@ public class PasteWindowsTests : IDisposable
         FmScreenPaste pinned = null;
         WhileOwned("python3", "\"" + ClipboardOwner() + "\" " + new Uri(file).AbsoluteUri, () => pinned = Opened<FmScreenPaste>(() => Runner().Paste()));
         using (pinned) Assert.Equal(new Size(208, 108), pinned.ClientSize);
+
+        // A text that only starts like a file URI is a note.
+        const string text = "file:// URLs start like this";
+        FmPasteString note = null;
+        WhileOwned("python3", "\"" + ClipboardOwner() + "\" \"" + text + "\"", () => note = Opened<FmPasteString>(() => Runner().Paste()));
+        using (note) Assert.Equal(text, note.Controls.Find("richTextBox1", true).Single().Text);
     }
 
     [Fact]

@@ -460,17 +460,19 @@ namespace CatchTools
         }
 
         /// <summary>
-        /// Same as MultiCatchImages, but returns the column images of the window instead.
+        /// Same as MultiCatchImages, but each drag marks a column, and the column images are returned.
         /// </summary>
         public List<Image> ColumnImages()
         {
             if (!StaticValue.isCatchScreen)
             {
-                StaticValue.current_ToolType = DrawToolType.MultiCatch;
+                StaticValue.current_ToolType = DrawToolType.Column;
                 using (DrawArea target = new DrawArea())
                 {
                     target.IsEdit = true;
                     target.IsMulti = true;
+                    // The columns draw only while the column tool is selected, and loading clears it.
+                    target.Load += (sender, e) => target.DrawColumn.Selected = true;
                     target.Prepare();
                     target.Status = "截图";
 
@@ -675,8 +677,9 @@ namespace CatchTools
             // as their file:// lines (text/uri-list) in the text.
             if (iData == null) return;
             System.Collections.Specialized.StringCollection Coll = Clipboard.GetFileDropList() ?? new System.Collections.Specialized.StringCollection();
-            if (!IsWindows && iData.GetData(DataFormats.UnicodeText) is string uris && uris.StartsWith("file://"))
-                Coll.Add(new Uri(uris.Split('\r', '\n')[0]).LocalPath);
+            if (!IsWindows && iData.GetData(DataFormats.UnicodeText) is string uris && uris.StartsWith("file://")
+                && Uri.TryCreate(uris.Split('\r', '\n')[0], UriKind.Absolute, out Uri uri))
+                Coll.Add(uri.LocalPath);
             if (Coll.Count > 0)
             {
                 string type = System.IO.Path.GetExtension(Coll[0].ToLower());
