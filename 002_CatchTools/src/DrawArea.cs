@@ -131,14 +131,21 @@ namespace CatchTools
             }
         }
 
+        private CommandChangeState keyMoveState;
+
         private void MoveSelection(int x, int y)
         {
+            if (keyMoveState == null)
+            {
+                keyMoveState = new CommandChangeState(GraphicsList);
+            }
             MoveSelection(new Point(x, y));
         }
 
         private void MAddChangeState()
         {
-            CommandChangeState commandChangeState = new CommandChangeState(GraphicsList);
+            CommandChangeState commandChangeState = keyMoveState ?? new CommandChangeState(GraphicsList);
+            keyMoveState = null;
             commandChangeState.NewState(GraphicsList);
             AddCommandToHistory(commandChangeState);
         }
@@ -414,7 +421,7 @@ namespace CatchTools
             if (yy + toolspanel.Height > baseVirtualScreen().Height)
             {
                 yy = StaticValue.Catch_Rectangle.Y - toolspanel.Height - dd;
-                OcrBtn.Top = toolspanel.Top + toolspanel.Height + dd;
+                OcrBtn.Top = yy + toolspanel.Height + dd;
             }
             if (Yy < baseVirtualScreen().X)
             {
