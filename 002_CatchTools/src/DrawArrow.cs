@@ -55,7 +55,7 @@ namespace CatchTools
             GraphicsPath path = new GraphicsPath();
             // Two-headed arrows use the plain segment. One-headed arrows use the head outline from
             // DrawArrowPath, sized for a pen of twice PenWidth.
-            if (DrawObject.LastIsArrowBoth)
+            if (IsArrowBoth)
             {
                 path = CreateArrowPathBoth();
             }
@@ -108,6 +108,7 @@ namespace CatchTools
             //Set new line's start and end-point
             drawArrow.startPoint = this.startPoint;
             drawArrow.endPoint = this.endPoint;
+            drawArrow.IsArrowBoth = this.IsArrowBoth;
             //Fill in the missing information
             FillDrawObjectFields(drawArrow);
             //Return clone object
@@ -242,8 +243,7 @@ namespace CatchTools
 
         public override void Draw(Graphics g)
         {
-            // This uses the object's own IsArrowBoth, while CreateArrowPath uses the shared
-            // DrawObject.LastIsArrowBoth.
+            // This uses the object's own IsArrowBoth, as does CreateArrowPath.
             if (IsArrowBoth)
             {
                 DrawBoth(g);
@@ -564,6 +564,7 @@ namespace CatchTools
                     endPoint = shiftPressed ? SnapPositionToDegree(startPoint, point, multiAngle, offsetAngle) : point;
                     break;
             }
+            Invalidate();
         }
 
         //Move the object
