@@ -52,7 +52,13 @@ namespace CatchTools
                     if (stored.ID == graphicsList[i].ID)
                     {
                         // A fresh clone goes in, so later edits never reach the stored state.
-                        graphicsList.Replace(i, stored.Clone());
+                        DrawObject clone = stored.Clone();
+                        // The straightening reads the perspective frame through StaticValue.
+                        if (graphicsList[i] == StaticValue.drawMagic)
+                        {
+                            StaticValue.drawMagic = (DrawMagic)clone;
+                        }
+                        graphicsList.Replace(i, clone);
                         break;
                     }
                 }

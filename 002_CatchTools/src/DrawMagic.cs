@@ -82,9 +82,9 @@ namespace CatchTools
         public override DrawObject Clone()
         {
             var @object = new DrawMagic();
-            // Only the array reference is assigned, so the clone and this object share the same
-            // corner points.
-            @object.vertex = vertex;
+            // The corner array is copied, so the clone and this object hold separate corner
+            // points.
+            @object.vertex = (Point[])vertex.Clone();
             FillDrawObjectFields(@object);
             return @object;
         }
