@@ -44,6 +44,8 @@ namespace CatchTools
                 {
                     Bitmap rectBitmap = GetRect(BackgroundImageEx, rectangle);
                     rectBitmap.GausBlur();
+                    if (currentImage != null)
+                        currentImage.Dispose();
                     currentImage = rectBitmap;
                     LastRect = rectangle;
                     g.DrawImage(rectBitmap, rectangle);

@@ -50,6 +50,8 @@ namespace CatchTools
             {
                 Bitmap rectBitmap = GetRect(BackgroundImageEx, rectangle);
                 rectBitmap.HighlightImage(Color);
+                if (currentImage != null)
+                    currentImage.Dispose();
                 currentImage = rectBitmap;
                 LastRect = rectangle;
                 IsChangeColor = false;

@@ -83,6 +83,8 @@ namespace CatchTools
                     // shows the translucent overlay instead of pixelating.
                     if (IsCache)
                     {
+                        if (currentImage != null)
+                            currentImage.Dispose();
                         currentImage = rectBitmap;
                         LastRect = rectangle;
                         // currentImage is this same bitmap, so the pixelation done here, in blocks
@@ -92,6 +94,7 @@ namespace CatchTools
                     }
                     else
                     {
+                        rectBitmap.Dispose();
                         //绘制一个半透明假象
                         using (Brush brush = new SolidBrush(Color.FromArgb(50, Color.Black)))
                         {
