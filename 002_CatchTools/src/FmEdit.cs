@@ -193,7 +193,7 @@ namespace CatchTools
             fontstyleButton.Islist = true;
             this.fontsizeButton.ListItems = new string[] { "12pt", "14pt", "16pt", "18pt","20pt", "22pt", "24pt" };
             fontsizeButton.Islist = true;
-            Outline.Image = ImageHelp.CreateTextDotToolP(false,GifFm.StatusColors.edit);
+            Outline.Image = ImageHelp.CreateTextDotToolP(DrawObject.LastIsOutline,GifFm.StatusColors.edit);
             // Swatches are matched by their Name string, so renaming a control in the layout code
             // silently stops its image from being drawn.
             foreach (Control control in this.Controls)
