@@ -214,9 +214,9 @@ namespace CatchTools
                 if (this.saveFileDialog1.FileName != "")
                 {
                     string str = txt;
-                    // AppendText adds to the end of an existing file instead of replacing it,
+                    // CreateText replaces the content of an existing file,
                     // creates the file if missing, and writes UTF-8.
-                    StreamWriter sw = File.AppendText(this.saveFileDialog1.FileName);
+                    StreamWriter sw = File.CreateText(this.saveFileDialog1.FileName);
                     sw.Write(str);
                     sw.Flush();
                     sw.Close();
