@@ -529,9 +529,10 @@ namespace CatchTools
             // order the parallel iterations run in.
             System.Threading.Tasks.Parallel.For(0, image.Pixels.Length / bytesPerPixel, i =>
             {
+                int p = i * bytesPerPixel;
                 for (int j = 0; j < mmColors.Count; j++)
                 {
-                    if (image.Pixels[i] == mmColors[j].Color.B && image.Pixels[i + 1] == mmColors[j].Color.G && image.Pixels[i + 2] == mmColors[j].Color.R)
+                    if (image.Pixels[p] == mmColors[j].Color.B && image.Pixels[p + 1] == mmColors[j].Color.G && image.Pixels[p + 2] == mmColors[j].Color.R)
                     {
                         mmColors[j].IsUse = false;
                     }
