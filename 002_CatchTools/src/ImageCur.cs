@@ -79,7 +79,7 @@ namespace CatchTools
                 MashWidth += 1;
 
             if (MashWidth % 4 != 0)
-                MashWidth += MashWidth % 4;
+                MashWidth += 4 - MashWidth % 4;
 
             //24位以下有掩码
             byte[] byMash = new byte[MashWidth * (p_Height)];
@@ -137,7 +137,7 @@ namespace CatchTools
                 MashWidth += 1;
 
             if (MashWidth % 4 != 0)
-                MashWidth += MashWidth % 4;
+                MashWidth += 4 - MashWidth % 4;
 
             //24位以下有掩码
 
@@ -196,7 +196,7 @@ namespace CatchTools
                 MashWidth += 1;
 
             if (MashWidth % 4 != 0)
-                MashWidth += MashWidth % 4;
+                MashWidth += 4 - MashWidth % 4;
 
             //24位以下有掩码
 
@@ -264,7 +264,9 @@ namespace CatchTools
                 p_ReadIndex += 4;
             }
             //颜色表结束
-            p_MashIndex = (p_Width * p_Height) / 8 + p_ReadIndex;
+            int RowStride = ((p_Width + 31) / 32) * 4;
+            int RowStart = p_ReadIndex;
+            p_MashIndex = RowStride * p_Height + p_ReadIndex;
 
             #region 计算掩码
 
@@ -273,7 +275,7 @@ namespace CatchTools
                 MashWidth += 1;
 
             if (MashWidth % 4 != 0)
-                MashWidth += MashWidth % 4;
+                MashWidth += 4 - MashWidth % 4;
 
             //24位以下有掩码
 
@@ -291,6 +293,8 @@ namespace CatchTools
             for (int y = p_NewBitmapData.Height - 1; y != -1; y--)
             {
                 p_MashIndex = (p_Height - 1 - y) * (MashWidth * 8); ;
+                p_ReadIndex = RowStart + (p_Height - 1 - y) * RowStride;
+                FourBit = 7;
                 CountPiex = y * p_NewBitmapData.Stride;
                 for (int x = 0; x != p_NewBitmapData.Width; x++)
                 {
@@ -685,7 +689,7 @@ namespace CatchTools
 
             newImage.UnlockBits(NewBitmapData);
 
-            int MashWidth = newImage.Width / 8;
+            int MashWidth = ((newImage.Width + 31) / 32) * 4;
             if (MashWidth % 4 != 0)
                 MashWidth += MashWidth % 4;
             byte[] byImageMash = new byte[MashWidth * (Height)];
@@ -721,6 +725,11 @@ namespace CatchTools
                         MashPoint++;
                         MashBit = 0;
                     }
+                }
+                if (MashBit != 0)
+                {
+                    byImageMash[MashPoint] = (byte)(byImageMash[MashPoint] << (8 - MashBit));
+                    MashBit = 0;
                 }
                 MashIndex++;
             }
@@ -759,7 +768,7 @@ namespace CatchTools
             {
                 Bitmap newImage = new Bitmap(m_CurList[p_ImageIndex].Width, m_CurList[p_ImageIndex].Height, PixelFormat.Format32bppArgb);
                 Graphics g = Graphics.FromImage(newImage);
-                g.RotateTransform(90);
+                g.DrawImage(m_CurList[p_ImageIndex], 0, 0, m_CurList[p_ImageIndex].Width, m_CurList[p_ImageIndex].Height);
                 g.Dispose();
                 newImage.Save(NewBitmapArray, ImageFormat.Bmp);
             }
