@@ -82,9 +82,8 @@ namespace CatchTools
                     using (SolidBrush brush2 = new SolidBrush(this.BackColor))
                     {
                         e.Graphics.FillRectangle(brush2, 0, 0, clientRectangle.Width, clientRectangle.Height);
-                        // The fill fraction is Value divided by 100, whatever Minimum and Maximum
-                        // are.
-                        double num = ((double)this.Value)/((double)100);
+                        // The fill fraction is the range-aware percentage divided by 100.
+                        double num = ((double)this.GetPercentage())/((double)100);
                         e.Graphics.DrawRectangle(pen, rect);
                         // Convert.ToInt32 rounds halves to even. A 199-pixel strip at Value 50
                         // gives 99.5, which becomes 100.
