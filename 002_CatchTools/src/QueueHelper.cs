@@ -14,6 +14,7 @@ namespace CatchTools
     {
         public static ConcurrentQueue<Action> entities;
         static ManualResetEvent _event;
+        static volatile bool _busy;
         static BackgroundTasks()
         {
             entities = new ConcurrentQueue<Action>();
@@ -40,10 +41,12 @@ namespace CatchTools
                         if (entities.Any())
                         {
                             Action action;
+                            _busy = true;
                             if (entities.TryDequeue(out action))
                             {
                                 Execute(action);
                             }
+                            _busy = false;
                         }
                         else
                         {
@@ -55,6 +58,7 @@ namespace CatchTools
                 catch (Exception)
                 {
                 }
+                _busy = false;
                 _event.Reset();
             }
         }
@@ -80,16 +84,17 @@ namespace CatchTools
             int u = entities.Count;
             while (true)
             {
-                if (entities.Count == 0)
+                int count = entities.Count;
+                if (count == 0 && !_busy)
                 {
                     func.Invoke();
                     return;
                 }
                 else
                 {
-                    if (u != entities.Count)
+                    if (u != count && count != 0)
                     {
-                        func2.Invoke(u, entities.Count);
+                        func2.Invoke(u, count);
                     }
                 }
                 Delay(10);
