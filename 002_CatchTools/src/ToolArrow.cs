@@ -94,6 +94,7 @@ namespace CatchTools
             if(!drawArrow.Rectangle.IsLimt())
             {
                 drawArea.GraphicsList.RemoveAt(0);
+                drawArrow = null;
                 return;
             }
             using (new AutomaticCanvasRefresher(drawArea, drawArrow.GetBoundingBox))
@@ -103,6 +104,7 @@ namespace CatchTools
 
                 drawArea.AddCommandToHistory(new CommandAdd(drawArrow)); //增加一个加入对象的命令
             }
+            drawArrow = null;
         }
     }
 }
