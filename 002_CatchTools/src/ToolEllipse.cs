@@ -81,6 +81,7 @@ namespace CatchTools
                     drawArea.AddCommandToHistory(new CommandAdd(drawEllipse));
                 }
             }
+            drawEllipse = null;
         }
     }
 }
