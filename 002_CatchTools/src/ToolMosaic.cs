@@ -98,6 +98,7 @@ namespace CatchTools
             if (!drawMosaic.Rectangle.IsLimt())
             {
                 drawArea.GraphicsList.RemoveAt(0);
+                drawMosaic = null;
                 return;
             }
 
@@ -108,6 +109,7 @@ namespace CatchTools
 
                 drawArea.AddCommandToHistory(new CommandAdd(drawMosaic)); //增加一个加入对象的命令
             }
+            drawMosaic = null;
         }
     }
 }
