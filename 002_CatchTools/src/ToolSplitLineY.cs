@@ -159,11 +159,16 @@ namespace CatchTools
         }
         public override void OnMouseUp(DrawArea drawArea, MouseEventArgs e)
         {
+            if (this.drawLineY == null)
+            {
+                return;
+            }
             // Throws if the list is empty. The split still works, because it reads drawLineY.
             drawArea.GraphicsList.RemoveAt(0);
             this.Y_split(drawArea);
             // Runs after the split so its short fragments are removed.
             Delete_line(drawArea);
+            this.drawLineY = null;
         }
 
     }
