@@ -81,4 +81,30 @@ public class CaptureWindowsTests : IDisposable
         Assert.Equal(new[] { "3", "4" }, marks);
         Assert.Equal("5", spinner);
     }
+
+    [Fact]
+    public void Catch_StepSpinner_PastedLettersStay_AndTheArrowGoesOnFromOne()
+    {
+        string pasted = null;
+        string[] marks = null;
+        Run(g => g.Clear(Color.White), () => new RunCatch(Color.Blue, IntPtr.Zero, IntPtr.Zero).Catch(false, out string flag), form =>
+        {
+            DrawArea area = (DrawArea)form;
+            Drag(area, new Point(130, 110), new Point(470, 390));
+            Press(area.DrawStep);
+            TextBox box = Field<TextBox>(area.upDownButtonEx, "textboxEx");
+            box.SelectAll();
+            box.Paste("ab");
+            pasted = box.Text;
+            Click(Field<Button>(area.upDownButtonEx, "upButton"));
+            Point p = new Point(200, 200);
+            Mouse(area, "OnMouseMove", MouseButtons.None, p);
+            Mouse(area, "OnMouseDown", MouseButtons.Left, p);
+            Mouse(area, "OnMouseUp", MouseButtons.Left, p);
+            marks = area.GraphicsList.graphicsList.Where(o => o.NoteType == PictureBoxEx.PicType.Step).Select(o => o.Text).ToArray();
+            Key(area, Keys.Escape);
+        });
+        Assert.Equal("ab", pasted);
+        Assert.Equal(new[] { "2" }, marks);
+    }
 }

@@ -203,11 +203,16 @@ namespace CatchTools
             if (this.Text != null && this.Text != "")
             {
                 //超限设定
-                if (int.Parse(this.Text) > Max)
+                int value;
+                if (!int.TryParse(this.Text, out value))
+                {
+                    return;
+                }
+                if (value > Max)
                 {
                     this.Text = (Max - 1).ToString();
                 }
-                if (int.Parse(this.Text) < 1)
+                if (value < 1)
                 {
                     this.Text = (1).ToString();
                 }
@@ -222,8 +227,8 @@ namespace CatchTools
         }
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            // Only digits and backspace (8) are let through, which is what the int.Parse calls
-            // above rely on.
+            // Only digits and backspace (8) are let through, which is what the parsing
+            // above relies on.
             if (e.KeyChar != 8 && !char.IsDigit(e.KeyChar))
             {
                 e.Handled = true;
@@ -264,6 +269,7 @@ namespace CatchTools
                     g.SmoothingMode = SmoothingMode.HighSpeed;
                     g.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
                     p.Dispose();
+                    g.Dispose();
                 }
                 m.Result = IntPtr.Zero;
                 ReleaseDC(m.HWnd, hDC);
