@@ -90,9 +90,7 @@ namespace CatchTools
 
         public Image getimage(string dirpath)
         {
-            FileStream fs = new FileStream(dirpath, FileMode.Open, FileAccess.Read);
-            Image image = Image.FromStream(fs);
-            fs.Close();
+            Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(dirpath)));
             return image;
         }
 
