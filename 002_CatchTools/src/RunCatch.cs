@@ -630,13 +630,13 @@ namespace CatchTools
         /// <summary>
         /// The loaded image keeps its file open while it lives (read through a stream, as libgdiplus
         /// does not map "\\" paths). Loading a copy leaves the user's file free. TempPath is joined
-        /// directly, so it must end with a separator. The name has one-second resolution, and a copy
-        /// in the same second replaces the earlier one.
+        /// directly, so it must end with a separator. Each copy has its own name, even within the same
+        /// second.
         /// </summary>
         public static Image ReadImageFile(String path)
         {
             string extension = System.IO.Path.GetExtension(path);
-            string tempfile = StaticValue.TempPath+ System.DateTime.Now.ToString("yyyyMMddHHmmss")+ extension;
+            string tempfile = StaticValue.TempPath+ System.DateTime.Now.ToString("yyyyMMddHHmmss")+ Guid.NewGuid().ToString("N")+ extension;
             File.Copy(path, tempfile, true);
             Image sourceImage1 = System.Drawing.Image.FromStream(File.OpenRead(tempfile));
 

@@ -45,9 +45,9 @@ namespace CatchTools
         {
             var t = Path.GetExtension(path);
             // The image is read from a copy so Image.FromFile locks that copy rather than the
-            // source file. TempPath must end with a path separator. Two calls in the same second
-            // with the same extension use the same name.
-            var newfile = StaticValue.TempPath + DateTime.Now.ToString("yyyyMMddHHmmss") + t;
+            // source file. TempPath must end with a path separator. Each call uses its own
+            // name, even within the same second.
+            var newfile = StaticValue.TempPath + DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + t;
             File.Copy(path, newfile, true);
             var img = Image.FromFile(newfile);
             return img;
