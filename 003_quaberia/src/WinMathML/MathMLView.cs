@@ -100,6 +100,7 @@ namespace WinMathML {
 			Width = bmp.Width;
 			Height = bmp.Height;
 			e.Graphics.DrawImage(bmp, 0, 0);
+			bmp.Dispose();
 		}
 
 		void BuildCanvas() {
