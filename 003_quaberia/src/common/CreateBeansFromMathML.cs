@@ -34,6 +34,12 @@ public class CreateBeansFromMathML
 		// A new instance per call gives each parse its own IdManager and its own currentDefStyle.
 		CreateBeansFromMathML beansFromMathML = new CreateBeansFromMathML(_settings);
 		BaseBean b = beansFromMathML.createBeans(mathml);
+		if (b == null)
+		{
+			// An unknown root drops its subtree like any unknown element, leaving an empty math root.
+			b = new MathBean(null);
+			((MathMLBean)b).setCurrentDefStyle(new StyleBeanAttributes());
+		}
 		
 		MathMLBean bean = (MathMLBean)b;
 		// Either branch returns a MathBean, so callers always receive a math root.
@@ -96,6 +102,7 @@ public class CreateBeansFromMathML
 	private BaseBean loadNode(XML node, BaseBean parentBean)
 	{
 		BaseBean result = null;
+		StyleBeanAttributes savedDefStyle = currentDefStyle;
 
 		string nodeTag = node.localName();
 
@@ -304,6 +311,7 @@ public class CreateBeansFromMathML
 		// then loaded with the same currentDefStyle, so they inherit the scope that this node set
 		// up.
 		this.addChildren(node, result);
+		currentDefStyle = savedDefStyle;
 
 		return result;
 	}
@@ -1121,8 +1129,8 @@ public class CreateBeansFromMathML
 	 */
 	private BaseBean loadMStyle(XML node, BaseBean parentBean)
 	{
-		// The scoped copy replaces currentDefStyle and is read by this node and by every node
-		// loaded after it.
+		// The scoped copy replaces currentDefStyle and is read by this node and by its
+		// descendants.
 		currentDefStyle = getDefaultSettings(node);
 
 		StyleBean nodeBean = new StyleBean(parentBean);
