@@ -288,7 +288,6 @@ namespace quaberia.common
 			attributes = addAttribute2(attributes,"location",(nodeBean.getLocation() != null)? nodeBean.getLocation() : "",nodeBean.getCurrentDefStyle().getLocation(),settings.getLocation());
 			attributes = addAttribute2(attributes,"crossout",(nodeBean.getCrossout() != null)? nodeBean.getCrossout() : "",nodeBean.getCurrentDefStyle().getCrossout(),settings.getCrossout());
 			attributes = addAttribute2(attributes,"carrythickness",(nodeBean.getCarrythickness() != null)? nodeBean.getCarrythickness() : "",nodeBean.getCurrentDefStyle().getCarrythickness(),settings.getCarrythickness());
-			attributes = addAttribute1(attributes,"scriptsizemultiplier",nodeBean.getScriptsizemultiplier());
 			attributes = addAttribute(attributes,"scriptsizemultiplier",nodeBean.getScriptsizemultiplier(), ""+settings.getMscriptsizemultiplier());
 
 			buff.append(StringUtil.addTabs(level)+"<mscarries "+StringUtil.trim(attributes)+ ">\n");
