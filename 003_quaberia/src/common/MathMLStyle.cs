@@ -315,6 +315,7 @@ namespace quaberia.common {
                 }else if((mathvariant.Equals("bold") || mathvariant.Equals("bold-italic") ||
                         mathvariant.Equals("bold-double-struck") || mathvariant.Equals("double-struck-bold-italic") ||
                         mathvariant.Equals("bold-fraktur") || mathvariant.Equals("bold-script") ||
+                        mathvariant.Equals("bold-sans-serif") ||
                         mathvariant.Equals("sans-serif-bold-italic") || mathvariant.Equals("monospace"))){
                     return mathvariant;
                 } else if(mathvariant.Equals("double-struck-italic")){
