@@ -15,6 +15,16 @@ namespace quaberia.common.dict
             for (int i = 0; i < text.Length; i++)
             {
                 int ch = (int)text[i];
+                if (char.IsHighSurrogate(text[i]) && i + 1 < text.Length && char.IsLowSurrogate(text[i + 1]))
+                {
+                    int codePoint = char.ConvertToUtf32(text[i], text[i + 1]);
+                    // Only the mathematical alphanumerics (1D400-1D7FF) have a changeChar entry.
+                    if (codePoint >= 0x1D400 && codePoint <= 0x1D7FF)
+                    {
+                        ch = codePoint;
+                        i++;
+                    }
+                }
                 if(ch > 65536)
                     ch -= 65536;
                 result += QuabeRiaTransform.getCharFromInt(ch) + "";
