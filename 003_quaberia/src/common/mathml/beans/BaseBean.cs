@@ -297,6 +297,15 @@ namespace quaberia.common.mathml.beans
                 setAttributes = new java.util.ArrayList();
                 setAttributesValue = new java.util.ArrayList();
             }
+            for (int i = 0; i < setAttributes.size(); ++i)
+            {
+                if (name.Equals(setAttributes.get(i)))
+                {
+                    setAttributesValue.remove(i);
+                    setAttributesValue.add(i, value);
+                    return;
+                }
+            }
             setAttributes.add(name);
             setAttributesValue.add(value);
         }
