@@ -462,6 +462,7 @@ namespace quaberia.common.mathml.beans
         copyBox.minsize = minsize;
         copyBox.largeop = largeop;
         copyBox.movablelimits = movablelimits;
+        copyBox.accent = accent;
         
         copyBox.linebreakmultchar = linebreakmultchar;
         
