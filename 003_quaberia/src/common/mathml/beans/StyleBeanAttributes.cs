@@ -117,7 +117,7 @@ namespace quaberia.common.mathml.beans
 		/// <summary>
 		/// Builds a second attribute object. Strings are immutable, so sharing the references is
 		/// enough. Only the fields assigned below are carried over. Every other field of the new
-		/// object, including zeroChar, the draw flags and the enclose values, keeps its
+		/// object, including zeroChar, the draw flags and encloserounded, keeps its
 		/// initializer.
 		/// </summary>
 		public StyleBeanAttributes getCopy()
@@ -143,6 +143,7 @@ namespace quaberia.common.mathml.beans
 			s.columnspan = this.columnspan;
 			s.columnwidth = this.columnwidth;
 			s.crossout = this.crossout;
+			s.carrythickness = this.carrythickness;
 			s.denomalign = this.denomalign;
 			s.depth = this.depth;
 			s.dir = this.dir;
@@ -201,7 +202,10 @@ namespace quaberia.common.mathml.beans
 			s.superscriptshift = this.superscriptshift;
 			s.symmetric = this.symmetric;
 			s.valign = this.valign;
+			s.voffset = this.voffset;
 			s.width = this.width;
+			s.enclosethickness = this.enclosethickness;
+			s.enclosespace = this.enclosespace;
 
 			return s;
 		}
