@@ -64,6 +64,7 @@ namespace quaberia.common.mathml.beans
                             textBean.setAttribute("mathvariant",firstOfTextBeans.getAttribute("mathvariant"));
                             if (textBeans.size() > 1) {
                                 childBoxes = getChildren();
+                                j += textBeans.size() - 1;
                             }
                         }
                     }
