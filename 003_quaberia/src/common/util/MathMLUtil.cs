@@ -83,8 +83,12 @@ namespace quaberia.common.util
                     {
                         // The prefix is read after "<" or "</", so "</m:r" gives "m", and every
                         // "m:" in the tag is then removed.
-                        String nameSpace = tagString.Substring(start, tagString.IndexOf(":") - start);
-                        tagString = StringUtil.replace(tagString, nameSpace + ":", "");
+                        int nameEnd = tagString.IndexOf(" ");
+                        if (nameEnd == -1 || tagString.IndexOf(":") < nameEnd)
+                        {
+                            String nameSpace = tagString.Substring(start, tagString.IndexOf(":") - start);
+                            tagString = StringUtil.replace(tagString, nameSpace + ":", "");
+                        }
                         tagString = replaceOtherNameSpace(tagString);
                         omml = omml.Substring(0, pos) + tagString + omml.Substring(endPos);
                     }
