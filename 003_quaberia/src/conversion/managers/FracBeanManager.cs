@@ -36,7 +36,7 @@ namespace quaberia.conversion.managers
             }
             else if (bean.getLinethickness().Equals("0"))
             {
-                return "\\begin{array}" + num + " \\\\ " + denum + "\\end{array}";
+                return "\\begin{array}{c}" + num + " \\\\ " + denum + "\\end{array}";
             }
             return "\\frac{" + num + "}{" + denum + "}";
         }
