@@ -115,6 +115,29 @@ public class MultiBeanManager: BaseManager {
 				copyInfoRTagAndRow(info)));
 		str.append(addTabs(level + 1) + "</" + info.getNamespace() + "e>\n");
 		str.append(addTabs(level) + "</" + info.getNamespace() + "sPre>\n");
+		for (int i = 0; i < bean.getPostExp().size(); i++) {
+			MathMLBean exp = (MathMLBean)bean.getPostExp().get(i);
+			MathMLBean sub = (MathMLBean)bean.getPostSub().get(i);
+			StringBuffer post = new StringBuffer("");
+			post.append(addTabs(level) + "<" + info.getNamespace() + "sSubSup>\n");
+			post.append(addTabs(level + 1) + "<" + info.getNamespace() + "sSubSupPr>\n");
+			post.append(addTabs(level + 2) + "<" + info.getNamespace() + "ctrlPr>\n");
+			post.append(addTabs(level + 2) + "</" + info.getNamespace() + "ctrlPr>\n");
+			post.append(addTabs(level + 1) + "</" + info.getNamespace() + "sSubSupPr>\n");
+			post.append(addTabs(level + 1) + "<" + info.getNamespace() + "e>\n");
+			post.append(str.toString());
+			post.append(addTabs(level + 1) + "</" + info.getNamespace() + "e>\n");
+			post.append(addTabs(level + 1) + "<" + info.getNamespace() + "sub>\n");
+			post.append(ConvertFromMathMLtoOMML.processBeans(sub, level + 2,
+					copyInfoRTagAndRow(info)));
+			post.append(addTabs(level + 1) + "</" + info.getNamespace() + "sub>\n");
+			post.append(addTabs(level + 1) + "<" + info.getNamespace() + "sup>\n");
+			post.append(ConvertFromMathMLtoOMML.processBeans(exp, level + 2,
+					copyInfoRTag(info)));
+			post.append(addTabs(level + 1) + "</" + info.getNamespace() + "sup>\n");
+			post.append(addTabs(level) + "</" + info.getNamespace() + "sSubSup>\n");
+			str = post;
+		}
 		// This resets the flag on the caller's info object after the children are written.
 		info.setParentMrow(false);
 
