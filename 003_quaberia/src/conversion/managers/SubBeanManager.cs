@@ -23,7 +23,7 @@ namespace quaberia.conversion.managers
             String s = LatexDispatch.process(bean.getSub(), lStyle);
             s = StringUtil.trim(s);
             b = LatexDispatch.needParathesis(b, bean.getBase());
-            s = LatexDispatch.needParathesis(s, bean.getBase());
+            s = LatexDispatch.needParathesis(s, bean.getSub());
             if (b.Equals(""))
             {
                 return "{}_" + s + " ";
