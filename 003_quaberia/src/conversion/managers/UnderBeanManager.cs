@@ -31,7 +31,7 @@ namespace quaberia.conversion.managers
 			}
 		
 			motif = LatexDispatch.needParathesis(motif, bean.getBase() );
-			subscript = LatexDispatch.needParathesis(subscript, bean.getBase() );
+			subscript = LatexDispatch.needParathesis(subscript, bean.getSub() );
 			
 			return " " + motif+"_"+subscript + " ";
 		}
