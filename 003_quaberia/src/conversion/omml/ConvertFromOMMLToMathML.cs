@@ -352,7 +352,7 @@ namespace quaberia.conversion.omml
 						if (mcPr != null)
 						{
 							XML align = getChild(mcPr, "mcJc");
-							aligns.add(align.attribute("val"));
+							aligns.add(align != null ? align.attribute("val") : "center");
 						}
 					}
 				}
@@ -451,7 +451,7 @@ namespace quaberia.conversion.omml
 							text = text.JavaSubstring(0, p) + text.JavaSubstring(p + 1, text.Length);
 
 							toReturn = text.JavaSubstring(startIndex, p);
-							if (column == k)
+							if (column == k && first)
 							{
 								return toReturn;
 							}
@@ -1114,7 +1114,7 @@ namespace quaberia.conversion.omml
 				sb.append(addTabs(tabIndex) + "<mroot>\n");
 
 				// In mroot the base must come before the index.
-				addChildren(e, sb, tabIndex + 1, null, m);
+				loadNodeWithDefault(e, sb, tabIndex + 1, null, m, "<mrow />");
 				loadNodeWithDefault(degR, sb, tabIndex + 1, null, m, "<mrow />");
 
 				sb.append(addTabs(tabIndex) + "</mroot>\n");
@@ -1283,6 +1283,7 @@ namespace quaberia.conversion.omml
 		/// </summary>
 		private static XML getChild(XML parent, String name)
 		{
+			if (parent == null) return null;
 			for (int j = 0; j < parent.children().Length; j++)
 			{
 				XML child = parent.children()[j];
