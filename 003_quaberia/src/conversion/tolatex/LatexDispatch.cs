@@ -179,7 +179,8 @@ public class LatexDispatch {
 		
 	private static void removeFamilyName(MathMLStyle  style) {
 		String mathvariant = style.getMathvariant();
-		if ("bold-double-struck".Equals(mathvariant) || "bold-sans-serif".Equals(mathvariant)) 
+		if ("bold-double-struck".Equals(mathvariant) || "bold-sans-serif".Equals(mathvariant)
+				|| "bold-fraktur".Equals(mathvariant) || "bold-script".Equals(mathvariant)) 
 			style.setMathvariant("bold");
 		else if ("double-struck-italic".Equals(mathvariant) || "sans-serif-italic".Equals(mathvariant)) 
 			style.setMathvariant("italic");
@@ -421,7 +422,7 @@ public class LatexDispatch {
 		int i = text.IndexOf("\\", StringComparison.Ordinal);
 		for (; i > -1; i = text.IndexOf("\\", i + 1, StringComparison.Ordinal)) {
 			if (i > 0) {
-				char ch = text[i + 1];
+				char ch = i + 1 < text.Length ? text[i + 1] : ' ';
 				Boolean found = ch != '\\' && ch != '$' && ch != '#' ;
 				
 				if (found) {
