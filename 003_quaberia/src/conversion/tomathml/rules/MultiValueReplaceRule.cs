@@ -66,6 +66,7 @@ namespace quaberia.conversion.tomathml.rules
 						if (first.Length == 0 && rest.Length == 0) {
 							if (child.name() == null) {
 								child.setName(tag);
+								XMLUtils.xmlSetText(child,middle);
 							} else {
 								child.appendChild(createXML(middle,tag));
 								XMLUtils.xmlSetText(child,null);
