@@ -94,10 +94,10 @@ namespace quaberia.implspec
 		/// <param name="att">attribute name </param>
 		/// <returns> string containing value of requested attribute</returns>
 		public String attribute(String att) {
-			// Lookup uses att as given, while the setters store keys lower-cased. A missing key
+			// Lookup lower-cases att, as the setters store keys lower-cased. A missing key
 			// returns an empty string; a stored empty value returns a single space.
-			if (!_attributes.ContainsKey(att)) return string.Empty;
-			String returnVal = _attributes[att];
+			if (!_attributes.ContainsKey(att.ToLower())) return string.Empty;
+			String returnVal = _attributes[att.ToLower()];
 			if (returnVal != null) {
 				if (returnVal.Equals("")) return " ";
 				return(returnVal);
