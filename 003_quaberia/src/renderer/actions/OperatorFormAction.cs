@@ -29,7 +29,9 @@ namespace quaberia.renderer.actions
             //<msqrt><mn>1</mn><mo>+</mo></msqrt> <msqrt><mn>1</mn><mo>,</mo></msqrt>
             else if (nonSpaces == 1)
             {
-                Panel p1 = (Panel)c.getPanelChildren()[0];
+                Panel p1 = null;
+                foreach (object o in c.getPanelChildren())
+                    if (!isSpaceLikePanel((Panel)o)) { p1 = (Panel)o; break; }
                 if (p1 is SupPanel || p1 is SubPanel || p1 is SubSupPanel ||
                     p1 is OverPanel || p1 is UnderPanel || p1 is UnderOverPanel)
                     setPostfix(p1);
