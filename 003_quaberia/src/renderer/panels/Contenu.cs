@@ -79,7 +79,7 @@ namespace quaberia.renderer.panels {
             for (int i = 0; i < this.getPanelChildren().Count; i++) {
                 Panel childPanel = (Panel)this.getPanelChildren()[i];
                 if (childPanel.getBaseline() == RendererManager.NOT_SET_VALUE) {
-                    childPanel.setY(axisChildren - childPanel.getY() - childPanel.getAxis());
+                    childPanel.setY(axisChildren - childPanel.getAxis());
                 }
             }
         }
