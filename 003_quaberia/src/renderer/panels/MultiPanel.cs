@@ -45,13 +45,13 @@ namespace quaberia.renderer.panels
 	        // Child 0 is always the base. Script panels come in sub/sup pairs after it.
 	        basePanel = (Panel)children.get(0);
 	        
-	        Boolean pre = true;
+	        Boolean pre = false;
 	        for (int i = 1; i < children.size(); i++) 
 	        {
 	            Panel child = (Panel)children.get(i);
 	            if (child is PrescriptPanel) 
 	            {
-	                pre = false;
+	                pre = true;
 	            } 
 	            else 
 	            {
@@ -61,8 +61,8 @@ namespace quaberia.renderer.panels
 	                Panel exp = (Panel)children.get(i);
 	                if (!pre) 
 	                {
-	                    // In rtl the roles swap. Pairs after the PrescriptPanel go to the pre
-	                    // lists, pairs before it go to the post lists, and each is inserted at the
+	                    // In rtl the roles swap. Pairs before the PrescriptPanel go to the pre
+	                    // lists, pairs after it go to the post lists, and each is inserted at the
 	                    // front, which reverses their order.
 	                    if ("rtl".Equals(getDir()))
 	                    {
