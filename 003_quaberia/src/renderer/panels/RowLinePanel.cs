@@ -450,6 +450,7 @@ namespace quaberia.renderer.panels
                         // A token is split: the original stays, and the returned remainder takes
                         // the same parent and goes to the next line.
                         TokenPanel newToken = tp.breakToken(maxWidth - child.getX(), initialWidth);
+                        posFirstChild = i + 1;
                         if (newToken != null)
                         {
                             newToken.setParent(tp.getParent());
@@ -462,6 +463,10 @@ namespace quaberia.renderer.panels
                         RowPanel rp = (RowPanel)child;
                         // A row child shrinks in place and stays. Only the children after it move.
                         rp.shrinkPanelBefore(maxWidth - child.getX(), initialWidth);
+                        posFirstChild = i + 1;
+                    }
+                    else
+                    {
                         posFirstChild = i + 1;
                     }
                 }
