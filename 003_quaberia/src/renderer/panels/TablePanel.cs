@@ -76,7 +76,10 @@ namespace quaberia.renderer.panels
 
 		public override void positionChildren()
 		{
-			maxNumberOfColumns = getNumberOfColumns();
+			if (maxNumberOfColumns == 0)
+			{
+				maxNumberOfColumns = getNumberOfColumns();
+			}
 			//各列幅を取得
 			string[] columnWidthSettings = getMultipleStringValues(tableBean.getColumnwidth(), maxNumberOfColumns);
 
