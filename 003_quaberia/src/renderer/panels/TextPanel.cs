@@ -183,8 +183,9 @@ namespace quaberia.renderer.panels
 				firstPart = firstPart + shape.getText();
 			}
 			
-			System.String leftSplitText = "";
-			// Some shape must end past maxWidth for splitShape to be set.
+			// Some shape must end past maxWidth for splitShape to be set. An uncut shape stays
+			// whole in the left part.
+			System.String leftSplitText = splitShape.getText();
 			System.String rightSplitText = splitShape.getText();
 			//Découpe de la Shape
 			if (sepChar)
