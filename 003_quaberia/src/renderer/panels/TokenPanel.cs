@@ -173,6 +173,7 @@ namespace quaberia.renderer.panels
 						}
 						else
 						{
+							n = i + 1;
 							if (child is TextPanel)
 							{
 								TextPanel textChild = (TextPanel)child;
@@ -182,7 +183,6 @@ namespace quaberia.renderer.panels
 								if (breakTextChild != null)
 								{
 									breakBeanList.add(breakTextChild);
-									n = i + 1;
 								}
 							}
 						}
