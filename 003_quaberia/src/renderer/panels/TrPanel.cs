@@ -74,7 +74,6 @@ namespace quaberia.renderer.panels
             }
             int tdsNumber = actualWidth.Length;
             int x = 0;
-            Panel previousTDPanel = null;
             for (int i = 0; i < tdsNumber; ++i)
             {
                 int index = i;
@@ -95,7 +94,12 @@ namespace quaberia.renderer.panels
 
                 if (tdPanel.getColspan() > 1)
                 {
-                    int widthAvailable = getWidthAvailable(i, actualWidth, tdPanel.getColspan());
+                    int widthAvailable = getWidthAvailable(index, actualWidth, tdPanel.getColspan());
+                    // In rtl the spanned columns lie left of this one, where their placeholders were placed.
+                    if ("rtl".Equals(getDir()))
+                    {
+                        td.setX(x + actualWidth[index] - widthAvailable);
+                    }
                     if (isLeftAlign(columnAlignment))
                     {
                         td.setInsideMarginRight(widthAvailable - td.getWidth());
@@ -129,10 +133,13 @@ namespace quaberia.renderer.panels
 
                 td.calculateWidth();
                 x += actualWidth[index] + colSpaces[index];
-                previousTDPanel = td;
             }
 
-            setInsideMarginRight(maxWidth - previousTDPanel.getX() - previousTDPanel.getWidth());
+            // The margin fills up to maxWidth from the rightmost cell edge; the last cell may be a
+            // zero-width span placeholder.
+            setInsideMarginRight(0);
+            calculateWidth();
+            setInsideMarginRight(maxWidth - getContenu().getContenuWidth());
             calculateWidth();
         }
 
