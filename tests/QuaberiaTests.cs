@@ -221,4 +221,96 @@ public class QuaberiaTests
         string mathml = ConvertFromOMMLToMathML.createMathMLFromOmml("<m:oMath " + OmmlNs + "><m:nary><m:naryPr><m:chr m:val=\"∑\"/></m:naryPr><m:sub><m:r><m:t>i</m:t></m:r></m:sub><m:sup><m:r><m:t>n</m:t></m:r></m:sup><m:e><m:r><m:t>i</m:t></m:r></m:e></m:nary></m:oMath>");
         Assert.Contains("<mo>&sum;</mo>", mathml);
     }
+
+    // A prefixed attribute on an unprefixed element was cut as if it were the element's prefix.
+    [Fact]
+    public void MathMLToLatex_PrefixedAttributeKeepsTag()
+    {
+        Assert.Contains(@"\frac{a}{b}", ConvertFromMathMLToLatex.convertToLatex(Fraction.Replace("<mfrac>", "<mfrac xml:lang='en'>")));
+    }
+
+    // An mstyle's settings held for the rest of the formula instead of ending with the mstyle.
+    [Fact]
+    public void MathMLToLatex_MstyleEndsWithItsElement()
+    {
+        Assert.Contains(@"\left(a , b\right)", ConvertFromMathMLToLatex.convertToLatex("<math><mstyle separators=';'><mi>x</mi></mstyle><mfenced><mi>a</mi><mi>b</mi></mfenced></math>"));
+    }
+
+    // A second value for an attribute was stored beside the first, which stayed in force.
+    [Fact]
+    public void MathMLToLatex_MathcolorReplacesErrorColour()
+    {
+        Assert.Contains(@"\textcolor{BLUE}{x}", ConvertFromMathMLToLatex.convertToLatex("<math><merror mathcolor='blue'><mi>x</mi></merror></math>"));
+    }
+
+    // shiftX was looked up as written, but attribute names are stored lower-cased.
+    [Fact]
+    public void Bitmap_ShiftXMovesContent()
+    {
+        Assert.True(MathMLView.generateBitmap("<math><mi shiftX='20px'>x</mi></math>").Width > MathMLView.generateBitmap("<math><mi>x</mi></math>").Width);
+    }
+
+    // A nested mstyle copied the outer scope without voffset and the enclose values.
+    [Fact]
+    public void Bitmap_NestedMstyleKeepsOuterSettings()
+    {
+        Func<string, Bitmap> nested = outer => MathMLView.generateBitmap("<math><mstyle " + outer + "><mstyle><mpadded><menclose notation='box'><mi>x</mi></menclose></mpadded></mstyle></mstyle></math>");
+        Func<string, Bitmap> single = outer => MathMLView.generateBitmap("<math><mstyle " + outer + "><mpadded><menclose notation='box'><mi>x</mi></menclose></mpadded></mstyle></math>");
+        Assert.Equal(single("enclosethickness='6px'").Size, nested("enclosethickness='6px'").Size);
+        Bitmap raised = nested("voffset='15px'");
+        Assert.Equal(Ink(single("voffset='15px'"), 0, raised.Height), Ink(raised, 0, raised.Height));
+    }
+
+    // A mathematical letter written as itself was drawn as nothing, unlike its character reference.
+    [Fact]
+    public void Bitmap_MathLetterBeyondFFFF()
+    {
+        Assert.Equal(MathMLView.generateBitmap("<math><mi>&#x1D400;</mi></math>").Size, MathMLView.generateBitmap("<math><mi>\U0001D400</mi></math>").Size);
+        Assert.Contains("\U0001F600", ConvertFromMathMLToLatex.convertToLatex("<math><mtext>\U0001F600</mtext></math>"));
+    }
+
+    // The subscript's braces were judged from the base bean, which an empty base has no children list for.
+    [Fact]
+    public void LatexToLatex_EmptyBaseSubscript()
+    {
+        string mathml = ConvertFromLatexToMathML.convertToMathML(@"${}_{ab}X$");
+        Assert.Contains(@"{}_{ab}X", ConvertFromMathMLToLatex.convertToLatex(mathml));
+    }
+
+    // A backslash at the end of plain text was read past the end of the string.
+    [Fact]
+    public void MathMLToLatex_TextEndingInBackslash()
+    {
+        Assert.Contains(@"a\\", ConvertFromMathMLToLatex.convertToLatex(@"<math><mtext>a\</mtext></math>"));
+    }
+
+    // The post-script pairs of mmultiscripts were not written to OMML.
+    [Fact]
+    public void MathMLToOmml_MultiscriptsKeepPostScripts()
+    {
+        string omml = ConvertFromMathMLtoOMML.convertToOMML("<math><mmultiscripts><mi>X</mi><mi>a</mi><mi>b</mi><mprescripts/><mi>c</mi><mi>d</mi></mmultiscripts></math>");
+        foreach (string t in new[] { "a", "b", "c", "d" })
+            Assert.Contains("<m:t>" + t + "</m:t>", omml);
+        Assert.Matches(@"<msubsup>\s*<mmultiscripts>", ConvertFromOMMLToMathML.createMathMLFromOmml(omml.Replace("<m:oMath>", "<m:oMath " + OmmlNs + ">")));
+    }
+
+    // Optional property elements (mcJc, barPr, naryPr) left out threw; an mroot base of several parts was not grouped.
+    [Theory]
+    [InlineData("<m:m><m:mPr><m:mcs><m:mc><m:mcPr><m:count m:val=\"2\"/></m:mcPr></m:mc></m:mcs></m:mPr><m:mr><m:e><m:r><m:t>a</m:t></m:r></m:e><m:e><m:r><m:t>b</m:t></m:r></m:e></m:mr></m:m>", @"<mtable>\s*<mtr>\s*<mtd>\s*<mi>a</mi>\s*</mtd>\s*<mtd>\s*<mi>b</mi>")]
+    [InlineData("<m:bar><m:e><m:r><m:t>x</m:t></m:r></m:e></m:bar>", @"<mover>\s*<mi>x</mi>\s*<mo accent='true'>&macr;</mo>\s*</mover>")]
+    [InlineData("<m:nary><m:sub><m:r><m:t>0</m:t></m:r></m:sub><m:sup><m:r><m:t>1</m:t></m:r></m:sup><m:e><m:r><m:t>x</m:t></m:r></m:e></m:nary>", @"<mo>&int;</mo>")]
+    [InlineData("<m:rad><m:deg><m:r><m:t>3</m:t></m:r></m:deg><m:e><m:r><m:t>x</m:t></m:r><m:r><m:t>y</m:t></m:r></m:e></m:rad>", @"<mroot>\s*<mrow>\s*<mi>x</mi>\s*<mi>y</mi>\s*</mrow>\s*<mn>3</mn>\s*</mroot>")]
+    public void OmmlToMathML_OptionalPartsAndGrouping(string body, string pattern)
+    {
+        Assert.Matches(pattern, ConvertFromOMMLToMathML.createMathMLFromOmml("<m:oMath " + OmmlNs + ">" + body + "</m:oMath>"));
+    }
+
+    // A function name that filled a whole text piece kept its backslash, drawn as an operator.
+    [Fact]
+    public void LatexToMathML_FunctionBetweenComments()
+    {
+        string mathml = ConvertFromLatexToMathML.convertToMathML("$x%a\n\\sin%b\ny$");
+        Assert.Matches(@"<mtext mathvariant='normal'>sin</mtext>", mathml);
+        Assert.DoesNotContain(@"<mo>\</mo>", mathml);
+    }
 }
