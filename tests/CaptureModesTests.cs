@@ -157,6 +157,7 @@ public class CaptureModesTests : IDisposable
         RunCatch.R_Status = "高级识别";
         Rectangle straightened = Rectangle.Empty;
         Color outside = Color.Empty;
+        Point[] shown = null, used = null;
         Image image = Run(() => Catcher().Catch(true, out string flag), form =>
         {
             DrawArea area = (DrawArea)form;
@@ -167,11 +168,18 @@ public class CaptureModesTests : IDisposable
             {
                 Drag(area, StaticValue.drawMagic.vertex[i], table[i]);
             }
+            // A corner dragged off the table and the drag undone.
+            Drag(area, table[2], new Point(280, 170));
+            Key(area, Keys.Control | Keys.Z);
+            shown = area.GraphicsList.graphicsList.OfType<DrawMagic>().Single().vertex.ToArray();
+            used = StaticValue.drawMagic.vertex.ToArray();
             Click(area.BtnOCRMagic);
             straightened = StaticValue.Catch_Rectangle;
             outside = area.BackgroundImageEx.GetPixel(5, 5);
             Click(area.listButton1);
         });
+        Assert.Equal(new[] { new Point(120, 120), new Point(320, 120), new Point(320, 200), new Point(120, 200) }, shown);
+        Assert.Equal(shown, used);
         Assert.Equal(new Point(120, 120), straightened.Location);
         Assert.Equal(straightened.Size, image.Size);
         Assert.Equal(Color.FromArgb(222, 222, 222).ToArgb(), outside.ToArgb());

@@ -103,4 +103,46 @@ public class DrawToolsTests : IDisposable
         Key(Keys.Control | Keys.Z);
         Assert.DoesNotContain(area.GraphicsList.graphicsList, o => o.NoteType == PictureBoxEx.PicType.Text);
     }
+
+    [Fact]
+    public void ArrowKeys_MoveTheDrawing_EachMoveUndoesBackToWhereItWas()
+    {
+        Press(area.DrawRectangle);
+        Drag(new Point(150, 150), new Point(200, 200));
+        Key(Keys.Right);
+        Key(Keys.Down);
+        Assert.Equal(new Rectangle(151, 151, 50, 50), area.GraphicsList[0].Rectangle);
+        Key(Keys.Control | Keys.Z);
+        Assert.Equal(new Rectangle(151, 150, 50, 50), area.GraphicsList[0].Rectangle);
+        Key(Keys.Control | Keys.Z);
+        Assert.Equal(new Rectangle(150, 150, 50, 50), area.GraphicsList[0].Rectangle);
+    }
+
+    [Fact]
+    public void Capture_AtTheScreenBottom_ToolbarGoesAbove_OcrButtonBesideTheCaptureTop()
+    {
+        int bottom = SystemInformation.VirtualScreen.Height;
+        Drag(new Point(200, 200), new Point(200, 200 + bottom - 10 - 250));
+        Rectangle capture = StaticValue.Catch_Rectangle;
+        Assert.Equal(bottom - 10, capture.Bottom);
+        Assert.True(area.toolspanel.Bottom <= capture.Top, area.toolspanel.Bounds.ToString());
+        Assert.Equal(capture.Top, area.OcrBtn.Top);
+    }
+
+    [Fact]
+    public void Arrow_KeepsItsHeadsWhenItsMoveIsUndone()
+    {
+        Press(area.DrawArrow);
+        Mouse(area, "OnMouseMove", MouseButtons.None, new Point(150, 150));
+        Mouse(area, "OnMouseDown", MouseButtons.Left, new Point(150, 150));
+        Mouse(area, "OnMouseMove", MouseButtons.Left, new Point(250, 200));
+        area.Refresh();
+        Mouse(area, "OnMouseUp", MouseButtons.Left, new Point(250, 200));
+        bool drawn = area.GraphicsList[0].IsArrowBoth;
+        Drag(new Point(200, 220), new Point(200, 220));   // a click elsewhere deselects it
+        Press(area.ArrowBoth);
+        Drag(new Point(200, 175), new Point(200, 190));
+        Key(Keys.Control | Keys.Z);
+        Assert.Equal(drawn, area.GraphicsList.graphicsList.Single(o => o.NoteType == PictureBoxEx.PicType.Arrow).IsArrowBoth);
+    }
 }
