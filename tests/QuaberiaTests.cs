@@ -284,11 +284,14 @@ public class QuaberiaTests
         Assert.Contains(@"a\\", ConvertFromMathMLToLatex.convertToLatex(@"<math><mtext>a\</mtext></math>"));
     }
 
-    // The post-script pairs of mmultiscripts were not written to OMML.
+    // The post-script pairs of mmultiscripts were not written to OMML, and the pairs before
+    // mprescripts were taken as the pre-scripts.
     [Fact]
     public void MathMLToOmml_MultiscriptsKeepPostScripts()
     {
-        string omml = ConvertFromMathMLtoOMML.convertToOMML("<math><mmultiscripts><mi>X</mi><mi>a</mi><mi>b</mi><mprescripts/><mi>c</mi><mi>d</mi></mmultiscripts></math>");
+        const string multiscripts = "<math><mmultiscripts><mi>X</mi><mi>a</mi><mi>b</mi><mprescripts/><mi>c</mi><mi>d</mi></mmultiscripts></math>";
+        Assert.Contains(@"\prescript{d}{c}{X}^b_a", ConvertFromMathMLToLatex.convertToLatex(multiscripts).Replace(" ", ""));
+        string omml = ConvertFromMathMLtoOMML.convertToOMML(multiscripts);
         foreach (string t in new[] { "a", "b", "c", "d" })
             Assert.Contains("<m:t>" + t + "</m:t>", omml);
         Assert.Matches(@"<msubsup>\s*<mmultiscripts>", ConvertFromOMMLToMathML.createMathMLFromOmml(omml.Replace("<m:oMath>", "<m:oMath " + OmmlNs + ">")));

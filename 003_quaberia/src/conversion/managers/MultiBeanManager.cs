@@ -93,28 +93,33 @@ public class MultiBeanManager: BaseManager {
 		StringBuffer str = new StringBuffer("");
 		// Office Math sPre children go in the order sPrePr, sub, sup, e. This order is emitted
 		// whatever order the LaTeX form uses.
-		str.append(addTabs(level) + "<" + info.getNamespace() + "sPre>\n");
-		str.append(addTabs(level + 1) + "<" + info.getNamespace() + "sPrePr>\n");
-		str.append(addTabs(level + 2) + "<" + info.getNamespace() + "ctrlPr>\n");
-		str.append(addTabs(level + 2) + "</" + info.getNamespace() + "ctrlPr>\n");
-		str.append(addTabs(level + 1) + "</" + info.getNamespace() + "sPrePr>\n");
-		// There is no size check here, so preSub and preExp must each hold at least one element.
-		MathMLBean reSub = (MathMLBean)bean.getPreSub().get(0);
-		str.append(addTabs(level + 1) + "<" + info.getNamespace() + "sub>\n");
-		str.append(ConvertFromMathMLtoOMML.processBeans(reSub, level + 2,
-				copyInfoRTagAndRow(info)));
-		str.append(addTabs(level + 1) + "</" + info.getNamespace() + "sub>\n");
-		
-		MathMLBean reSup = (MathMLBean)bean.getPreExp().get(0);
-		str.append(addTabs(level + 1) + "<" + info.getNamespace() + "sup>\n");
-		str.append(ConvertFromMathMLtoOMML.processBeans(reSup, level + 2,
-				copyInfoRTag(info)));
-		str.append(addTabs(level + 1) + "</" + info.getNamespace() + "sup>\n");
-		str.append(addTabs(level + 1) + "<" + info.getNamespace() + "e>\n");
-		str.append(ConvertFromMathMLtoOMML.processBeans((MathMLBean)bean.getBase(), level + 2,
-				copyInfoRTagAndRow(info)));
-		str.append(addTabs(level + 1) + "</" + info.getNamespace() + "e>\n");
-		str.append(addTabs(level) + "</" + info.getNamespace() + "sPre>\n");
+		if (bean.getPreExp().size() > 0) {
+			str.append(addTabs(level) + "<" + info.getNamespace() + "sPre>\n");
+			str.append(addTabs(level + 1) + "<" + info.getNamespace() + "sPrePr>\n");
+			str.append(addTabs(level + 2) + "<" + info.getNamespace() + "ctrlPr>\n");
+			str.append(addTabs(level + 2) + "</" + info.getNamespace() + "ctrlPr>\n");
+			str.append(addTabs(level + 1) + "</" + info.getNamespace() + "sPrePr>\n");
+			// preSub is read at index 0 whenever preExp is non-empty, so both lists must then hold an entry.
+			MathMLBean reSub = (MathMLBean)bean.getPreSub().get(0);
+			str.append(addTabs(level + 1) + "<" + info.getNamespace() + "sub>\n");
+			str.append(ConvertFromMathMLtoOMML.processBeans(reSub, level + 2,
+					copyInfoRTagAndRow(info)));
+			str.append(addTabs(level + 1) + "</" + info.getNamespace() + "sub>\n");
+			
+			MathMLBean reSup = (MathMLBean)bean.getPreExp().get(0);
+			str.append(addTabs(level + 1) + "<" + info.getNamespace() + "sup>\n");
+			str.append(ConvertFromMathMLtoOMML.processBeans(reSup, level + 2,
+					copyInfoRTag(info)));
+			str.append(addTabs(level + 1) + "</" + info.getNamespace() + "sup>\n");
+			str.append(addTabs(level + 1) + "<" + info.getNamespace() + "e>\n");
+			str.append(ConvertFromMathMLtoOMML.processBeans((MathMLBean)bean.getBase(), level + 2,
+					copyInfoRTagAndRow(info)));
+			str.append(addTabs(level + 1) + "</" + info.getNamespace() + "e>\n");
+			str.append(addTabs(level) + "</" + info.getNamespace() + "sPre>\n");
+		} else {
+			str.append(ConvertFromMathMLtoOMML.processBeans((MathMLBean)bean.getBase(), level,
+					copyInfoRTagAndRow(info)));
+		}
 		for (int i = 0; i < bean.getPostExp().size(); i++) {
 			MathMLBean exp = (MathMLBean)bean.getPostExp().get(i);
 			MathMLBean sub = (MathMLBean)bean.getPostSub().get(i);

@@ -39,16 +39,16 @@ namespace quaberia.common.mathml.beans
 	
 	        _base = (MathMLBean)list.get(0);
 	
-	        bool pre = true;
+	        bool pre = false;
 	
-	        // Pairs before the PrescriptBean go to the pre lists and pairs after it go to the post
+	        // Pairs after the PrescriptBean go to the pre lists and pairs before it go to the post
 	        // lists. The lists are only appended to here.
 	        for (int i = 1; i < list.size(); i++) 
 	        {
 	            MathMLBean child = (MathMLBean)list.get(i);
 	            if (child is PrescriptBean) 
 	            {
-	                pre = false;
+	                pre = true;
 	            } 
 	            else 
 	            {
