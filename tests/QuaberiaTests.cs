@@ -316,4 +316,48 @@ public class QuaberiaTests
         Assert.Matches(@"<mtext mathvariant='normal'>sin</mtext>", mathml);
         Assert.DoesNotContain(@"<mo>\</mo>", mathml);
     }
+
+    // Rows of a bitmap's top fifth: the first column with ink.
+    static int FirstInkInTop(Bitmap bmp)
+    {
+        for (int x = 0; x < bmp.Width; x++)
+            for (int y = 0; y < bmp.Height / 5; y++)
+                if (bmp.GetPixel(x, y).A > 128) return x;
+        return -1;
+    }
+
+    // MultiPanel put the scripts after mprescripts right of the base and those before it left.
+    [Fact]
+    public void Bitmap_PrescriptsLeftOfBase()
+    {
+        Bitmap pre = MathMLView.generateBitmap("<math><mmultiscripts><mi>X</mi><mprescripts/><mi>c</mi><mi>d</mi></mmultiscripts></math>");
+        Bitmap post = MathMLView.generateBitmap("<math><mmultiscripts><mi>X</mi><mi>c</mi><mi>d</mi></mmultiscripts></math>");
+        Assert.True(FirstInkInTop(pre) < FirstInkInTop(post), FirstInkInTop(pre) + " " + FirstInkInTop(post));
+    }
+
+    // Line breaking at maxwidth: children moved to the next line stayed on the first line too,
+    // and a text that could not be cut lost its text when the rest of its token moved on.
+    [Fact]
+    public void Bitmap_LineBreakKeepsEachPartOnce()
+    {
+        int longLine = MathMLView.generateBitmap("<math><mtext>aa bbbbbbbbbbbbbbbbbbbbbbbb</mtext></math>").Width;
+        Assert.Equal(longLine, MathMLView.generateBitmap("<math maxwidth='4em'><mtext>aa bbbbbbbbbbbbbbbbbbbbbbbb</mtext><mi>x</mi><mtext>cc dd ee ff gg</mtext></math>").Width);
+        int columns;
+        Bitmap token = MathMLView.generateBitmap("<math maxwidth='4em'><mtext>aa bbbbbbbbbbbbbbbbbbbb<malignmark/>zz</mtext></math>");
+        Ink(token, 0, token.Height, out columns);
+        Assert.True(columns > token.Width / 2, columns + " of " + token.Width);
+    }
+
+    // A column span was counted again on each layout pass, and in rtl it was sized from the
+    // mirrored column (out of range for a span in the first column) and drawn past the table.
+    [Fact]
+    public void Bitmap_TableColumnSpan()
+    {
+        const string rows = "<mtr><mtd columnspan='2'><mi>wwwwww</mi></mtd><mtd><mi>c</mi></mtd></mtr><mtr><mtd><mi>a</mi></mtd><mtd><mi>b</mi></mtd><mtd><mi>c</mi></mtd></mtr>";
+        Assert.Equal(MathMLView.generateBitmap("<math><mtable>" + rows + "</mtable></math>").Width,
+            MathMLView.generateBitmap("<math dir='rtl'><mtable>" + rows + "</mtable></math>").Width);
+        const string cells = "<mtr><mtd><mi>aaaa</mi></mtd><mtd><mi>bbbb</mi></mtd></mtr>";
+        Assert.Equal(MathMLView.generateBitmap("<math><mtable><mtr><mtd columnspan='2'><mo>=</mo></mtd></mtr>" + cells + "</mtable></math>").Width,
+            MathMLView.generateBitmap("<math><mtable><mtr><mtd columnspan='2'><mo>&#x2192;</mo></mtd></mtr>" + cells + "</mtable></math>").Width);
+    }
 }
