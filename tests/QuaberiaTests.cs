@@ -9,7 +9,7 @@ using quaberia.conversion.omml;
 using WinMathML;
 using Xunit;
 
-// 003_quaberia: the five jobs through their entry points, then the faults mended on the way.
+// The MathML library: the five jobs through their entry points, then the faults mended on the way.
 public class QuaberiaTests
 {
     const string Fraction = "<math><mfrac><mi>a</mi><mi>b</mi></mfrac></math>";
@@ -17,7 +17,7 @@ public class QuaberiaTests
     const string OmmlNs = "xmlns:m=\"http://schemas.openxmlformats.org/officeDocument/2006/math\"";
     const string OmmlFraction = "<m:oMath " + OmmlNs + "><m:f><m:num><m:r><m:t>a</m:t></m:r></m:num><m:den><m:r><m:t>b</m:t></m:r></m:den></m:f></m:oMath>";
 
-    // The fonts configuration (003_quaberia/fonts) is copied next to the build output.
+    // The fonts configuration (quaberia/fonts) is copied next to the build output.
     static QuaberiaTests()
     {
         MathMLView.setFolderUrlForFonts(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fonts"));

@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the OCR web API the main window calls; its answers are the JSON shapes of
-001_part's DocumentModel and MatchModel. The recognition is real: Debian's tesseract
-(chi_sim+eng data) reads the posted image.
+DocumentModel and MatchModel (TianruoApiModelObjects.cs). The recognition is real: Debian's
+tesseract (chi_sim+eng data) reads the posted image.
 
     python3 stubs/servers/ocr_server.py --port 8765
 
