@@ -68,9 +68,9 @@ namespace quaberia.renderer.panels
             {
                 x += actualWidth + colSpaces;
             }
-            for (int i_0 = 0; i_0 < contenu.getPanelChildren().size(); i_0++)
+            for (int i = 0; i < contenu.getPanelChildren().size(); i++)
             {
-                Panel child = (Panel)contenu.getPanelChildren().get(i_0);
+                Panel child = (Panel)contenu.getPanelChildren().get(i);
                 int diffX = (actualWidth - child.getWidth()) / 2;
                 if ("right".Equals(align) || align == null)
                 {

@@ -104,7 +104,7 @@ namespace quaberia.conversion.tomathml.rules
                     }
                     if (getNbParams() > 0)
                     {
-                        for (int i_0 = 0; i_0 < getNbParams(); i_0++)
+                        for (int i = 0; i < getNbParams(); i++)
                         {
                             int posNext = addNextParameters(text, restart, list, "{", "}");
                             if (posNext == end) break;
@@ -153,9 +153,9 @@ namespace quaberia.conversion.tomathml.rules
                 }
                 if (parentParam != null)
                 {
-                    for (int i_0 = 0; i_0 < list.size(); i_0++)
+                    for (int i = 0; i < list.size(); i++)
                     {
-                        TextSelection item = (TextSelection)list.get(i_0);
+                        TextSelection item = (TextSelection)list.get(i);
                         if (!item.isParam()) continue;
                         // As in the branch below, options count as parameters: with more than
                         // one in total, each becomes its own param child. Otherwise its text
@@ -184,9 +184,9 @@ namespace quaberia.conversion.tomathml.rules
                     XMLUtils.xmlDeleteChild(node, 0);
                 }
                 XML parentParam = null;
-                for (int i_0 = 0; i_0 < list.size(); i_0++)
+                for (int i = 0; i < list.size(); i++)
                 {
-                    TextSelection item = (TextSelection)list.get(i_0);
+                    TextSelection item = (TextSelection)list.get(i);
                     if (item.isParam()) continue;
                     if (item.getTag() != null)
                     {
@@ -204,9 +204,9 @@ namespace quaberia.conversion.tomathml.rules
                 }
                 if (parentParam != null)
                 {
-                    for (int i_1 = 0; i_1 < list.size(); i_1++)
+                    for (int i = 0; i < list.size(); i++)
                     {
-                        TextSelection item = (TextSelection)list.get(i_1);
+                        TextSelection item = (TextSelection)list.get(i);
                         if (!item.isParam()) continue;
                         // With more than one parameter and option in total, each one gets its own
                         // param wrapper.
@@ -289,9 +289,9 @@ namespace quaberia.conversion.tomathml.rules
             }
             c = 0;
             bool elementStarted = false;
-            for (int i_0 = 0; i_0 < children.Length; i_0++)
+            for (int i = 0; i < children.Length; i++)
             {
-                XML node = children[i_0];
+                XML node = children[i];
                 if (node.name() == null)
                 {
                     String text = node.text();
