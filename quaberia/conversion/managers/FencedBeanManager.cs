@@ -27,35 +27,35 @@ namespace quaberia.conversion.managers
       // one-column table in parentheses or bare fences always becomes \binom, never pmatrix.
       if (isBinom(bean))
       {
-        string text1 = LatexDispatch.process(getElementFromTable(bean, 0), lStyle).Trim();
-        string text2 = LatexDispatch.process(getElementFromTable(bean, 1), lStyle).Trim();
-        return "\\binom{" + text1 + "}{" + text2 + "}";
+        string top = LatexDispatch.process(getElementFromTable(bean, 0), lStyle).Trim();
+        string bottom = LatexDispatch.process(getElementFromTable(bean, 1), lStyle).Trim();
+        return "\\binom{" + top + "}{" + bottom + "}";
       }
       if (isBinomFrac(bean))
       {
-        string text1 = LatexDispatch.process(getElementFromFrac(bean, 0), lStyle).Trim();
-        string text2 = LatexDispatch.process(getElementFromFrac(bean, 1), lStyle).Trim();
-        return "\\binom{" + text1 + "}{" + text2 + "}";
+        string top = LatexDispatch.process(getElementFromFrac(bean, 0), lStyle).Trim();
+        string bottom = LatexDispatch.process(getElementFromFrac(bean, 1), lStyle).Trim();
+        return "\\binom{" + top + "}{" + bottom + "}";
       }
       // Named matrix environments are chosen only for a single table child. Any fence pair not
       // listed falls through to the generic \left...\right form at the end.
       if (bean.getChildren().size() == 1 && !ConvertFromMathMLToLatex.generateArraysForMatrix)
       {
-        MathMLBean mathMLBean1 = (MathMLBean) bean.getChildren().get(0);
-        if (mathMLBean1 is TableBean)
+        MathMLBean mathMLBean = (MathMLBean) bean.getChildren().get(0);
+        if (mathMLBean is TableBean)
         {
-          TableBean tableBean = (TableBean) mathMLBean1;
-          string str1 = TableBeanManager.displayAlignTag(tableBean);
-          if (str1.Equals(""))
+          TableBean tableBean = (TableBean) mathMLBean;
+          string align = TableBeanManager.displayAlignTag(tableBean);
+          if (align.Equals(""))
           {
             if (bean.getOpen().Equals("(") && bean.getClose().Equals(")"))
             {
               // A table at roughly half the parent's size is taken as inline. With parent 20,
               // sizes 9 to 11 give smallmatrix, and 12 gives pmatrix. The parent bean must be
               // non-null.
-              double mathsize = ((MathMLBean) bean.getParentBean()).getStyle().getMathsize();
-              double num = bean.getStyle().getMathsize();
-              if (num <= mathsize * 0.55 && num >= mathsize * 0.45)
+              double parentMathsize = ((MathMLBean) bean.getParentBean()).getStyle().getMathsize();
+              double mathsize = bean.getStyle().getMathsize();
+              if (mathsize <= parentMathsize * 0.55 && mathsize >= parentMathsize * 0.45)
                 return "\\begin{smallmatrix}" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{smallmatrix}";
               return "\\begin{pmatrix}" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{pmatrix}";
             }
@@ -73,25 +73,25 @@ namespace quaberia.conversion.managers
             // Only the inner characters of the alignment string are tested; the first and last are
             // skipped. An all-'l' alignment never reaches the starred matrices. It yields cases
             // only with "{" open and an empty close, otherwise the generic form.
-            if (isCasesAlign(str1))
+            if (isCasesAlign(align))
             {
               if (bean.getOpen().Equals("{") && bean.getClose().Equals(""))
                 return "\\begin{cases}" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{cases}";
             }
-            else if (sameValueForColumn(str1))
+            else if (sameValueForColumn(align))
             {
-              // str1[1] is the shared column alignment letter, passed as the starred environment's
+              // align[1] is the shared column alignment letter, passed as the starred environment's
               // option.
               if (bean.getOpen().Equals("(") && bean.getClose().Equals(")"))
-                return "\\begin{pmatrix*}[" + (object) str1[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{pmatrix*}";
+                return "\\begin{pmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{pmatrix*}";
               if (bean.getOpen().Equals("[") && bean.getClose().Equals("]"))
-                return "\\begin{bmatrix*}[" + (object) str1[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{bmatrix*}";
+                return "\\begin{bmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{bmatrix*}";
               if (bean.getOpen().Equals("{") && bean.getClose().Equals("}"))
-                return "\\begin{Bmatrix*}[" + (object) str1[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{Bmatrix*}";
+                return "\\begin{Bmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{Bmatrix*}";
               if (bean.getOpen().Equals("|") && bean.getClose().Equals("|"))
-                return "\\begin{vmatrix*}[" + (object) str1[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{vmatrix*}";
+                return "\\begin{vmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{vmatrix*}";
               if (bean.getOpen().Equals("&Verbar;") && bean.getClose().Equals("&Verbar;"))
-                return "\\begin{Vmatrix*}[" + (object) str1[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{Vmatrix*}";
+                return "\\begin{Vmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{Vmatrix*}";
             }
           }
         }
@@ -132,15 +132,15 @@ namespace quaberia.conversion.managers
       java.util.List children = bean.getChildren();
       if (children == null || children.size() == 0)
         return "";
-      bool flag = MathMLStyle.isItalic(bean.getStyle().getMathvariant()) || lStyle.isMathMode();
+      bool mathMode = MathMLStyle.isItalic(bean.getStyle().getMathvariant()) || lStyle.isMathMode();
       // Works on a clone so the caller's math-mode setting is left unchanged for later siblings.
-      LatexDefaultStyle lStyle1 = lStyle.clone();
-      lStyle1.setMathMode(flag);
+      LatexDefaultStyle childStyle = lStyle.clone();
+      childStyle.setMathMode(mathMode);
       java.util.StringBuffer stringBuffer = new java.util.StringBuffer("");
       for (int index = 0; index < children.size(); ++index)
       {
         MathMLBean mathMLBean = (MathMLBean) children.get(index);
-        stringBuffer.append(LatexDispatch.process(mathMLBean, lStyle1));
+        stringBuffer.append(LatexDispatch.process(mathMLBean, childStyle));
         if (index < children.size() - 1)
         {
           string separatorFor = getSeparatorFor(bean, index);
@@ -224,18 +224,18 @@ namespace quaberia.conversion.managers
       tag = changeCharToLatexCode(tag);
       // fenceLatex and fenceMathml are parallel comma-separated lists. An entry's position must be
       // the same in both.
-      string[] strArray1 = StaticInfo.fenceLatex.Split(new char[1]
+      string[] latexFences = StaticInfo.fenceLatex.Split(new char[1]
       {
         ','
       });
-      string[] strArray2 = StaticInfo.fenceMathml.Split(new char[1]
+      string[] mathmlFences = StaticInfo.fenceMathml.Split(new char[1]
       {
         ','
       });
-      for (int index = 0; index < strArray2.Length; ++index)
+      for (int index = 0; index < mathmlFences.Length; ++index)
       {
-        if (tag.Equals(strArray2[index]))
-          return strArray1[index];
+        if (tag.Equals(mathmlFences[index]))
+          return latexFences[index];
       }
       return "";
     }
@@ -434,9 +434,9 @@ namespace quaberia.conversion.managers
         for (int index = 0; index < xmlArray.Length; ++index)
           XMLUtils.xmlDeleteChild(node, 0);
         BaseManager.copyChildrenFormNode(xmlArray[0], node);
-        XML node1 = new XML();
-        node1.setName("newline");
-        node.appendChild(node1);
+        XML newline = new XML();
+        newline.setName("newline");
+        node.appendChild(newline);
         BaseManager.copyChildrenFormNode(xmlArray[1], node);
       }
       return false;

@@ -14,23 +14,23 @@ namespace quaberia.conversion.managers
 		/// padding. An empty base becomes "{}^exp" so the caret has something to attach to.
 		/// </summary>
 		public static string processToLatex(SupBean bean, LatexDefaultStyle lStyle) {
-            string str1 = LatexDispatch.process(bean.getBase(), lStyle);
-            str1 = quaberia.common.util.StringUtil.trim(str1);
+            string @base = LatexDispatch.process(bean.getBase(), lStyle);
+            @base = quaberia.common.util.StringUtil.trim(@base);
             // Both parts are trimmed before the limits and parenthesis checks, so those checks see
             // no surrounding whitespace.
-            str1 = LatexDispatch.verifyLimits(str1, bean.getBase(), false);
-            str1 = LatexDispatch.needParathesis(str1, bean.getBase());
-            string str2 = LatexDispatch.process(bean.getExp(), lStyle);
-            str2 = quaberia.common.util.StringUtil.trim(str2);
-            str2 = LatexDispatch.needParathesis(str2, bean.getExp());
-            if (!str1.Equals("")) {
-                if (!str2.Equals("")) {
-                    return " " + str1 + "^" + str2 + " ";
+            @base = LatexDispatch.verifyLimits(@base, bean.getBase(), false);
+            @base = LatexDispatch.needParathesis(@base, bean.getBase());
+            string exp = LatexDispatch.process(bean.getExp(), lStyle);
+            exp = quaberia.common.util.StringUtil.trim(exp);
+            exp = LatexDispatch.needParathesis(exp, bean.getExp());
+            if (!@base.Equals("")) {
+                if (!exp.Equals("")) {
+                    return " " + @base + "^" + exp + " ";
                 } else {
-                    return str1;
+                    return @base;
                 }
             } else {
-                return " {}^" + str2 + " ";
+                return " {}^" + exp + " ";
             }
         }
 

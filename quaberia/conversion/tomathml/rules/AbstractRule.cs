@@ -98,16 +98,16 @@ namespace quaberia.conversion.tomathml.rules
     /// </summary>
     public virtual bool hasPairParanthesis(string content)
     {
-      int num1 = 0;
-      int num2 = 0;
+      int opening = 0;
+      int closing = 0;
       for (int index = 0; index < content.Length; ++index)
       {
         if ((int) content[index] == 123)
-          ++num1;
+          ++opening;
         else if ((int) content[index] == 125)
-          ++num2;
+          ++closing;
       }
-      return num1 == num2;
+      return opening == closing;
     }
 
     public virtual XML createXML(string text, string type)
