@@ -143,15 +143,13 @@ namespace quaberia.conversion.managers
         stringBuffer.append(LatexDispatch.process(mathMLBean, childStyle));
         if (index < children.size() - 1)
         {
-          string separatorFor = getSeparatorFor(bean, index);
-          stringBuffer.append(" " + separatorFor + " ");
+          stringBuffer.append(" " + getSeparatorFor(bean, index) + " ");
         }
       }
       // An italic fence inside text mode is wrapped in $...$ so its content is typeset as math.
       if (!lStyle.isMathMode() && MathMLStyle.isItalic(bean.getStyle().getMathvariant()))
       {
-        string text = LatexDispatch.cleanupForMathMode(StringUtil.trim(stringBuffer.toString()));
-        return "$" + text + "$";
+        return "$" + LatexDispatch.cleanupForMathMode(StringUtil.trim(stringBuffer.toString())) + "$";
       }
       return StringUtil.trim(stringBuffer.toString());
     }
@@ -165,8 +163,7 @@ namespace quaberia.conversion.managers
     {
       if (bean.getSeparators() == null)
         return ",";
-      string str = StringUtil.trim(bean.getSeparators());
-      string text = StringUtil.replace(str, " ", "");
+      string text = StringUtil.replace(StringUtil.trim(bean.getSeparators()), " ", "");
       if (text.Length == 0)
         return "";
       if (index < text.Length)
@@ -281,16 +278,14 @@ namespace quaberia.conversion.managers
     /// </summary>
     private static MathMLBean getElementFromTable(FencedBean bean, int i)
     {
-      MathMLBean mathMLBean1 = (MathMLBean) bean.getChildren().get(0);
-      TableBean tableBean = (TableBean) mathMLBean1;
+      TableBean tableBean = (TableBean) bean.getChildren().get(0);
       TrBean trBean = (TrBean) tableBean.getChildren().get(i);
       return (MathMLBean) trBean.getChildren().get(0);
     }
 
     private static MathMLBean getElementFromFrac(FencedBean bean, int i)
     {
-      MathMLBean mathMLBean = (MathMLBean) bean.getChildren().get(0);
-      FracBean fracBean = (FracBean) mathMLBean;
+      FracBean fracBean = (FracBean) bean.getChildren().get(0);
       if (i == 0)
         return (MathMLBean) fracBean.getNum();
       return (MathMLBean) fracBean.getDenum();
@@ -345,7 +340,6 @@ namespace quaberia.conversion.managers
       stringBuffer.append(BaseManager.addTabs(level + 1) + "<" + info.getNamespace() + "dPr>\n");
       if (bean.getOpen() != null && !bean.getOpen().Equals("("))
       {
-        java.util.StringBuffer local = stringBuffer;
         string[] strArray = new string[8]
         {
           BaseManager.addTabs(level + 2),
@@ -357,12 +351,10 @@ namespace quaberia.conversion.managers
           bean.getOpen(),
           "\"/>\n"
         };
-        string str = string.Concat(strArray);
-        local.append(str);
+        stringBuffer.append(string.Concat(strArray));
       }
       if (bean.getClose() != null && !bean.getClose().Equals(")"))
       {
-        java.util.StringBuffer local = stringBuffer;
         string[] strArray = new string[8]
         {
           BaseManager.addTabs(level + 2),
@@ -374,8 +366,7 @@ namespace quaberia.conversion.managers
           bean.getClose(),
           "\"/>\n"
         };
-        string str = string.Concat(strArray);
-        local.append(str);
+        stringBuffer.append(string.Concat(strArray));
       }
       if (bean.getSeparators() != null)
       {
@@ -385,7 +376,6 @@ namespace quaberia.conversion.managers
         if (text.Length > 0 && !text.Equals("|"))
         {
           string str = StringEx.JavaSubstring(text, 0, 1);
-          java.util.StringBuffer local = stringBuffer;
           string[] strArray = new string[8]
           {
             BaseManager.addTabs(level + 2),
@@ -397,8 +387,7 @@ namespace quaberia.conversion.managers
             str,
             "\"/>\n"
           };
-          string str1 = string.Concat(strArray);
-          local.append(str1);
+          stringBuffer.append(string.Concat(strArray));
         }
       }
       stringBuffer.append(BaseManager.addTabs(level + 2) + "<" + info.getNamespace() + "ctrlPr>\n");
