@@ -84,7 +84,7 @@ namespace WinMathML {
 		public static Bitmap generateBitmap(string mathml){
 			MathMLFormula formula = new MathMLFormula();
 			QuabeRiaCanvas mathCanvas = formula.drawFormula(mathml);
-			return (Bitmap)mathCanvas.drawImage();
+			return mathCanvas.drawImage();
 		}
 		/// <summary>
 		/// Renders a new bitmap on every paint and resizes the control to match it.
@@ -95,7 +95,7 @@ namespace WinMathML {
 
 			if (DesignMode || mathCanvas == null) return;
 
-			Bitmap bmp = (Bitmap)mathCanvas.drawImage();
+			Bitmap bmp = mathCanvas.drawImage();
 
 			Width = bmp.Width;
 			Height = bmp.Height;

@@ -50,7 +50,7 @@ public class CreateBeansFromMathML
 		}
 		else
 		{
-			MathMLBean base_ = (MathMLBean)bean;
+			MathMLBean base_ = bean;
 			//needed for global scope of mathsize
 			//mathsize at a nonexsitent mstyle element is passed by a MathBean element
 			MathBean mathbean=new MathBean(null);

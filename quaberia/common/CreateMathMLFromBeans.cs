@@ -1222,8 +1222,8 @@ namespace quaberia.common
 			attributes = attributes + "id=\"" + bean.getId() + "\" ";
 			attributes = addAttribute1(attributes,"xref",bean.getXref());
 			attributes = addAttribute1(attributes,"href",bean.getHref());
-			attributes = addAttribute1(attributes,"mathcolor",(string) bean.getAttribute("mathcolor"));
-			attributes = addAttribute1(attributes,"mathbackground",(string) bean.getAttribute("mathbackground"));
+			attributes = addAttribute1(attributes,"mathcolor",bean.getAttribute("mathcolor"));
+			attributes = addAttribute1(attributes,"mathbackground",bean.getAttribute("mathbackground"));
 			return attributes;
 		}
 
@@ -1233,10 +1233,10 @@ namespace quaberia.common
 			string attributes = loadStyleAttributes(bean, settings);
 			// The bean's mathvariant is written under the name fontfamily, and mathsize under
 			// fontsize. fontweight and fontstyle keep their names. Null values are skipped.
-			attributes = addAttribute1(attributes,"fontfamily",(string) bean.getAttribute("mathvariant"));
-			attributes = addAttribute1(attributes,"fontweight",(string) bean.getAttribute("fontweight"));
-			attributes = addAttribute1(attributes,"fontstyle",(string) bean.getAttribute("fontstyle"));
-			attributes = addAttribute1(attributes,"fontsize",(string) bean.getAttribute("mathsize"));
+			attributes = addAttribute1(attributes,"fontfamily",bean.getAttribute("mathvariant"));
+			attributes = addAttribute1(attributes,"fontweight",bean.getAttribute("fontweight"));
+			attributes = addAttribute1(attributes,"fontstyle",bean.getAttribute("fontstyle"));
+			attributes = addAttribute1(attributes,"fontsize",bean.getAttribute("mathsize"));
 			return attributes;
 		}
 	
@@ -1247,7 +1247,7 @@ namespace quaberia.common
 			// followed by a space. Callers therefore pass the text through StringUtil.trim before
 			// putting it in a tag. An empty style is treated like a missing one.
 			string attributes = " ";
-			string style = (string) bean.getAttribute("style");
+			string style = bean.getAttribute("style");
 			if ((style != null) && (style.Length > 0)) 
 			{
 				attributes = attributes +  "style=\"" + style + "\" ";

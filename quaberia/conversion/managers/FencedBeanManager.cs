@@ -83,15 +83,15 @@ namespace quaberia.conversion.managers
               // align[1] is the shared column alignment letter, passed as the starred environment's
               // option.
               if (bean.getOpen().Equals("(") && bean.getClose().Equals(")"))
-                return "\\begin{pmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{pmatrix*}";
+                return "\\begin{pmatrix*}[" + align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{pmatrix*}";
               if (bean.getOpen().Equals("[") && bean.getClose().Equals("]"))
-                return "\\begin{bmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{bmatrix*}";
+                return "\\begin{bmatrix*}[" + align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{bmatrix*}";
               if (bean.getOpen().Equals("{") && bean.getClose().Equals("}"))
-                return "\\begin{Bmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{Bmatrix*}";
+                return "\\begin{Bmatrix*}[" + align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{Bmatrix*}";
               if (bean.getOpen().Equals("|") && bean.getClose().Equals("|"))
-                return "\\begin{vmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{vmatrix*}";
+                return "\\begin{vmatrix*}[" + align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{vmatrix*}";
               if (bean.getOpen().Equals("&Verbar;") && bean.getClose().Equals("&Verbar;"))
-                return "\\begin{Vmatrix*}[" + (object) align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{Vmatrix*}";
+                return "\\begin{Vmatrix*}[" + align[1] + "]" + TableBeanManager.buildTable(tableBean, lStyle) + "\\end{Vmatrix*}";
             }
           }
         }
@@ -179,7 +179,7 @@ namespace quaberia.conversion.managers
       char ch = align[1];
       for (int index = 1; index < align.Length - 1; ++index)
       {
-        if ((int) align[index] != (int) ch)
+        if (align[index] != ch)
           return false;
       }
       return true;
@@ -258,7 +258,7 @@ namespace quaberia.conversion.managers
           java.util.List codesForNumber = DictionaryMathML.getCodesForNumber(key);
           for (int index = 0; index < codesForNumber.size(); ++index)
           {
-            string str = "&" + (object) codesForNumber.get(index) + ";";
+            string str = "&" + codesForNumber.get(index) + ";";
             // The entity is matched with commas on both sides. fenceMathml must therefore begin
             // and end with a comma, or its first and last entries never match.
             if (StringEx.JavaIndexOf(StaticInfo.fenceMathml, "," + str + ",") > -1)

@@ -28,7 +28,7 @@ namespace quaberia.conversion.managers
             StringBuilder sb = new StringBuilder("");
             for (int i = 0; i < childs.Count; i++)
             {
-                MathMLBean child = (MathMLBean)childs[i];
+                MathMLBean child = childs[i];
                 sb.Append(LatexDispatch.process(child, style));
             }
             // Adds "$" delimiters only when an italic row starts math mode from text mode; inside
@@ -59,7 +59,7 @@ namespace quaberia.conversion.managers
             if (childs.Count == 1)
             {
                 info.setParentMrow(false);
-                MathMLBean child = (MathMLBean)childs[0];
+                MathMLBean child = childs[0];
                 sb.Append(ConvertFromMathMLtoOMML.processBeans(child, level, BaseManager.copyInfoRTag(info)));
             }
             else if (childs.Count > 1 && info.isParentMrow())
@@ -67,7 +67,7 @@ namespace quaberia.conversion.managers
                 info.setParentMrow(false);
                 for (int i = 0; i < childs.Count; i++)
                 {
-                    MathMLBean child = (MathMLBean)childs[i];
+                    MathMLBean child = childs[i];
                     sb.Append(ConvertFromMathMLtoOMML.processBeans(child, level, BaseManager.copyInfoRTag(info)));
                 }
             }
@@ -77,7 +77,7 @@ namespace quaberia.conversion.managers
                 info.setParentMrow(true);
                 for (int i = 0; i < childs.Count; i++)
                 {
-                    MathMLBean child = (MathMLBean)childs[i];
+                    MathMLBean child = childs[i];
                     sb.Append(ConvertFromMathMLtoOMML.processBeans(child, level + 1, BaseManager.copyInfoRTag(info)));
                 }
                 sb.Append(addTabs(level) + "</" + info.getNamespace() + "e>\n");
@@ -102,7 +102,7 @@ namespace quaberia.conversion.managers
 
             for (int i = 0; i < childs.Count; i++)
             {
-                MathMLBean child = (MathMLBean)childs[i];
+                MathMLBean child = childs[i];
                 if (child is OBean || child is SubSupBean ||
                     child is SubBean || child is SupBean ||
                     child is UnderOverBean || child is UnderBean
@@ -134,7 +134,7 @@ namespace quaberia.conversion.managers
                         }
                         if (i < childs.Count - 1)
                         {
-                            MathMLBean valBean = (MathMLBean)childs[i + 1];
+                            MathMLBean valBean = childs[i + 1];
                             nari.setE(valBean);
                             childs.RemoveAt(i + 1);
                         }

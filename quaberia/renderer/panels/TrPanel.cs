@@ -201,7 +201,7 @@ namespace quaberia.renderer.panels
             int actualcontenuHeigth = getHeight();
             contenu.moveChildrenOnY((newlineHeight - actualcontenuHeigth) / 2);
             contenu.setContenuHeight(newlineHeight);
-            contenu.setAxis((int)newlineHeight / 2);
+            contenu.setAxis(newlineHeight / 2);
 
             for (int i = 0; i < contenu.getPanelChildren().size(); ++i)
             {
@@ -229,7 +229,7 @@ namespace quaberia.renderer.panels
                     }
                     else
                     {
-                        tdPanel.setY((int)(heightAvailable - tdHeight) / 2);
+                        tdPanel.setY((heightAvailable - tdHeight) / 2);
                     }
                 }
                 else
@@ -240,7 +240,7 @@ namespace quaberia.renderer.panels
                     }
                     else if ("center".Equals(rowAlignment))
                     {
-                        tdPanel.setY((int)(newlineHeight - tdHeight) / 2);
+                        tdPanel.setY((newlineHeight - tdHeight) / 2);
                     }
                     else if ("bottom".Equals(rowAlignment))
                     {
@@ -443,12 +443,12 @@ namespace quaberia.renderer.panels
             int availableHeight = 0;
             for (int i = 0; i < rowspan; ++i)
             {
-                availableHeight += rowsHeight[(int)(lineIndex + i)];
+                availableHeight += rowsHeight[lineIndex + i];
             }
 
             for (int i = 0; i < rowspan - 1; ++i)
             {
-                availableHeight += rowSpaces[(int)(lineIndex + i)];
+                availableHeight += rowSpaces[lineIndex + i];
             }
 
             return availableHeight;
@@ -500,12 +500,12 @@ namespace quaberia.renderer.panels
                 }
             }
 
-            for (int i = 0; (i < (int)contenu.getShapeList().size()); ++i)
+            for (int i = 0; (i < contenu.getShapeList().size()); ++i)
             {
                 QuabeRiaShape shape = (QuabeRiaShape)contenu.getShapeList().get(i);
                 if (shape.getY() < topEdge)
                 {
-                    topEdge = (int)shape.getY();
+                    topEdge = shape.getY();
                 }
             }
 
@@ -516,7 +516,7 @@ namespace quaberia.renderer.panels
                     Panel child = (Panel)contenu.getPanelChildren().get(i);
                     child.setY(child.getY() - topEdge);
                 }
-                for (int i = 0; (i < (int)contenu.getShapeList().size()); ++i)
+                for (int i = 0; (i < contenu.getShapeList().size()); ++i)
                 {
                     QuabeRiaShape shape = (QuabeRiaShape)contenu.getShapeList().get(i);
                     shape.moveAllOnY(-topEdge);
@@ -584,18 +584,18 @@ namespace quaberia.renderer.panels
             if (lineIndex > 0)
             {
                 //There is at least 2 lines
-                currentYIncluded = (int)(currentYIncluded - rowSpaces[lineIndex - 1] / 2);
-                currentYexcluded = (int)(currentYexcluded + rowSpaces[lineIndex - 1] / 2);
+                currentYIncluded = currentYIncluded - rowSpaces[lineIndex - 1] / 2;
+                currentYexcluded = currentYexcluded + rowSpaces[lineIndex - 1] / 2;
             }
             else
             {
                 //First line
-                currentYIncluded = (int)(currentYIncluded - insideMarginTop);
-                currentYexcluded = (int)(currentYexcluded + rowSpaces[lineIndex] / 2);
+                currentYIncluded = currentYIncluded - insideMarginTop;
+                currentYexcluded = currentYexcluded + rowSpaces[lineIndex] / 2;
             }
             if (lineIndex == (nbOfRos - 1))
             {//The last line
-                currentYexcluded = (int)(currentYexcluded + rowSpaces[lineIndex] / 2);
+                currentYexcluded = currentYexcluded + rowSpaces[lineIndex] / 2;
             }
 
             Contenu contenu = getContenu();
@@ -630,9 +630,9 @@ namespace quaberia.renderer.panels
                         line.setAntialias(false);
                         line.setLinethickness(columnLinesThickness[i]);
                         line.setBorderColor(DictionaryColors.getColor(columnLinesColor[i], 0));
-                        line.setX((int)(currentX + inc));
+                        line.setX(currentX + inc);
                         line.setY(currentYIncluded);
-                        line.setEndX((int)(currentX + inc));
+                        line.setEndX(currentX + inc);
                         line.setEndY(currentYexcluded + antiOffset);
                         drawings.add(line);
                     }

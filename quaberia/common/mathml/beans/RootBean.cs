@@ -69,7 +69,7 @@ namespace quaberia.common.mathml.beans
             _base = (MathMLBean)getChildren().get(0);
             index = (MathMLBean)getChildren().get(1);
             index.modifyScriptlevel(2);
-            ((MathMLBean)index).modifyDisplay(false);
+            index.modifyDisplay(false);
             base.copyParentStyle(_styleParent);
         }
     }

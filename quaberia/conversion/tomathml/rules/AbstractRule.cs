@@ -67,7 +67,7 @@ namespace quaberia.conversion.tomathml.rules
       if (index >= children.Length)
         return false;
       XML xml = children[index];
-      if ((object) xml.name() == null)
+      if (xml.name() == null)
         return false;
       return type.Equals(xml.name());
     }
@@ -78,7 +78,7 @@ namespace quaberia.conversion.tomathml.rules
     /// </summary>
     public virtual bool isMathMode(XML node, string applyFor)
     {
-      if ((object) applyFor == null)
+      if (applyFor == null)
         return true;
       do
       {
