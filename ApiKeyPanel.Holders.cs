@@ -25,13 +25,13 @@ partial class ApiKeyPanel
 	private sealed class ImageOcrState
 	{
 		public ResultForm dwq;
-		public void dwr(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.Sougouapikey = dwq.bgc.Text; s.CustomKey.TxtOCR.Sougousecretkey = dwq.bgi.Text; }); }
-		public void dws(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.sougouAppid = dwq.bgc.Text; s.CustomKey.TxtOCR.sougouKey = dwq.bgi.Text; }); }
-		public void dwt(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduAppid = dwq.bgc.Text; s.CustomKey.TxtOCR.baiduKey = dwq.bgi.Text; }); }
-		public void dwu(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduAppidSplit = dwq.bgc.Text; s.CustomKey.TxtOCR.baiduKeySplit = dwq.bgi.Text; }); }
-		public void dwv(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduaccurateAppid = dwq.bgc.Text; s.CustomKey.TxtOCR.baiduaccurateKey = dwq.bgi.Text; }); }
-		public void dww(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduhandwritingAppid = dwq.bgc.Text; s.CustomKey.TxtOCR.baiduhandwritingKey = dwq.bgi.Text; }); }
-		public void dwx(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.youdaoAppid = dwq.bgc.Text; s.CustomKey.TxtOCR.youdaoKey = dwq.bgi.Text; }); }
+		public void dwr(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.Sougouapikey = dwq.firstBox.Text; s.CustomKey.TxtOCR.Sougousecretkey = dwq.secondBox.Text; }); }
+		public void dws(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.sougouAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.sougouKey = dwq.secondBox.Text; }); }
+		public void dwt(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.baiduKey = dwq.secondBox.Text; }); }
+		public void dwu(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduAppidSplit = dwq.firstBox.Text; s.CustomKey.TxtOCR.baiduKeySplit = dwq.secondBox.Text; }); }
+		public void dwv(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduaccurateAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.baiduaccurateKey = dwq.secondBox.Text; }); }
+		public void dww(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduhandwritingAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.baiduhandwritingKey = dwq.secondBox.Text; }); }
+		public void dwx(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.youdaoAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.youdaoKey = dwq.secondBox.Text; }); }
 	}
 
 	private sealed class ImageOcrForms
@@ -42,21 +42,21 @@ partial class ApiKeyPanel
 		{
 			SaveKeys(dxf, s =>
 			{
-				s.CustomKey.TxtOCR.tencent_appid = dxf.cgt.Text;
-				s.CustomKey.TxtOCR.tencent_secretId = dxf.cha.Text;
-				s.CustomKey.TxtOCR.tencent_secretKey = dxf.chc.Text;
-				s.CustomKey.TxtOCR.tencent_userid = dxf.chf.Text;
+				s.CustomKey.TxtOCR.tencent_appid = dxf.appIdBox.Text;
+				s.CustomKey.TxtOCR.tencent_secretId = dxf.secretIdBox.Text;
+				s.CustomKey.TxtOCR.tencent_secretKey = dxf.secretKeyBox.Text;
+				s.CustomKey.TxtOCR.tencent_userid = dxf.userIdBox.Text;
 			});
 		}
-		public void dxi(object l, EventArgs p) { SaveKeys(dxg, s => s.CustOCRTxt.Custom_script = dxg.atx.Text); }
+		public void dxi(object l, EventArgs p) { SaveKeys(dxg, s => s.CustOCRTxt.Custom_script = dxg.scriptBox.Text); }
 	}
 
 	private sealed class ColumnOcrState
 	{
 		public ResultForm dxz;
-		public void dya(object l, EventArgs p) { SaveKeys(dxz, s => { s.CustomKey.ColumnOCR.baiduaccurateAppid = dxz.bgc.Text; s.CustomKey.ColumnOCR.baiduaccurateKey = dxz.bgi.Text; }); }
-		public void dyb(object l, EventArgs p) { SaveKeys(dxz, s => { s.CustomKey.ColumnOCR.baiduAppid = dxz.bgc.Text; s.CustomKey.ColumnOCR.baiduKey = dxz.bgi.Text; }); }
-		public void dyc(object l, EventArgs p) { SaveKeys(dxz, s => { s.CustomKey.ColumnOCR.youdaoAppid = dxz.bgc.Text; s.CustomKey.ColumnOCR.youdaoKey = dxz.bgi.Text; }); }
+		public void dya(object l, EventArgs p) { SaveKeys(dxz, s => { s.CustomKey.ColumnOCR.baiduaccurateAppid = dxz.firstBox.Text; s.CustomKey.ColumnOCR.baiduaccurateKey = dxz.secondBox.Text; }); }
+		public void dyb(object l, EventArgs p) { SaveKeys(dxz, s => { s.CustomKey.ColumnOCR.baiduAppid = dxz.firstBox.Text; s.CustomKey.ColumnOCR.baiduKey = dxz.secondBox.Text; }); }
+		public void dyc(object l, EventArgs p) { SaveKeys(dxz, s => { s.CustomKey.ColumnOCR.youdaoAppid = dxz.firstBox.Text; s.CustomKey.ColumnOCR.youdaoKey = dxz.secondBox.Text; }); }
 	}
 
 	private sealed class ColumnOcrForms
@@ -66,10 +66,10 @@ partial class ApiKeyPanel
 		{
 			SaveKeys(dxs, s =>
 			{
-				s.CustomKey.ColumnOCR.tencent_appid = dxs.cgt.Text;
-				s.CustomKey.ColumnOCR.tencent_secretId = dxs.cha.Text;
-				s.CustomKey.ColumnOCR.tencent_secretKey = dxs.chc.Text;
-				s.CustomKey.ColumnOCR.tencent_userid = dxs.chf.Text;
+				s.CustomKey.ColumnOCR.tencent_appid = dxs.appIdBox.Text;
+				s.CustomKey.ColumnOCR.tencent_secretId = dxs.secretIdBox.Text;
+				s.CustomKey.ColumnOCR.tencent_secretKey = dxs.secretKeyBox.Text;
+				s.CustomKey.ColumnOCR.tencent_userid = dxs.userIdBox.Text;
 			});
 		}
 	}
@@ -77,9 +77,9 @@ partial class ApiKeyPanel
 	private sealed class TableOcrState
 	{
 		public ResultForm dyi;
-		public void dyj(object l, EventArgs p) { SaveKeys(dyi, s => { s.CustomKey.TableOCR.baiduAppid = dyi.bgc.Text; s.CustomKey.TableOCR.baiduKey = dyi.bgi.Text; }); }
-		public void dyk(object l, EventArgs p) { SaveKeys(dyi, s => { s.CustomKey.TableOCR.youdaoAppid = dyi.bgc.Text; s.CustomKey.TableOCR.youdaoKey = dyi.bgi.Text; }); }
-		public void dyl(object l, EventArgs p) { SaveKeys(dyi, s => s.CustomKey.TableOCR.aliKey = dyi.bgc.Text); }
+		public void dyj(object l, EventArgs p) { SaveKeys(dyi, s => { s.CustomKey.TableOCR.baiduAppid = dyi.firstBox.Text; s.CustomKey.TableOCR.baiduKey = dyi.secondBox.Text; }); }
+		public void dyk(object l, EventArgs p) { SaveKeys(dyi, s => { s.CustomKey.TableOCR.youdaoAppid = dyi.firstBox.Text; s.CustomKey.TableOCR.youdaoKey = dyi.secondBox.Text; }); }
+		public void dyl(object l, EventArgs p) { SaveKeys(dyi, s => s.CustomKey.TableOCR.aliKey = dyi.firstBox.Text); }
 	}
 
 	private sealed class TableOcrForms
@@ -90,20 +90,20 @@ partial class ApiKeyPanel
 		{
 			SaveKeys(dyo, s =>
 			{
-				s.CustomKey.TableOCR.tencent_appid = dyo.cgt.Text;
-				s.CustomKey.TableOCR.tencent_secretId = dyo.cha.Text;
-				s.CustomKey.TableOCR.tencent_secretKey = dyo.chc.Text;
-				s.CustomKey.TableOCR.tencent_userid = dyo.chf.Text;
+				s.CustomKey.TableOCR.tencent_appid = dyo.appIdBox.Text;
+				s.CustomKey.TableOCR.tencent_secretId = dyo.secretIdBox.Text;
+				s.CustomKey.TableOCR.tencent_secretKey = dyo.secretKeyBox.Text;
+				s.CustomKey.TableOCR.tencent_userid = dyo.userIdBox.Text;
 			});
 		}
-		public void dyr(object l, EventArgs p) { SaveKeys(dyp, s => s.CustOCRTable.Custom_script = dyp.atx.Text); }
+		public void dyr(object l, EventArgs p) { SaveKeys(dyp, s => s.CustOCRTable.Custom_script = dyp.scriptBox.Text); }
 	}
 
 	private sealed class MathOcrState
 	{
 		public ResultForm dwk;
-		public void dwl(object l, EventArgs p) { SaveKeys(dwk, s => { s.CustomKey.MathOCR.mathpixAppid = dwk.bgc.Text; s.CustomKey.MathOCR.mathpixKey = dwk.bgi.Text; }); }
-		public void dwm(object l, EventArgs p) { SaveKeys(dwk, s => { s.CustomKey.MathOCR.youdaoAppid = dwk.bgc.Text; s.CustomKey.MathOCR.youdaoKey = dwk.bgi.Text; }); }
+		public void dwl(object l, EventArgs p) { SaveKeys(dwk, s => { s.CustomKey.MathOCR.mathpixAppid = dwk.firstBox.Text; s.CustomKey.MathOCR.mathpixKey = dwk.secondBox.Text; }); }
+		public void dwm(object l, EventArgs p) { SaveKeys(dwk, s => { s.CustomKey.MathOCR.youdaoAppid = dwk.firstBox.Text; s.CustomKey.MathOCR.youdaoKey = dwk.secondBox.Text; }); }
 	}
 
 	private sealed class MathOcrForms
@@ -114,23 +114,23 @@ partial class ApiKeyPanel
 		{
 			SaveKeys(dwy, s =>
 			{
-				s.CustomKey.MathOCR.tencent_appid = dwy.cgt.Text;
-				s.CustomKey.MathOCR.tencent_secretId = dwy.cha.Text;
-				s.CustomKey.MathOCR.tencent_secretKey = dwy.chc.Text;
-				s.CustomKey.MathOCR.tencent_userid = dwy.chf.Text;
+				s.CustomKey.MathOCR.tencent_appid = dwy.appIdBox.Text;
+				s.CustomKey.MathOCR.tencent_secretId = dwy.secretIdBox.Text;
+				s.CustomKey.MathOCR.tencent_secretKey = dwy.secretKeyBox.Text;
+				s.CustomKey.MathOCR.tencent_userid = dwy.userIdBox.Text;
 			});
 		}
-		public void dxb(object l, EventArgs p) { SaveKeys(dwz, s => s.CustOCRMath.Custom_script = dwz.atx.Text); }
+		public void dxb(object l, EventArgs p) { SaveKeys(dwz, s => s.CustOCRMath.Custom_script = dwz.scriptBox.Text); }
 	}
 
 	private sealed class TranslateState
 	{
 		public ResultForm dxj;
-		public void dxk(object l, EventArgs p) { SaveKeys(dxj, s => TranslateKeys(s).googlekey = dxj.bgc.Text); }
-		public void dxl(object l, EventArgs p) { SaveKeys(dxj, s => { TranslateKeys(s).baiduAppid = dxj.bgc.Text; s.CustomKey.Translate.baiduKey = dxj.bgi.Text; }); }
-		public void dxm(object l, EventArgs p) { SaveKeys(dxj, s => { TranslateKeys(s).sougouAppid = dxj.bgc.Text; s.CustomKey.Translate.sougouKey = dxj.bgi.Text; }); }
-		public void dxn(object l, EventArgs p) { SaveKeys(dxj, s => TranslateKeys(s).caiyuntoken = dxj.bgc.Text); }
-		public void dxo(object l, EventArgs p) { SaveKeys(dxj, s => { TranslateKeys(s).youdaoAppid = dxj.bgc.Text; s.CustomKey.Translate.youdaoKey = dxj.bgi.Text; }); }
+		public void dxk(object l, EventArgs p) { SaveKeys(dxj, s => TranslateKeys(s).googlekey = dxj.firstBox.Text); }
+		public void dxl(object l, EventArgs p) { SaveKeys(dxj, s => { TranslateKeys(s).baiduAppid = dxj.firstBox.Text; s.CustomKey.Translate.baiduKey = dxj.secondBox.Text; }); }
+		public void dxm(object l, EventArgs p) { SaveKeys(dxj, s => { TranslateKeys(s).sougouAppid = dxj.firstBox.Text; s.CustomKey.Translate.sougouKey = dxj.secondBox.Text; }); }
+		public void dxn(object l, EventArgs p) { SaveKeys(dxj, s => TranslateKeys(s).caiyuntoken = dxj.firstBox.Text); }
+		public void dxo(object l, EventArgs p) { SaveKeys(dxj, s => { TranslateKeys(s).youdaoAppid = dxj.firstBox.Text; s.CustomKey.Translate.youdaoKey = dxj.secondBox.Text; }); }
 	}
 
 	private sealed class TranslateForms
@@ -144,15 +144,15 @@ partial class ApiKeyPanel
 				{
 					s.Custrans = new SaveStatus.Custrans();
 				}
-				s.Custrans.Custrans_日语 = dyd.axa.Text;
-				s.Custrans.Custrans_法语 = dyd.awk.Text;
-				s.Custrans.Custrans_德语 = dyd.awm.Text;
-				s.Custrans.Custrans_俄语 = dyd.awo.Text;
-				s.Custrans.Custrans_韩语 = dyd.awg.Text;
-				s.Custrans.Custrans_英语 = dyd.awi.Text;
-				s.Custrans.Custrans_中文 = dyd.awe.Text;
-				s.Custrans.Custrans_json = dyd.awu.Text;
-				s.Custrans.Custrans_url = dyd.awc.Text;
+				s.Custrans.Custrans_日语 = dyd.japaneseBox.Text;
+				s.Custrans.Custrans_法语 = dyd.frenchBox.Text;
+				s.Custrans.Custrans_德语 = dyd.germanBox.Text;
+				s.Custrans.Custrans_俄语 = dyd.russianBox.Text;
+				s.Custrans.Custrans_韩语 = dyd.koreanBox.Text;
+				s.Custrans.Custrans_英语 = dyd.englishBox.Text;
+				s.Custrans.Custrans_中文 = dyd.chineseBox.Text;
+				s.Custrans.Custrans_json = dyd.jsonBox.Text;
+				s.Custrans.Custrans_url = dyd.urlBox.Text;
 			});
 		}
 	}

@@ -34,109 +34,109 @@ public sealed partial class ApiKeyPanel : FormBase
 					// The caption is the prefix followed directly by the engine name, with no
 					// separator. For example, prefix "P" and engine "E" give the caption "PE".
 					imageForms.dxf.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageForms.dxf.cgq = StringResources.agz(2025571165);
-					imageForms.dxf.cgr = StringResources.agz(2025571005);
+					imageForms.dxf.providerUrl = StringResources.agz(2025571165);
+					imageForms.dxf.sectionUrl = StringResources.agz(2025571005);
 					// Each engine reads from its own settings section: TxtOCR, ColumnOCR,
 					// TableOCR, MathOCR or Translate. The same provider can hold different keys
 					// for each recognition type.
-					imageForms.dxf.cgt.Text = settings.CustomKey.TxtOCR.tencent_appid;
-					imageForms.dxf.cha.Text = settings.CustomKey.TxtOCR.tencent_secretId;
-					imageForms.dxf.chc.Text = settings.CustomKey.TxtOCR.tencent_secretKey;
-					imageForms.dxf.chf.Text = settings.CustomKey.TxtOCR.tencent_userid;
+					imageForms.dxf.appIdBox.Text = settings.CustomKey.TxtOCR.tencent_appid;
+					imageForms.dxf.secretIdBox.Text = settings.CustomKey.TxtOCR.tencent_secretId;
+					imageForms.dxf.secretKeyBox.Text = settings.CustomKey.TxtOCR.tencent_secretKey;
+					imageForms.dxf.userIdBox.Text = settings.CustomKey.TxtOCR.tencent_userid;
 					// Show is modeless and returns at once. Attaching the Click handler right
 					// after it still runs before the UI thread can process any click on the new
 					// dialog. This Show-then-subscribe order repeats in every branch.
 					imageForms.dxf.Show();
-					imageForms.dxf.cgv.Click += new System.EventHandler(imageForms.dxh);
+					imageForms.dxf.saveButton.Click += new System.EventHandler(imageForms.dxh);
 				}
 				else if (text == StringResources.agz(2025569457))
 				{
 					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.bgd.Text = StringResources.agz(2025571062);
-					imageState.dwq.bgj.Text = StringResources.agz(2025571055);
-					imageState.dwq.bga = StringResources.agz(2025571010);
-					imageState.dwq.bfz = StringResources.agz(2025570855);
+					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dwq.providerUrl = StringResources.agz(2025571010);
+					imageState.dwq.sectionUrl = StringResources.agz(2025570855);
 					// CustomKey is dereferenced here without a null check, as it is in every key
 					// branch. SaveDataInit.JsonRoot() must therefore return settings whose
 					// CustomKey is already set.
-					imageState.dwq.bgc.Text = settings.CustomKey.TxtOCR.Sougouapikey;
-					imageState.dwq.bgi.Text = settings.CustomKey.TxtOCR.Sougousecretkey;
+					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.Sougouapikey;
+					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.Sougousecretkey;
 					imageState.dwq.Show();
-					imageState.dwq.bge.Click += new System.EventHandler(imageState.dwr);
+					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwr);
 				}
 				else if (text == StringResources.agz(2025569427))
 				{
 					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.bgd.Text = StringResources.agz(2025570929);
-					imageState.dwq.bgj.Text = StringResources.agz(2025570914);
-					imageState.dwq.bga = StringResources.agz(2025570760);
-					imageState.dwq.bfz = StringResources.agz(2025570855);
-					imageState.dwq.bgc.Text = settings.CustomKey.TxtOCR.sougouAppid;
-					imageState.dwq.bgi.Text = settings.CustomKey.TxtOCR.sougouKey;
+					imageState.dwq.firstCaption.Text = StringResources.agz(2025570929);
+					imageState.dwq.secondCaption.Text = StringResources.agz(2025570914);
+					imageState.dwq.providerUrl = StringResources.agz(2025570760);
+					imageState.dwq.sectionUrl = StringResources.agz(2025570855);
+					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.sougouAppid;
+					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.sougouKey;
 					imageState.dwq.Show();
-					imageState.dwq.bge.Click += new System.EventHandler(imageState.dws);
+					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dws);
 				}
 				else if (text == StringResources.agz(2025569496))
 				{
 					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.bgd.Text = StringResources.agz(2025571062);
-					imageState.dwq.bgj.Text = StringResources.agz(2025571055);
-					imageState.dwq.bga = StringResources.agz(2025570797);
-					imageState.dwq.bfz = StringResources.agz(2025570899);
-					imageState.dwq.bgc.Text = settings.CustomKey.TxtOCR.baiduAppid;
-					imageState.dwq.bgi.Text = settings.CustomKey.TxtOCR.baiduKey;
+					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dwq.providerUrl = StringResources.agz(2025570797);
+					imageState.dwq.sectionUrl = StringResources.agz(2025570899);
+					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.baiduAppid;
+					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.baiduKey;
 					imageState.dwq.Show();
-					imageState.dwq.bge.Click += new System.EventHandler(imageState.dwt);
+					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwt);
 				}
 				else if (text == StringResources.agz(2025569336))
 				{
 					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.bgd.Text = StringResources.agz(2025571062);
-					imageState.dwq.bgj.Text = StringResources.agz(2025571055);
-					imageState.dwq.bga = StringResources.agz(2025570797);
-					imageState.dwq.bfz = StringResources.agz(2025570899);
+					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dwq.providerUrl = StringResources.agz(2025570797);
+					imageState.dwq.sectionUrl = StringResources.agz(2025570899);
 					// The split, accurate and handwriting variants each keep their own key pair
 					// under TxtOCR. Editing one leaves the others unchanged.
-					imageState.dwq.bgc.Text = settings.CustomKey.TxtOCR.baiduAppidSplit;
-					imageState.dwq.bgi.Text = settings.CustomKey.TxtOCR.baiduKeySplit;
+					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.baiduAppidSplit;
+					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.baiduKeySplit;
 					imageState.dwq.Show();
-					imageState.dwq.bge.Click += new System.EventHandler(imageState.dwu);
+					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwu);
 				}
 				else if (text == StringResources.agz(2025569481))
 				{
 					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.bgd.Text = StringResources.agz(2025571062);
-					imageState.dwq.bgj.Text = StringResources.agz(2025571055);
-					imageState.dwq.bga = StringResources.agz(2025570797);
-					imageState.dwq.bfz = StringResources.agz(2025570899);
-					imageState.dwq.bgc.Text = settings.CustomKey.TxtOCR.baiduaccurateAppid;
-					imageState.dwq.bgi.Text = settings.CustomKey.TxtOCR.baiduaccurateKey;
+					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dwq.providerUrl = StringResources.agz(2025570797);
+					imageState.dwq.sectionUrl = StringResources.agz(2025570899);
+					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.baiduaccurateAppid;
+					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.baiduaccurateKey;
 					imageState.dwq.Show();
-					imageState.dwq.bge.Click += new System.EventHandler(imageState.dwv);
+					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwv);
 				}
 				else if (text == StringResources.agz(2025569321))
 				{
 					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.bgd.Text = StringResources.agz(2025571062);
-					imageState.dwq.bgj.Text = StringResources.agz(2025571055);
-					imageState.dwq.bga = StringResources.agz(2025570797);
-					imageState.dwq.bfz = StringResources.agz(2025570899);
-					imageState.dwq.bgc.Text = settings.CustomKey.TxtOCR.baiduhandwritingAppid;
-					imageState.dwq.bgi.Text = settings.CustomKey.TxtOCR.baiduhandwritingKey;
+					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dwq.providerUrl = StringResources.agz(2025570797);
+					imageState.dwq.sectionUrl = StringResources.agz(2025570899);
+					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.baiduhandwritingAppid;
+					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.baiduhandwritingKey;
 					imageState.dwq.Show();
-					imageState.dwq.bge.Click += new System.EventHandler(imageState.dww);
+					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dww);
 				}
 				else if (text == StringResources.agz(2025569525))
 				{
 					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.bga = StringResources.agz(2025571758);
-					imageState.dwq.bfz = StringResources.agz(2025571713);
-					imageState.dwq.bgd.Text = StringResources.agz(2025571803);
-					imageState.dwq.bgj.Text = StringResources.agz(2025571790);
-					imageState.dwq.bgc.Text = settings.CustomKey.TxtOCR.youdaoAppid;
-					imageState.dwq.bgi.Text = settings.CustomKey.TxtOCR.youdaoKey;
+					imageState.dwq.providerUrl = StringResources.agz(2025571758);
+					imageState.dwq.sectionUrl = StringResources.agz(2025571713);
+					imageState.dwq.firstCaption.Text = StringResources.agz(2025571803);
+					imageState.dwq.secondCaption.Text = StringResources.agz(2025571790);
+					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.youdaoAppid;
+					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.youdaoKey;
 					imageState.dwq.Show();
-					imageState.dwq.bge.Click += new System.EventHandler(imageState.dwx);
+					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwx);
 				}
 				else if (text == StringResources.agz(2025569304))
 				{
@@ -145,9 +145,9 @@ public sealed partial class ApiKeyPanel : FormBase
 					// prefix the key dialogs add. They also read the script from CustOCRTxt rather
 					// than from CustomKey.
 					imageForms.dxg.Text = this.ImageEngineBox.Text;
-					imageForms.dxg.atx.Text = settings.CustOCRTxt.Custom_script;
+					imageForms.dxg.scriptBox.Text = settings.CustOCRTxt.Custom_script;
 					imageForms.dxg.Show();
-					imageForms.dxg.aua.Click += new System.EventHandler(imageForms.dxi);
+					imageForms.dxg.saveButton.Click += new System.EventHandler(imageForms.dxi);
 				}
 			}
 		}
@@ -179,54 +179,54 @@ public sealed partial class ApiKeyPanel : FormBase
 							if (text == StringResources.agz(2025569525))
 							{
 								columnState.dxz.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
-								columnState.dxz.bgd.Text = StringResources.agz(2025571062);
-								columnState.dxz.bgj.Text = StringResources.agz(2025571055);
-								columnState.dxz.bga = StringResources.agz(2025570797);
-								columnState.dxz.bfz = StringResources.agz(2025571663);
-								columnState.dxz.bgc.Text = settings.CustomKey.ColumnOCR.youdaoAppid;
-								columnState.dxz.bgi.Text = settings.CustomKey.ColumnOCR.youdaoKey;
+								columnState.dxz.firstCaption.Text = StringResources.agz(2025571062);
+								columnState.dxz.secondCaption.Text = StringResources.agz(2025571055);
+								columnState.dxz.providerUrl = StringResources.agz(2025570797);
+								columnState.dxz.sectionUrl = StringResources.agz(2025571663);
+								columnState.dxz.firstBox.Text = settings.CustomKey.ColumnOCR.youdaoAppid;
+								columnState.dxz.secondBox.Text = settings.CustomKey.ColumnOCR.youdaoKey;
 								columnState.dxz.Show();
-								columnState.dxz.bge.Click += new System.EventHandler(columnState.dyc);
+								columnState.dxz.saveButton.Click += new System.EventHandler(columnState.dyc);
 							}
 						}
 						else
 						{
 							columnState.dxz.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
-							columnState.dxz.bgd.Text = StringResources.agz(2025571062);
-							columnState.dxz.bgj.Text = StringResources.agz(2025571055);
-							columnState.dxz.bga = StringResources.agz(2025570797);
-							columnState.dxz.bfz = StringResources.agz(2025571703);
-							columnState.dxz.bgc.Text = settings.CustomKey.ColumnOCR.baiduAppid;
-							columnState.dxz.bgi.Text = settings.CustomKey.ColumnOCR.baiduKey;
+							columnState.dxz.firstCaption.Text = StringResources.agz(2025571062);
+							columnState.dxz.secondCaption.Text = StringResources.agz(2025571055);
+							columnState.dxz.providerUrl = StringResources.agz(2025570797);
+							columnState.dxz.sectionUrl = StringResources.agz(2025571703);
+							columnState.dxz.firstBox.Text = settings.CustomKey.ColumnOCR.baiduAppid;
+							columnState.dxz.secondBox.Text = settings.CustomKey.ColumnOCR.baiduKey;
 							columnState.dxz.Show();
-							columnState.dxz.bge.Click += new System.EventHandler(columnState.dyb);
+							columnState.dxz.saveButton.Click += new System.EventHandler(columnState.dyb);
 						}
 					}
 					else
 					{
 						columnState.dxz.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
-						columnState.dxz.bgd.Text = StringResources.agz(2025571062);
-						columnState.dxz.bgj.Text = StringResources.agz(2025571055);
-						columnState.dxz.bga = StringResources.agz(2025570797);
-						columnState.dxz.bfz = StringResources.agz(2025571703);
-						columnState.dxz.bgc.Text = settings.CustomKey.ColumnOCR.baiduaccurateAppid;
-						columnState.dxz.bgi.Text = settings.CustomKey.ColumnOCR.baiduaccurateKey;
+						columnState.dxz.firstCaption.Text = StringResources.agz(2025571062);
+						columnState.dxz.secondCaption.Text = StringResources.agz(2025571055);
+						columnState.dxz.providerUrl = StringResources.agz(2025570797);
+						columnState.dxz.sectionUrl = StringResources.agz(2025571703);
+						columnState.dxz.firstBox.Text = settings.CustomKey.ColumnOCR.baiduaccurateAppid;
+						columnState.dxz.secondBox.Text = settings.CustomKey.ColumnOCR.baiduaccurateKey;
 						columnState.dxz.Show();
-						columnState.dxz.bge.Click += new System.EventHandler(columnState.dya);
+						columnState.dxz.saveButton.Click += new System.EventHandler(columnState.dya);
 					}
 				}
 				else
 				{
 					columnForms.dxs = new ResultTextForm();
 					columnForms.dxs.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
-					columnForms.dxs.cgq = StringResources.agz(2025571165);
-					columnForms.dxs.cgr = StringResources.agz(2025571633);
-					columnForms.dxs.cgt.Text = settings.CustomKey.ColumnOCR.tencent_appid;
-					columnForms.dxs.cha.Text = settings.CustomKey.ColumnOCR.tencent_secretId;
-					columnForms.dxs.chc.Text = settings.CustomKey.ColumnOCR.tencent_secretKey;
-					columnForms.dxs.chf.Text = settings.CustomKey.ColumnOCR.tencent_userid;
+					columnForms.dxs.providerUrl = StringResources.agz(2025571165);
+					columnForms.dxs.sectionUrl = StringResources.agz(2025571633);
+					columnForms.dxs.appIdBox.Text = settings.CustomKey.ColumnOCR.tencent_appid;
+					columnForms.dxs.secretIdBox.Text = settings.CustomKey.ColumnOCR.tencent_secretId;
+					columnForms.dxs.secretKeyBox.Text = settings.CustomKey.ColumnOCR.tencent_secretKey;
+					columnForms.dxs.userIdBox.Text = settings.CustomKey.ColumnOCR.tencent_userid;
 					columnForms.dxs.Show();
-					columnForms.dxs.cgv.Click += new System.EventHandler(columnForms.dxt);
+					columnForms.dxs.saveButton.Click += new System.EventHandler(columnForms.dxt);
 				}
 			}
 		}
@@ -258,68 +258,68 @@ public sealed partial class ApiKeyPanel : FormBase
 								{
 									tableForms.dyp = new SingleFieldForm();
 									tableForms.dyp.Text = this.TableEngineBox.Text;
-									tableForms.dyp.atx.Text = settings.CustOCRTable.Custom_script;
+									tableForms.dyp.scriptBox.Text = settings.CustOCRTable.Custom_script;
 									tableForms.dyp.Show();
-									tableForms.dyp.aua.Click += new System.EventHandler(tableForms.dyr);
+									tableForms.dyp.saveButton.Click += new System.EventHandler(tableForms.dyr);
 								}
 							}
 							else
 							{
 								tableForms.dyo = new ResultTextForm();
 								tableForms.dyo.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
-								tableForms.dyo.cgq = StringResources.agz(2025571165);
-								tableForms.dyo.cgr = StringResources.agz(2025571419);
-								tableForms.dyo.cgt.Text = settings.CustomKey.TableOCR.tencent_appid;
-								tableForms.dyo.cha.Text = settings.CustomKey.TableOCR.tencent_secretId;
-								tableForms.dyo.chc.Text = settings.CustomKey.TableOCR.tencent_secretKey;
-								tableForms.dyo.chf.Text = settings.CustomKey.TableOCR.tencent_userid;
+								tableForms.dyo.providerUrl = StringResources.agz(2025571165);
+								tableForms.dyo.sectionUrl = StringResources.agz(2025571419);
+								tableForms.dyo.appIdBox.Text = settings.CustomKey.TableOCR.tencent_appid;
+								tableForms.dyo.secretIdBox.Text = settings.CustomKey.TableOCR.tencent_secretId;
+								tableForms.dyo.secretKeyBox.Text = settings.CustomKey.TableOCR.tencent_secretKey;
+								tableForms.dyo.userIdBox.Text = settings.CustomKey.TableOCR.tencent_userid;
 								tableForms.dyo.Show();
-								tableForms.dyo.cgv.Click += new System.EventHandler(tableForms.dyq);
+								tableForms.dyo.saveButton.Click += new System.EventHandler(tableForms.dyq);
 							}
 						}
 						else
 						{
 							tableState.dyi.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
-							tableState.dyi.bgd.Text = StringResources.agz(2025571351);
-							// This engine has a single key. Only bgc is filled, bgi is never set
-							// in this branch, and the hidden bgh leaves room that the next steps
+							tableState.dyi.firstCaption.Text = StringResources.agz(2025571351);
+							// This engine has a single key. Only firstBox is filled, secondBox is never set
+							// in this branch, and the hidden secondRow leaves room that the next steps
 							// take up.
-							tableState.dyi.bgh.Visible = false;
-							tableState.dyi.bga = StringResources.agz(2025570669);
-							tableState.dyi.bfz = StringResources.agz(2025571328);
-							tableState.dyi.bgc.Text = settings.CustomKey.TableOCR.aliKey;
-							// This moves bgg down by 20 pixels relative to its designer position.
+							tableState.dyi.secondRow.Visible = false;
+							tableState.dyi.providerUrl = StringResources.agz(2025570669);
+							tableState.dyi.sectionUrl = StringResources.agz(2025571328);
+							tableState.dyi.firstBox.Text = settings.CustomKey.TableOCR.aliKey;
+							// This moves firstRow down by 20 pixels relative to its designer position.
 							// For example, Top 100 becomes 120. The same shift appears in the
 							// other single-key branches.
-							tableState.dyi.bgg.Top += 20;
+							tableState.dyi.firstRow.Top += 20;
 							tableState.dyi.Show();
-							tableState.dyi.bge.Click += new System.EventHandler(tableState.dyl);
+							tableState.dyi.saveButton.Click += new System.EventHandler(tableState.dyl);
 						}
 					}
 					else
 					{
 						tableState.dyi.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
-						tableState.dyi.bga = StringResources.agz(2025571758);
-						tableState.dyi.bfz = StringResources.agz(2025571551);
-						tableState.dyi.bgd.Text = StringResources.agz(2025571803);
-						tableState.dyi.bgj.Text = StringResources.agz(2025571790);
-						tableState.dyi.bgc.Text = settings.CustomKey.TableOCR.youdaoAppid;
-						tableState.dyi.bgi.Text = settings.CustomKey.TableOCR.youdaoKey;
+						tableState.dyi.providerUrl = StringResources.agz(2025571758);
+						tableState.dyi.sectionUrl = StringResources.agz(2025571551);
+						tableState.dyi.firstCaption.Text = StringResources.agz(2025571803);
+						tableState.dyi.secondCaption.Text = StringResources.agz(2025571790);
+						tableState.dyi.firstBox.Text = settings.CustomKey.TableOCR.youdaoAppid;
+						tableState.dyi.secondBox.Text = settings.CustomKey.TableOCR.youdaoKey;
 						tableState.dyi.Show();
-						tableState.dyi.bge.Click += new System.EventHandler(tableState.dyk);
+						tableState.dyi.saveButton.Click += new System.EventHandler(tableState.dyk);
 					}
 				}
 				else
 				{
 					tableState.dyi.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
-					tableState.dyi.bgd.Text = StringResources.agz(2025571062);
-					tableState.dyi.bgj.Text = StringResources.agz(2025571055);
-					tableState.dyi.bga = StringResources.agz(2025570797);
-					tableState.dyi.bfz = StringResources.agz(2025571462);
-					tableState.dyi.bgc.Text = settings.CustomKey.TableOCR.baiduAppid;
-					tableState.dyi.bgi.Text = settings.CustomKey.TableOCR.baiduKey;
+					tableState.dyi.firstCaption.Text = StringResources.agz(2025571062);
+					tableState.dyi.secondCaption.Text = StringResources.agz(2025571055);
+					tableState.dyi.providerUrl = StringResources.agz(2025570797);
+					tableState.dyi.sectionUrl = StringResources.agz(2025571462);
+					tableState.dyi.firstBox.Text = settings.CustomKey.TableOCR.baiduAppid;
+					tableState.dyi.secondBox.Text = settings.CustomKey.TableOCR.baiduKey;
 					tableState.dyi.Show();
-					tableState.dyi.bge.Click += new System.EventHandler(tableState.dyj);
+					tableState.dyi.saveButton.Click += new System.EventHandler(tableState.dyj);
 				}
 			}
 		}
@@ -349,49 +349,49 @@ public sealed partial class ApiKeyPanel : FormBase
 							{
 								mathForms.dwz = new SingleFieldForm();
 								mathForms.dwz.Text = this.MathEngineBox.Text;
-								mathForms.dwz.atx.Text = settings.CustOCRMath.Custom_script;
+								mathForms.dwz.scriptBox.Text = settings.CustOCRMath.Custom_script;
 								mathForms.dwz.Show();
-								mathForms.dwz.aua.Click += new System.EventHandler(mathForms.dxb);
+								mathForms.dwz.saveButton.Click += new System.EventHandler(mathForms.dxb);
 							}
 						}
 						else
 						{
 							mathForms.dwy = new ResultTextForm();
 							mathForms.dwy.Text = StringResources.agz(2025570028) + this.MathEngineBox.Text;
-							mathForms.dwy.cgq = StringResources.agz(2025571165);
-							mathForms.dwy.cgr = StringResources.agz(2025572215);
-							mathForms.dwy.cgt.Text = settings.CustomKey.MathOCR.tencent_appid;
-							mathForms.dwy.cha.Text = settings.CustomKey.MathOCR.tencent_secretId;
-							mathForms.dwy.chc.Text = settings.CustomKey.MathOCR.tencent_secretKey;
-							mathForms.dwy.chf.Text = settings.CustomKey.MathOCR.tencent_userid;
+							mathForms.dwy.providerUrl = StringResources.agz(2025571165);
+							mathForms.dwy.sectionUrl = StringResources.agz(2025572215);
+							mathForms.dwy.appIdBox.Text = settings.CustomKey.MathOCR.tencent_appid;
+							mathForms.dwy.secretIdBox.Text = settings.CustomKey.MathOCR.tencent_secretId;
+							mathForms.dwy.secretKeyBox.Text = settings.CustomKey.MathOCR.tencent_secretKey;
+							mathForms.dwy.userIdBox.Text = settings.CustomKey.MathOCR.tencent_userid;
 							mathForms.dwy.Show();
-							mathForms.dwy.cgv.Click += new System.EventHandler(mathForms.dxa);
+							mathForms.dwy.saveButton.Click += new System.EventHandler(mathForms.dxa);
 						}
 					}
 					else
 					{
 						mathState.dwk.Text = StringResources.agz(2025570028) + this.MathEngineBox.Text;
-						mathState.dwk.bga = StringResources.agz(2025571758);
-						mathState.dwk.bfz = StringResources.agz(2025572158);
-						mathState.dwk.bgd.Text = StringResources.agz(2025572330);
-						mathState.dwk.bgj.Text = StringResources.agz(2025572293);
-						mathState.dwk.bgc.Text = settings.CustomKey.MathOCR.youdaoAppid;
-						mathState.dwk.bgi.Text = settings.CustomKey.MathOCR.youdaoKey;
+						mathState.dwk.providerUrl = StringResources.agz(2025571758);
+						mathState.dwk.sectionUrl = StringResources.agz(2025572158);
+						mathState.dwk.firstCaption.Text = StringResources.agz(2025572330);
+						mathState.dwk.secondCaption.Text = StringResources.agz(2025572293);
+						mathState.dwk.firstBox.Text = settings.CustomKey.MathOCR.youdaoAppid;
+						mathState.dwk.secondBox.Text = settings.CustomKey.MathOCR.youdaoKey;
 						mathState.dwk.Show();
-						mathState.dwk.bge.Click += new System.EventHandler(mathState.dwm);
+						mathState.dwk.saveButton.Click += new System.EventHandler(mathState.dwm);
 					}
 				}
 				else
 				{
 					mathState.dwk.Text = StringResources.agz(2025570028) + this.MathEngineBox.Text;
-					mathState.dwk.bga = StringResources.agz(2025570474);
-					mathState.dwk.bfz = StringResources.agz(2025572242);
-					mathState.dwk.bgd.Text = StringResources.agz(2025572330);
-					mathState.dwk.bgj.Text = StringResources.agz(2025572293);
-					mathState.dwk.bgc.Text = settings.CustomKey.MathOCR.mathpixAppid;
-					mathState.dwk.bgi.Text = settings.CustomKey.MathOCR.mathpixKey;
+					mathState.dwk.providerUrl = StringResources.agz(2025570474);
+					mathState.dwk.sectionUrl = StringResources.agz(2025572242);
+					mathState.dwk.firstCaption.Text = StringResources.agz(2025572330);
+					mathState.dwk.secondCaption.Text = StringResources.agz(2025572293);
+					mathState.dwk.firstBox.Text = settings.CustomKey.MathOCR.mathpixAppid;
+					mathState.dwk.secondBox.Text = settings.CustomKey.MathOCR.mathpixKey;
 					mathState.dwk.Show();
-					mathState.dwk.bge.Click += new System.EventHandler(mathState.dwl);
+					mathState.dwk.saveButton.Click += new System.EventHandler(mathState.dwl);
 				}
 			}
 		}
@@ -432,26 +432,26 @@ public sealed partial class ApiKeyPanel : FormBase
 										}
 										// Each language field goes to its own text box. The json
 										// and url fields are copied the same way.
-										translateForms.dyd.axa.Text = settings.Custrans.Custrans_日语;
-										translateForms.dyd.awk.Text = settings.Custrans.Custrans_法语;
-										translateForms.dyd.awm.Text = settings.Custrans.Custrans_德语;
-										translateForms.dyd.awo.Text = settings.Custrans.Custrans_俄语;
-										translateForms.dyd.awg.Text = settings.Custrans.Custrans_韩语;
-										translateForms.dyd.awi.Text = settings.Custrans.Custrans_英语;
-										translateForms.dyd.awe.Text = settings.Custrans.Custrans_中文;
-										translateForms.dyd.awu.Text = settings.Custrans.Custrans_json;
-										translateForms.dyd.awc.Text = settings.Custrans.Custrans_url;
+										translateForms.dyd.japaneseBox.Text = settings.Custrans.Custrans_日语;
+										translateForms.dyd.frenchBox.Text = settings.Custrans.Custrans_法语;
+										translateForms.dyd.germanBox.Text = settings.Custrans.Custrans_德语;
+										translateForms.dyd.russianBox.Text = settings.Custrans.Custrans_俄语;
+										translateForms.dyd.koreanBox.Text = settings.Custrans.Custrans_韩语;
+										translateForms.dyd.englishBox.Text = settings.Custrans.Custrans_英语;
+										translateForms.dyd.chineseBox.Text = settings.Custrans.Custrans_中文;
+										translateForms.dyd.jsonBox.Text = settings.Custrans.Custrans_json;
+										translateForms.dyd.urlBox.Text = settings.Custrans.Custrans_url;
 										translateForms.dyd.Show();
-										translateForms.dyd.awq.Click += new System.EventHandler(translateForms.dye);
+										translateForms.dyd.saveButton.Click += new System.EventHandler(translateForms.dye);
 									}
 								}
 								else
 								{
 									translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-									translateState.dxj.bga = StringResources.agz(2025571758);
-									translateState.dxj.bfz = StringResources.agz(2025576915);
-									translateState.dxj.bgd.Text = StringResources.agz(2025571803);
-									translateState.dxj.bgj.Text = StringResources.agz(2025571790);
+									translateState.dxj.providerUrl = StringResources.agz(2025571758);
+									translateState.dxj.sectionUrl = StringResources.agz(2025576915);
+									translateState.dxj.firstCaption.Text = StringResources.agz(2025571803);
+									translateState.dxj.secondCaption.Text = StringResources.agz(2025571790);
 									// CustomKey.Translate can be null, so an empty TranslateKeys
 									// is attached before any of its fields are read. Without this
 									// step, reading youdaoAppid would throw a
@@ -461,22 +461,22 @@ public sealed partial class ApiKeyPanel : FormBase
 									{
 										settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 									}
-									translateState.dxj.bgc.Text = settings.CustomKey.Translate.youdaoAppid;
-									translateState.dxj.bgi.Text = settings.CustomKey.Translate.youdaoKey;
+									translateState.dxj.firstBox.Text = settings.CustomKey.Translate.youdaoAppid;
+									translateState.dxj.secondBox.Text = settings.CustomKey.Translate.youdaoKey;
 									translateState.dxj.Show();
-									translateState.dxj.bge.Click += new System.EventHandler(translateState.dxo);
+									translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxo);
 								}
 							}
 							else
 							{
-								// This engine has a single token. bgh is hidden and bgg shifted
+								// This engine has a single token. secondRow is hidden and firstRow shifted
 								// down 20 pixels, as in the other single-key layouts.
 								translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-								translateState.dxj.bga = StringResources.agz(2025571909);
-								translateState.dxj.bfz = StringResources.agz(2025576866);
-								translateState.dxj.bgd.Text = StringResources.agz(2025576934);
-								translateState.dxj.bgh.Visible = false;
-								translateState.dxj.bgg.Top += 20;
+								translateState.dxj.providerUrl = StringResources.agz(2025571909);
+								translateState.dxj.sectionUrl = StringResources.agz(2025576866);
+								translateState.dxj.firstCaption.Text = StringResources.agz(2025576934);
+								translateState.dxj.secondRow.Visible = false;
+								translateState.dxj.firstRow.Top += 20;
 								if (settings.CustomKey.Translate == null)
 								{
 									settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
@@ -485,61 +485,61 @@ public sealed partial class ApiKeyPanel : FormBase
 										settings.CustomKey.Translate.caiyuntoken = string.Empty;
 									}
 								}
-								translateState.dxj.bgc.Text = settings.CustomKey.Translate.caiyuntoken;
+								translateState.dxj.firstBox.Text = settings.CustomKey.Translate.caiyuntoken;
 								translateState.dxj.Show();
-								translateState.dxj.bge.Click += new System.EventHandler(translateState.dxn);
+								translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxn);
 							}
 						}
 						else
 						{
 							translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-							translateState.dxj.bga = StringResources.agz(2025570760);
-							translateState.dxj.bfz = StringResources.agz(2025571841);
-							translateState.dxj.bgd.Text = StringResources.agz(2025570929);
-							translateState.dxj.bgj.Text = StringResources.agz(2025570914);
+							translateState.dxj.providerUrl = StringResources.agz(2025570760);
+							translateState.dxj.sectionUrl = StringResources.agz(2025571841);
+							translateState.dxj.firstCaption.Text = StringResources.agz(2025570929);
+							translateState.dxj.secondCaption.Text = StringResources.agz(2025570914);
 							if (settings.CustomKey.Translate == null)
 							{
 								settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 							}
-							translateState.dxj.bgc.Text = settings.CustomKey.Translate.sougouAppid;
-							translateState.dxj.bgi.Text = settings.CustomKey.Translate.sougouKey;
+							translateState.dxj.firstBox.Text = settings.CustomKey.Translate.sougouAppid;
+							translateState.dxj.secondBox.Text = settings.CustomKey.Translate.sougouKey;
 							translateState.dxj.Show();
-							translateState.dxj.bge.Click += new System.EventHandler(translateState.dxm);
+							translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxm);
 						}
 					}
 					else
 					{
 						translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-						translateState.dxj.bga = StringResources.agz(2025570601);
-						translateState.dxj.bfz = StringResources.agz(2025572044);
-						translateState.dxj.bgd.Text = StringResources.agz(2025571062);
-						translateState.dxj.bgj.Text = StringResources.agz(2025571790);
+						translateState.dxj.providerUrl = StringResources.agz(2025570601);
+						translateState.dxj.sectionUrl = StringResources.agz(2025572044);
+						translateState.dxj.firstCaption.Text = StringResources.agz(2025571062);
+						translateState.dxj.secondCaption.Text = StringResources.agz(2025571790);
 						if (settings.CustomKey.Translate == null)
 						{
 							settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 						}
-						translateState.dxj.bgc.Text = settings.CustomKey.Translate.baiduAppid;
-						translateState.dxj.bgi.Text = settings.CustomKey.Translate.baiduKey;
+						translateState.dxj.firstBox.Text = settings.CustomKey.Translate.baiduAppid;
+						translateState.dxj.secondBox.Text = settings.CustomKey.Translate.baiduKey;
 						translateState.dxj.Show();
-						translateState.dxj.bge.Click += new System.EventHandler(translateState.dxl);
+						translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxl);
 					}
 				}
 				else
 				{
 					translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-					translateState.dxj.bga = StringResources.agz(2025572030);
-					translateState.dxj.bfz = StringResources.agz(2025571975);
-					translateState.dxj.bgd.Text = StringResources.agz(2025572059);
-					// This is also a single-key layout: only googlekey is shown in bgc.
-					translateState.dxj.bgh.Visible = false;
+					translateState.dxj.providerUrl = StringResources.agz(2025572030);
+					translateState.dxj.sectionUrl = StringResources.agz(2025571975);
+					translateState.dxj.firstCaption.Text = StringResources.agz(2025572059);
+					// This is also a single-key layout: only googlekey is shown in firstBox.
+					translateState.dxj.secondRow.Visible = false;
 					if (settings.CustomKey.Translate == null)
 					{
 						settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 					}
-					translateState.dxj.bgc.Text = settings.CustomKey.Translate.googlekey;
-					translateState.dxj.bgg.Top += 20;
+					translateState.dxj.firstBox.Text = settings.CustomKey.Translate.googlekey;
+					translateState.dxj.firstRow.Top += 20;
 					translateState.dxj.Show();
-					translateState.dxj.bge.Click += new System.EventHandler(translateState.dxk);
+					translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxk);
 				}
 			}
 		}

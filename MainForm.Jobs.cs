@@ -501,13 +501,13 @@ public sealed partial class MainForm {
         string title = register ? "注册" : "登录";
         ResultForm dialog = new ResultForm();
         dialog.Text = title;
-        dialog.bgd.Text = "账户";
-        dialog.bgj.Text = "密码";
-        dialog.bge.Text = title;
-        dialog.bgc.Text = SaveDataInit.JsonRoot().Information.Account;
-        dialog.bgi.UseSystemPasswordChar = true;
-        dialog.bge.Click += async (s, a) => {
-            if (await SignIn(register, dialog.bgc.Text.Trim(), dialog.bgi.Text)) {
+        dialog.firstCaption.Text = "账户";
+        dialog.secondCaption.Text = "密码";
+        dialog.saveButton.Text = title;
+        dialog.firstBox.Text = SaveDataInit.JsonRoot().Information.Account;
+        dialog.secondBox.UseSystemPasswordChar = true;
+        dialog.saveButton.Click += async (s, a) => {
+            if (await SignIn(register, dialog.firstBox.Text.Trim(), dialog.secondBox.Text)) {
                 dialog.Close();
             }
         };

@@ -3,43 +3,44 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// Key dialog with two inputs (bgc in row bgg, bgi in row bgh) and the save button bge. The
-/// opener sets the captions bgd and bgj, and bga and bfz, the provider's and the section's page.
+/// Key dialog with two inputs (firstBox in row firstRow, secondBox in row secondRow) and the save
+/// button. The opener sets the captions firstCaption and secondCaption, and providerUrl and
+/// sectionUrl, the provider's and the section's page.
 /// </summary>
 public class ResultForm : FormBase
 {
-	public string bga;
-	public string bfz;
-	public Panel bgg;
-	public Panel bgh;
-	public Label bgd;
-	public Label bgj;
-	public TextBox bgc;
-	public TextBox bgi;
-	public Button bge;
+	public string providerUrl;
+	public string sectionUrl;
+	public Panel firstRow;
+	public Panel secondRow;
+	public Label firstCaption;
+	public Label secondCaption;
+	public TextBox firstBox;
+	public TextBox secondBox;
+	public Button saveButton;
 
 	public ResultForm()
 	{
-		this.bgd = new Label();
-		this.bgc = new TextBox();
-		this.bgj = new Label();
-		this.bgi = new TextBox();
-		this.bgg = Row(this.bgd, this.bgc, 12, 356);
-		this.bgh = Row(this.bgj, this.bgi, 52, 356);
-		this.bge = new Button();
-		this.bge.SetBounds(288, 96, 80, 28);
-		this.bge.Text = "保存";
+		this.firstCaption = new Label();
+		this.firstBox = new TextBox();
+		this.secondCaption = new Label();
+		this.secondBox = new TextBox();
+		this.firstRow = Row(this.firstCaption, this.firstBox, 12, 356);
+		this.secondRow = Row(this.secondCaption, this.secondBox, 52, 356);
+		this.saveButton = new Button();
+		this.saveButton.SetBounds(288, 96, 80, 28);
+		this.saveButton.Text = "保存";
 		this.ClientSize = new Size(380, 140);
-		this.Controls.Add(this.bgg);
-		this.Controls.Add(this.bgh);
-		this.Controls.Add(this.bge);
-		this.AcceptButton = this.bge;
+		this.Controls.Add(this.firstRow);
+		this.Controls.Add(this.secondRow);
+		this.Controls.Add(this.saveButton);
+		this.AcceptButton = this.saveButton;
 	}
 
 	protected override void OnLoad(EventArgs e)
 	{
-		this.Controls.Add(Link(this.bga, 92));
-		this.Controls.Add(Link(this.bfz, 112));
+		this.Controls.Add(Link(this.providerUrl, 92));
+		this.Controls.Add(Link(this.sectionUrl, 112));
 		base.OnLoad(e);
 	}
 }

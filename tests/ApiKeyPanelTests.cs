@@ -43,14 +43,14 @@ public class ApiKeyPanelTests : IDisposable
             return keys.GetType().GetProperty(name).GetValue(keys);
         };
         ResultForm dialog = Open<ResultForm>(engineBox, keyButton, 2025569496);
-        dialog.bgc.Text = "id1";
-        dialog.bgi.Text = "";
-        dialog.bge.PerformClick();
+        dialog.firstBox.Text = "id1";
+        dialog.secondBox.Text = "";
+        dialog.saveButton.PerformClick();
         Assert.True(dialog.IsDisposed);
         Assert.Equal("id1", stored("baiduAppid"));
         Assert.Equal("", stored("baiduKey"));
         dialog = Open<ResultForm>(engineBox, keyButton, 2025569496);
-        Assert.Equal("id1", dialog.bgc.Text);
+        Assert.Equal("id1", dialog.firstBox.Text);
         dialog.Close();
     }
 
@@ -58,11 +58,11 @@ public class ApiKeyPanelTests : IDisposable
     public void ResultTextForm_SavesFourKeys()
     {
         ResultTextForm dialog = Open<ResultTextForm>("MathEngineBox", "dnu", 2025570257);
-        dialog.cgt.Text = "a";
-        dialog.cha.Text = "b";
-        dialog.chc.Text = "c";
-        dialog.chf.Text = "d";
-        dialog.cgv.PerformClick();
+        dialog.appIdBox.Text = "a";
+        dialog.secretIdBox.Text = "b";
+        dialog.secretKeyBox.Text = "c";
+        dialog.userIdBox.Text = "d";
+        dialog.saveButton.PerformClick();
         SaveStatus.MathOCR keys = SaveDataInit.JsonRoot().CustomKey.MathOCR;
         Assert.Equal("abcd", keys.tencent_appid + keys.tencent_secretId + keys.tencent_secretKey + keys.tencent_userid);
     }
@@ -71,8 +71,8 @@ public class ApiKeyPanelTests : IDisposable
     public void SingleFieldForm_SavesScript()
     {
         SingleFieldForm dialog = Open<SingleFieldForm>("TableEngineBox", "dnv", 2025570206);
-        dialog.atx.Text = "run";
-        dialog.aua.PerformClick();
+        dialog.scriptBox.Text = "run";
+        dialog.saveButton.PerformClick();
         Assert.Equal("run", SaveDataInit.JsonRoot().CustOCRTable.Custom_script);
     }
 
@@ -80,9 +80,9 @@ public class ApiKeyPanelTests : IDisposable
     public void CustransForm_CreatesAndSavesCustrans()
     {
         CustransForm dialog = Open<CustransForm>("TranslateEngineBox", "dnt", 2025566433);
-        dialog.awe.Text = "zh";
-        dialog.awc.Text = "http://127.0.0.1/";
-        dialog.awq.PerformClick();
+        dialog.chineseBox.Text = "zh";
+        dialog.urlBox.Text = "http://127.0.0.1/";
+        dialog.saveButton.PerformClick();
         SaveStatus.Custrans custrans = SaveDataInit.JsonRoot().Custrans;
         Assert.Equal("zh", custrans.Custrans_中文);
         Assert.Equal("http://127.0.0.1/", custrans.Custrans_url);
