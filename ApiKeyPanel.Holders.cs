@@ -24,135 +24,135 @@ partial class ApiKeyPanel
 
 	private sealed class ImageOcrState
 	{
-		public ResultForm dwq;
-		public void dwr(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.Sougouapikey = dwq.firstBox.Text; s.CustomKey.TxtOCR.Sougousecretkey = dwq.secondBox.Text; }); }
-		public void dws(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.sougouAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.sougouKey = dwq.secondBox.Text; }); }
-		public void dwt(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.baiduKey = dwq.secondBox.Text; }); }
-		public void dwu(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduAppidSplit = dwq.firstBox.Text; s.CustomKey.TxtOCR.baiduKeySplit = dwq.secondBox.Text; }); }
-		public void dwv(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduaccurateAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.baiduaccurateKey = dwq.secondBox.Text; }); }
-		public void dww(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.baiduhandwritingAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.baiduhandwritingKey = dwq.secondBox.Text; }); }
-		public void dwx(object l, EventArgs p) { SaveKeys(dwq, s => { s.CustomKey.TxtOCR.youdaoAppid = dwq.firstBox.Text; s.CustomKey.TxtOCR.youdaoKey = dwq.secondBox.Text; }); }
+		public ResultForm dialog;
+		public void SaveSougouApiKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.Sougouapikey = dialog.firstBox.Text; s.CustomKey.TxtOCR.Sougousecretkey = dialog.secondBox.Text; }); }
+		public void SaveSougouKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.sougouAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.sougouKey = dialog.secondBox.Text; }); }
+		public void SaveBaiduKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduKey = dialog.secondBox.Text; }); }
+		public void SaveBaiduSplitKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduAppidSplit = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduKeySplit = dialog.secondBox.Text; }); }
+		public void SaveBaiduAccurateKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduaccurateAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduaccurateKey = dialog.secondBox.Text; }); }
+		public void SaveBaiduHandwritingKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduhandwritingAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduhandwritingKey = dialog.secondBox.Text; }); }
+		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.youdaoKey = dialog.secondBox.Text; }); }
 	}
 
 	private sealed class ImageOcrForms
 	{
-		public ResultTextForm dxf;
-		public SingleFieldForm dxg;
-		public void dxh(object l, EventArgs p)
+		public ResultTextForm tencentDialog;
+		public SingleFieldForm scriptDialog;
+		public void SaveTencentKeys(object l, EventArgs p)
 		{
-			SaveKeys(dxf, s =>
+			SaveKeys(tencentDialog, s =>
 			{
-				s.CustomKey.TxtOCR.tencent_appid = dxf.appIdBox.Text;
-				s.CustomKey.TxtOCR.tencent_secretId = dxf.secretIdBox.Text;
-				s.CustomKey.TxtOCR.tencent_secretKey = dxf.secretKeyBox.Text;
-				s.CustomKey.TxtOCR.tencent_userid = dxf.userIdBox.Text;
+				s.CustomKey.TxtOCR.tencent_appid = tencentDialog.appIdBox.Text;
+				s.CustomKey.TxtOCR.tencent_secretId = tencentDialog.secretIdBox.Text;
+				s.CustomKey.TxtOCR.tencent_secretKey = tencentDialog.secretKeyBox.Text;
+				s.CustomKey.TxtOCR.tencent_userid = tencentDialog.userIdBox.Text;
 			});
 		}
-		public void dxi(object l, EventArgs p) { SaveKeys(dxg, s => s.CustOCRTxt.Custom_script = dxg.scriptBox.Text); }
+		public void SaveScript(object l, EventArgs p) { SaveKeys(scriptDialog, s => s.CustOCRTxt.Custom_script = scriptDialog.scriptBox.Text); }
 	}
 
 	private sealed class ColumnOcrState
 	{
-		public ResultForm dxz;
-		public void dya(object l, EventArgs p) { SaveKeys(dxz, s => { s.CustomKey.ColumnOCR.baiduaccurateAppid = dxz.firstBox.Text; s.CustomKey.ColumnOCR.baiduaccurateKey = dxz.secondBox.Text; }); }
-		public void dyb(object l, EventArgs p) { SaveKeys(dxz, s => { s.CustomKey.ColumnOCR.baiduAppid = dxz.firstBox.Text; s.CustomKey.ColumnOCR.baiduKey = dxz.secondBox.Text; }); }
-		public void dyc(object l, EventArgs p) { SaveKeys(dxz, s => { s.CustomKey.ColumnOCR.youdaoAppid = dxz.firstBox.Text; s.CustomKey.ColumnOCR.youdaoKey = dxz.secondBox.Text; }); }
+		public ResultForm dialog;
+		public void SaveBaiduAccurateKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.ColumnOCR.baiduaccurateAppid = dialog.firstBox.Text; s.CustomKey.ColumnOCR.baiduaccurateKey = dialog.secondBox.Text; }); }
+		public void SaveBaiduKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.ColumnOCR.baiduAppid = dialog.firstBox.Text; s.CustomKey.ColumnOCR.baiduKey = dialog.secondBox.Text; }); }
+		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.ColumnOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.ColumnOCR.youdaoKey = dialog.secondBox.Text; }); }
 	}
 
 	private sealed class ColumnOcrForms
 	{
-		public ResultTextForm dxs;
-		public void dxt(object l, EventArgs p)
+		public ResultTextForm tencentDialog;
+		public void SaveTencentKeys(object l, EventArgs p)
 		{
-			SaveKeys(dxs, s =>
+			SaveKeys(tencentDialog, s =>
 			{
-				s.CustomKey.ColumnOCR.tencent_appid = dxs.appIdBox.Text;
-				s.CustomKey.ColumnOCR.tencent_secretId = dxs.secretIdBox.Text;
-				s.CustomKey.ColumnOCR.tencent_secretKey = dxs.secretKeyBox.Text;
-				s.CustomKey.ColumnOCR.tencent_userid = dxs.userIdBox.Text;
+				s.CustomKey.ColumnOCR.tencent_appid = tencentDialog.appIdBox.Text;
+				s.CustomKey.ColumnOCR.tencent_secretId = tencentDialog.secretIdBox.Text;
+				s.CustomKey.ColumnOCR.tencent_secretKey = tencentDialog.secretKeyBox.Text;
+				s.CustomKey.ColumnOCR.tencent_userid = tencentDialog.userIdBox.Text;
 			});
 		}
 	}
 
 	private sealed class TableOcrState
 	{
-		public ResultForm dyi;
-		public void dyj(object l, EventArgs p) { SaveKeys(dyi, s => { s.CustomKey.TableOCR.baiduAppid = dyi.firstBox.Text; s.CustomKey.TableOCR.baiduKey = dyi.secondBox.Text; }); }
-		public void dyk(object l, EventArgs p) { SaveKeys(dyi, s => { s.CustomKey.TableOCR.youdaoAppid = dyi.firstBox.Text; s.CustomKey.TableOCR.youdaoKey = dyi.secondBox.Text; }); }
-		public void dyl(object l, EventArgs p) { SaveKeys(dyi, s => s.CustomKey.TableOCR.aliKey = dyi.firstBox.Text); }
+		public ResultForm dialog;
+		public void SaveBaiduKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TableOCR.baiduAppid = dialog.firstBox.Text; s.CustomKey.TableOCR.baiduKey = dialog.secondBox.Text; }); }
+		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TableOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.TableOCR.youdaoKey = dialog.secondBox.Text; }); }
+		public void SaveAliKey(object l, EventArgs p) { SaveKeys(dialog, s => s.CustomKey.TableOCR.aliKey = dialog.firstBox.Text); }
 	}
 
 	private sealed class TableOcrForms
 	{
-		public ResultTextForm dyo;
-		public SingleFieldForm dyp;
-		public void dyq(object l, EventArgs p)
+		public ResultTextForm tencentDialog;
+		public SingleFieldForm scriptDialog;
+		public void SaveTencentKeys(object l, EventArgs p)
 		{
-			SaveKeys(dyo, s =>
+			SaveKeys(tencentDialog, s =>
 			{
-				s.CustomKey.TableOCR.tencent_appid = dyo.appIdBox.Text;
-				s.CustomKey.TableOCR.tencent_secretId = dyo.secretIdBox.Text;
-				s.CustomKey.TableOCR.tencent_secretKey = dyo.secretKeyBox.Text;
-				s.CustomKey.TableOCR.tencent_userid = dyo.userIdBox.Text;
+				s.CustomKey.TableOCR.tencent_appid = tencentDialog.appIdBox.Text;
+				s.CustomKey.TableOCR.tencent_secretId = tencentDialog.secretIdBox.Text;
+				s.CustomKey.TableOCR.tencent_secretKey = tencentDialog.secretKeyBox.Text;
+				s.CustomKey.TableOCR.tencent_userid = tencentDialog.userIdBox.Text;
 			});
 		}
-		public void dyr(object l, EventArgs p) { SaveKeys(dyp, s => s.CustOCRTable.Custom_script = dyp.scriptBox.Text); }
+		public void SaveScript(object l, EventArgs p) { SaveKeys(scriptDialog, s => s.CustOCRTable.Custom_script = scriptDialog.scriptBox.Text); }
 	}
 
 	private sealed class MathOcrState
 	{
-		public ResultForm dwk;
-		public void dwl(object l, EventArgs p) { SaveKeys(dwk, s => { s.CustomKey.MathOCR.mathpixAppid = dwk.firstBox.Text; s.CustomKey.MathOCR.mathpixKey = dwk.secondBox.Text; }); }
-		public void dwm(object l, EventArgs p) { SaveKeys(dwk, s => { s.CustomKey.MathOCR.youdaoAppid = dwk.firstBox.Text; s.CustomKey.MathOCR.youdaoKey = dwk.secondBox.Text; }); }
+		public ResultForm dialog;
+		public void SaveMathpixKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.MathOCR.mathpixAppid = dialog.firstBox.Text; s.CustomKey.MathOCR.mathpixKey = dialog.secondBox.Text; }); }
+		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.MathOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.MathOCR.youdaoKey = dialog.secondBox.Text; }); }
 	}
 
 	private sealed class MathOcrForms
 	{
-		public ResultTextForm dwy;
-		public SingleFieldForm dwz;
-		public void dxa(object l, EventArgs p)
+		public ResultTextForm tencentDialog;
+		public SingleFieldForm scriptDialog;
+		public void SaveTencentKeys(object l, EventArgs p)
 		{
-			SaveKeys(dwy, s =>
+			SaveKeys(tencentDialog, s =>
 			{
-				s.CustomKey.MathOCR.tencent_appid = dwy.appIdBox.Text;
-				s.CustomKey.MathOCR.tencent_secretId = dwy.secretIdBox.Text;
-				s.CustomKey.MathOCR.tencent_secretKey = dwy.secretKeyBox.Text;
-				s.CustomKey.MathOCR.tencent_userid = dwy.userIdBox.Text;
+				s.CustomKey.MathOCR.tencent_appid = tencentDialog.appIdBox.Text;
+				s.CustomKey.MathOCR.tencent_secretId = tencentDialog.secretIdBox.Text;
+				s.CustomKey.MathOCR.tencent_secretKey = tencentDialog.secretKeyBox.Text;
+				s.CustomKey.MathOCR.tencent_userid = tencentDialog.userIdBox.Text;
 			});
 		}
-		public void dxb(object l, EventArgs p) { SaveKeys(dwz, s => s.CustOCRMath.Custom_script = dwz.scriptBox.Text); }
+		public void SaveScript(object l, EventArgs p) { SaveKeys(scriptDialog, s => s.CustOCRMath.Custom_script = scriptDialog.scriptBox.Text); }
 	}
 
 	private sealed class TranslateState
 	{
-		public ResultForm dxj;
-		public void dxk(object l, EventArgs p) { SaveKeys(dxj, s => TranslateKeys(s).googlekey = dxj.firstBox.Text); }
-		public void dxl(object l, EventArgs p) { SaveKeys(dxj, s => { TranslateKeys(s).baiduAppid = dxj.firstBox.Text; s.CustomKey.Translate.baiduKey = dxj.secondBox.Text; }); }
-		public void dxm(object l, EventArgs p) { SaveKeys(dxj, s => { TranslateKeys(s).sougouAppid = dxj.firstBox.Text; s.CustomKey.Translate.sougouKey = dxj.secondBox.Text; }); }
-		public void dxn(object l, EventArgs p) { SaveKeys(dxj, s => TranslateKeys(s).caiyuntoken = dxj.firstBox.Text); }
-		public void dxo(object l, EventArgs p) { SaveKeys(dxj, s => { TranslateKeys(s).youdaoAppid = dxj.firstBox.Text; s.CustomKey.Translate.youdaoKey = dxj.secondBox.Text; }); }
+		public ResultForm dialog;
+		public void SaveGoogleKey(object l, EventArgs p) { SaveKeys(dialog, s => TranslateKeys(s).googlekey = dialog.firstBox.Text); }
+		public void SaveBaiduKeys(object l, EventArgs p) { SaveKeys(dialog, s => { TranslateKeys(s).baiduAppid = dialog.firstBox.Text; s.CustomKey.Translate.baiduKey = dialog.secondBox.Text; }); }
+		public void SaveSougouKeys(object l, EventArgs p) { SaveKeys(dialog, s => { TranslateKeys(s).sougouAppid = dialog.firstBox.Text; s.CustomKey.Translate.sougouKey = dialog.secondBox.Text; }); }
+		public void SaveCaiyunToken(object l, EventArgs p) { SaveKeys(dialog, s => TranslateKeys(s).caiyuntoken = dialog.firstBox.Text); }
+		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { TranslateKeys(s).youdaoAppid = dialog.firstBox.Text; s.CustomKey.Translate.youdaoKey = dialog.secondBox.Text; }); }
 	}
 
 	private sealed class TranslateForms
 	{
-		public CustransForm dyd;
-		public void dye(object l, EventArgs p)
+		public CustransForm dialog;
+		public void SaveCustrans(object l, EventArgs p)
 		{
-			SaveKeys(dyd, s =>
+			SaveKeys(dialog, s =>
 			{
 				if (s.Custrans == null)
 				{
 					s.Custrans = new SaveStatus.Custrans();
 				}
-				s.Custrans.Custrans_日语 = dyd.japaneseBox.Text;
-				s.Custrans.Custrans_法语 = dyd.frenchBox.Text;
-				s.Custrans.Custrans_德语 = dyd.germanBox.Text;
-				s.Custrans.Custrans_俄语 = dyd.russianBox.Text;
-				s.Custrans.Custrans_韩语 = dyd.koreanBox.Text;
-				s.Custrans.Custrans_英语 = dyd.englishBox.Text;
-				s.Custrans.Custrans_中文 = dyd.chineseBox.Text;
-				s.Custrans.Custrans_json = dyd.jsonBox.Text;
-				s.Custrans.Custrans_url = dyd.urlBox.Text;
+				s.Custrans.Custrans_日语 = dialog.japaneseBox.Text;
+				s.Custrans.Custrans_法语 = dialog.frenchBox.Text;
+				s.Custrans.Custrans_德语 = dialog.germanBox.Text;
+				s.Custrans.Custrans_俄语 = dialog.russianBox.Text;
+				s.Custrans.Custrans_韩语 = dialog.koreanBox.Text;
+				s.Custrans.Custrans_英语 = dialog.englishBox.Text;
+				s.Custrans.Custrans_中文 = dialog.chineseBox.Text;
+				s.Custrans.Custrans_json = dialog.jsonBox.Text;
+				s.Custrans.Custrans_url = dialog.urlBox.Text;
 			});
 		}
 	}

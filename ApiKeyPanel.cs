@@ -6,14 +6,14 @@ public sealed partial class ApiKeyPanel : FormBase
 	private void ImageKeyButton_Click(object l, System.EventArgs p)
 	{
 		// The handler for the dialog's save button is a method on this holder. The holder keeps
-		// the dialog in dwq, so each click makes a new holder and dialog pair. A handler only ever
+		// the dialog, so each click makes a new holder and dialog pair. A handler only ever
 		// acts on the dialog created in the same click.
 		ApiKeyPanel.ImageOcrState imageState = new ApiKeyPanel.ImageOcrState();
 		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
 		// This runs on every click, before the gate below, so it happens even when no dialog is
 		// opened.
 		CatchTools.CenterForm.CenterChild(this);
-		imageState.dwq = new ResultForm();
+		imageState.dialog = new ResultForm();
 		// The dialog opens only when dnw's text contains one of these two strings. Otherwise the
 		// click does nothing beyond the steps above. The other four buttons use the same two
 		// strings on their own controls (dtd, dnv, dnu, dnt).
@@ -30,124 +30,124 @@ public sealed partial class ApiKeyPanel : FormBase
 			{
 				if (text == StringResources.agz(2025569510))
 				{
-					imageForms.dxf = new ResultTextForm();
+					imageForms.tencentDialog = new ResultTextForm();
 					// The caption is the prefix followed directly by the engine name, with no
 					// separator. For example, prefix "P" and engine "E" give the caption "PE".
-					imageForms.dxf.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageForms.dxf.providerUrl = StringResources.agz(2025571165);
-					imageForms.dxf.sectionUrl = StringResources.agz(2025571005);
+					imageForms.tencentDialog.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
+					imageForms.tencentDialog.providerUrl = StringResources.agz(2025571165);
+					imageForms.tencentDialog.sectionUrl = StringResources.agz(2025571005);
 					// Each engine reads from its own settings section: TxtOCR, ColumnOCR,
 					// TableOCR, MathOCR or Translate. The same provider can hold different keys
 					// for each recognition type.
-					imageForms.dxf.appIdBox.Text = settings.CustomKey.TxtOCR.tencent_appid;
-					imageForms.dxf.secretIdBox.Text = settings.CustomKey.TxtOCR.tencent_secretId;
-					imageForms.dxf.secretKeyBox.Text = settings.CustomKey.TxtOCR.tencent_secretKey;
-					imageForms.dxf.userIdBox.Text = settings.CustomKey.TxtOCR.tencent_userid;
+					imageForms.tencentDialog.appIdBox.Text = settings.CustomKey.TxtOCR.tencent_appid;
+					imageForms.tencentDialog.secretIdBox.Text = settings.CustomKey.TxtOCR.tencent_secretId;
+					imageForms.tencentDialog.secretKeyBox.Text = settings.CustomKey.TxtOCR.tencent_secretKey;
+					imageForms.tencentDialog.userIdBox.Text = settings.CustomKey.TxtOCR.tencent_userid;
 					// Show is modeless and returns at once. Attaching the Click handler right
 					// after it still runs before the UI thread can process any click on the new
 					// dialog. This Show-then-subscribe order repeats in every branch.
-					imageForms.dxf.Show();
-					imageForms.dxf.saveButton.Click += new System.EventHandler(imageForms.dxh);
+					imageForms.tencentDialog.Show();
+					imageForms.tencentDialog.saveButton.Click += new System.EventHandler(imageForms.SaveTencentKeys);
 				}
 				else if (text == StringResources.agz(2025569457))
 				{
-					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
-					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
-					imageState.dwq.providerUrl = StringResources.agz(2025571010);
-					imageState.dwq.sectionUrl = StringResources.agz(2025570855);
+					imageState.dialog.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
+					imageState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dialog.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dialog.providerUrl = StringResources.agz(2025571010);
+					imageState.dialog.sectionUrl = StringResources.agz(2025570855);
 					// CustomKey is dereferenced here without a null check, as it is in every key
 					// branch. SaveDataInit.JsonRoot() must therefore return settings whose
 					// CustomKey is already set.
-					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.Sougouapikey;
-					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.Sougousecretkey;
-					imageState.dwq.Show();
-					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwr);
+					imageState.dialog.firstBox.Text = settings.CustomKey.TxtOCR.Sougouapikey;
+					imageState.dialog.secondBox.Text = settings.CustomKey.TxtOCR.Sougousecretkey;
+					imageState.dialog.Show();
+					imageState.dialog.saveButton.Click += new System.EventHandler(imageState.SaveSougouApiKeys);
 				}
 				else if (text == StringResources.agz(2025569427))
 				{
-					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.firstCaption.Text = StringResources.agz(2025570929);
-					imageState.dwq.secondCaption.Text = StringResources.agz(2025570914);
-					imageState.dwq.providerUrl = StringResources.agz(2025570760);
-					imageState.dwq.sectionUrl = StringResources.agz(2025570855);
-					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.sougouAppid;
-					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.sougouKey;
-					imageState.dwq.Show();
-					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dws);
+					imageState.dialog.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
+					imageState.dialog.firstCaption.Text = StringResources.agz(2025570929);
+					imageState.dialog.secondCaption.Text = StringResources.agz(2025570914);
+					imageState.dialog.providerUrl = StringResources.agz(2025570760);
+					imageState.dialog.sectionUrl = StringResources.agz(2025570855);
+					imageState.dialog.firstBox.Text = settings.CustomKey.TxtOCR.sougouAppid;
+					imageState.dialog.secondBox.Text = settings.CustomKey.TxtOCR.sougouKey;
+					imageState.dialog.Show();
+					imageState.dialog.saveButton.Click += new System.EventHandler(imageState.SaveSougouKeys);
 				}
 				else if (text == StringResources.agz(2025569496))
 				{
-					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
-					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
-					imageState.dwq.providerUrl = StringResources.agz(2025570797);
-					imageState.dwq.sectionUrl = StringResources.agz(2025570899);
-					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.baiduAppid;
-					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.baiduKey;
-					imageState.dwq.Show();
-					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwt);
+					imageState.dialog.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
+					imageState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dialog.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dialog.providerUrl = StringResources.agz(2025570797);
+					imageState.dialog.sectionUrl = StringResources.agz(2025570899);
+					imageState.dialog.firstBox.Text = settings.CustomKey.TxtOCR.baiduAppid;
+					imageState.dialog.secondBox.Text = settings.CustomKey.TxtOCR.baiduKey;
+					imageState.dialog.Show();
+					imageState.dialog.saveButton.Click += new System.EventHandler(imageState.SaveBaiduKeys);
 				}
 				else if (text == StringResources.agz(2025569336))
 				{
-					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
-					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
-					imageState.dwq.providerUrl = StringResources.agz(2025570797);
-					imageState.dwq.sectionUrl = StringResources.agz(2025570899);
+					imageState.dialog.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
+					imageState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dialog.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dialog.providerUrl = StringResources.agz(2025570797);
+					imageState.dialog.sectionUrl = StringResources.agz(2025570899);
 					// The split, accurate and handwriting variants each keep their own key pair
 					// under TxtOCR. Editing one leaves the others unchanged.
-					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.baiduAppidSplit;
-					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.baiduKeySplit;
-					imageState.dwq.Show();
-					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwu);
+					imageState.dialog.firstBox.Text = settings.CustomKey.TxtOCR.baiduAppidSplit;
+					imageState.dialog.secondBox.Text = settings.CustomKey.TxtOCR.baiduKeySplit;
+					imageState.dialog.Show();
+					imageState.dialog.saveButton.Click += new System.EventHandler(imageState.SaveBaiduSplitKeys);
 				}
 				else if (text == StringResources.agz(2025569481))
 				{
-					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
-					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
-					imageState.dwq.providerUrl = StringResources.agz(2025570797);
-					imageState.dwq.sectionUrl = StringResources.agz(2025570899);
-					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.baiduaccurateAppid;
-					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.baiduaccurateKey;
-					imageState.dwq.Show();
-					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwv);
+					imageState.dialog.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
+					imageState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dialog.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dialog.providerUrl = StringResources.agz(2025570797);
+					imageState.dialog.sectionUrl = StringResources.agz(2025570899);
+					imageState.dialog.firstBox.Text = settings.CustomKey.TxtOCR.baiduaccurateAppid;
+					imageState.dialog.secondBox.Text = settings.CustomKey.TxtOCR.baiduaccurateKey;
+					imageState.dialog.Show();
+					imageState.dialog.saveButton.Click += new System.EventHandler(imageState.SaveBaiduAccurateKeys);
 				}
 				else if (text == StringResources.agz(2025569321))
 				{
-					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.firstCaption.Text = StringResources.agz(2025571062);
-					imageState.dwq.secondCaption.Text = StringResources.agz(2025571055);
-					imageState.dwq.providerUrl = StringResources.agz(2025570797);
-					imageState.dwq.sectionUrl = StringResources.agz(2025570899);
-					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.baiduhandwritingAppid;
-					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.baiduhandwritingKey;
-					imageState.dwq.Show();
-					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dww);
+					imageState.dialog.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
+					imageState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+					imageState.dialog.secondCaption.Text = StringResources.agz(2025571055);
+					imageState.dialog.providerUrl = StringResources.agz(2025570797);
+					imageState.dialog.sectionUrl = StringResources.agz(2025570899);
+					imageState.dialog.firstBox.Text = settings.CustomKey.TxtOCR.baiduhandwritingAppid;
+					imageState.dialog.secondBox.Text = settings.CustomKey.TxtOCR.baiduhandwritingKey;
+					imageState.dialog.Show();
+					imageState.dialog.saveButton.Click += new System.EventHandler(imageState.SaveBaiduHandwritingKeys);
 				}
 				else if (text == StringResources.agz(2025569525))
 				{
-					imageState.dwq.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
-					imageState.dwq.providerUrl = StringResources.agz(2025571758);
-					imageState.dwq.sectionUrl = StringResources.agz(2025571713);
-					imageState.dwq.firstCaption.Text = StringResources.agz(2025571803);
-					imageState.dwq.secondCaption.Text = StringResources.agz(2025571790);
-					imageState.dwq.firstBox.Text = settings.CustomKey.TxtOCR.youdaoAppid;
-					imageState.dwq.secondBox.Text = settings.CustomKey.TxtOCR.youdaoKey;
-					imageState.dwq.Show();
-					imageState.dwq.saveButton.Click += new System.EventHandler(imageState.dwx);
+					imageState.dialog.Text = StringResources.agz(2025569966) + this.ImageEngineBox.Text;
+					imageState.dialog.providerUrl = StringResources.agz(2025571758);
+					imageState.dialog.sectionUrl = StringResources.agz(2025571713);
+					imageState.dialog.firstCaption.Text = StringResources.agz(2025571803);
+					imageState.dialog.secondCaption.Text = StringResources.agz(2025571790);
+					imageState.dialog.firstBox.Text = settings.CustomKey.TxtOCR.youdaoAppid;
+					imageState.dialog.secondBox.Text = settings.CustomKey.TxtOCR.youdaoKey;
+					imageState.dialog.Show();
+					imageState.dialog.saveButton.Click += new System.EventHandler(imageState.SaveYoudaoKeys);
 				}
 				else if (text == StringResources.agz(2025569304))
 				{
-					imageForms.dxg = new SingleFieldForm();
+					imageForms.scriptDialog = new SingleFieldForm();
 					// Custom-script dialogs use the bare engine name as the caption, without the
 					// prefix the key dialogs add. They also read the script from CustOCRTxt rather
 					// than from CustomKey.
-					imageForms.dxg.Text = this.ImageEngineBox.Text;
-					imageForms.dxg.scriptBox.Text = settings.CustOCRTxt.Custom_script;
-					imageForms.dxg.Show();
-					imageForms.dxg.saveButton.Click += new System.EventHandler(imageForms.dxi);
+					imageForms.scriptDialog.Text = this.ImageEngineBox.Text;
+					imageForms.scriptDialog.scriptBox.Text = settings.CustOCRTxt.Custom_script;
+					imageForms.scriptDialog.Show();
+					imageForms.scriptDialog.saveButton.Click += new System.EventHandler(imageForms.SaveScript);
 				}
 			}
 		}
@@ -160,7 +160,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		CatchTools.CenterForm.CenterChild(this);
 		// The ResultForm is built before the gate and before the engine is known. Only the
 		// branches that use it set its caption and fields.
-		columnState.dxz = new ResultForm();
+		columnState.dialog = new ResultForm();
 		if (this.dtd.Text.Contains(StringResources.agz(2025571195)) || this.dtd.Text.Contains(StringResources.agz(2025571180)))
 		{
 			ApiKeyPanel.ColumnOcrForms columnForms = new ApiKeyPanel.ColumnOcrForms();
@@ -178,55 +178,55 @@ public sealed partial class ApiKeyPanel : FormBase
 						{
 							if (text == StringResources.agz(2025569525))
 							{
-								columnState.dxz.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
-								columnState.dxz.firstCaption.Text = StringResources.agz(2025571062);
-								columnState.dxz.secondCaption.Text = StringResources.agz(2025571055);
-								columnState.dxz.providerUrl = StringResources.agz(2025570797);
-								columnState.dxz.sectionUrl = StringResources.agz(2025571663);
-								columnState.dxz.firstBox.Text = settings.CustomKey.ColumnOCR.youdaoAppid;
-								columnState.dxz.secondBox.Text = settings.CustomKey.ColumnOCR.youdaoKey;
-								columnState.dxz.Show();
-								columnState.dxz.saveButton.Click += new System.EventHandler(columnState.dyc);
+								columnState.dialog.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
+								columnState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+								columnState.dialog.secondCaption.Text = StringResources.agz(2025571055);
+								columnState.dialog.providerUrl = StringResources.agz(2025570797);
+								columnState.dialog.sectionUrl = StringResources.agz(2025571663);
+								columnState.dialog.firstBox.Text = settings.CustomKey.ColumnOCR.youdaoAppid;
+								columnState.dialog.secondBox.Text = settings.CustomKey.ColumnOCR.youdaoKey;
+								columnState.dialog.Show();
+								columnState.dialog.saveButton.Click += new System.EventHandler(columnState.SaveYoudaoKeys);
 							}
 						}
 						else
 						{
-							columnState.dxz.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
-							columnState.dxz.firstCaption.Text = StringResources.agz(2025571062);
-							columnState.dxz.secondCaption.Text = StringResources.agz(2025571055);
-							columnState.dxz.providerUrl = StringResources.agz(2025570797);
-							columnState.dxz.sectionUrl = StringResources.agz(2025571703);
-							columnState.dxz.firstBox.Text = settings.CustomKey.ColumnOCR.baiduAppid;
-							columnState.dxz.secondBox.Text = settings.CustomKey.ColumnOCR.baiduKey;
-							columnState.dxz.Show();
-							columnState.dxz.saveButton.Click += new System.EventHandler(columnState.dyb);
+							columnState.dialog.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
+							columnState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+							columnState.dialog.secondCaption.Text = StringResources.agz(2025571055);
+							columnState.dialog.providerUrl = StringResources.agz(2025570797);
+							columnState.dialog.sectionUrl = StringResources.agz(2025571703);
+							columnState.dialog.firstBox.Text = settings.CustomKey.ColumnOCR.baiduAppid;
+							columnState.dialog.secondBox.Text = settings.CustomKey.ColumnOCR.baiduKey;
+							columnState.dialog.Show();
+							columnState.dialog.saveButton.Click += new System.EventHandler(columnState.SaveBaiduKeys);
 						}
 					}
 					else
 					{
-						columnState.dxz.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
-						columnState.dxz.firstCaption.Text = StringResources.agz(2025571062);
-						columnState.dxz.secondCaption.Text = StringResources.agz(2025571055);
-						columnState.dxz.providerUrl = StringResources.agz(2025570797);
-						columnState.dxz.sectionUrl = StringResources.agz(2025571703);
-						columnState.dxz.firstBox.Text = settings.CustomKey.ColumnOCR.baiduaccurateAppid;
-						columnState.dxz.secondBox.Text = settings.CustomKey.ColumnOCR.baiduaccurateKey;
-						columnState.dxz.Show();
-						columnState.dxz.saveButton.Click += new System.EventHandler(columnState.dya);
+						columnState.dialog.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
+						columnState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+						columnState.dialog.secondCaption.Text = StringResources.agz(2025571055);
+						columnState.dialog.providerUrl = StringResources.agz(2025570797);
+						columnState.dialog.sectionUrl = StringResources.agz(2025571703);
+						columnState.dialog.firstBox.Text = settings.CustomKey.ColumnOCR.baiduaccurateAppid;
+						columnState.dialog.secondBox.Text = settings.CustomKey.ColumnOCR.baiduaccurateKey;
+						columnState.dialog.Show();
+						columnState.dialog.saveButton.Click += new System.EventHandler(columnState.SaveBaiduAccurateKeys);
 					}
 				}
 				else
 				{
-					columnForms.dxs = new ResultTextForm();
-					columnForms.dxs.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
-					columnForms.dxs.providerUrl = StringResources.agz(2025571165);
-					columnForms.dxs.sectionUrl = StringResources.agz(2025571633);
-					columnForms.dxs.appIdBox.Text = settings.CustomKey.ColumnOCR.tencent_appid;
-					columnForms.dxs.secretIdBox.Text = settings.CustomKey.ColumnOCR.tencent_secretId;
-					columnForms.dxs.secretKeyBox.Text = settings.CustomKey.ColumnOCR.tencent_secretKey;
-					columnForms.dxs.userIdBox.Text = settings.CustomKey.ColumnOCR.tencent_userid;
-					columnForms.dxs.Show();
-					columnForms.dxs.saveButton.Click += new System.EventHandler(columnForms.dxt);
+					columnForms.tencentDialog = new ResultTextForm();
+					columnForms.tencentDialog.Text = StringResources.agz(2025570045) + this.ColumnEngineBox.Text;
+					columnForms.tencentDialog.providerUrl = StringResources.agz(2025571165);
+					columnForms.tencentDialog.sectionUrl = StringResources.agz(2025571633);
+					columnForms.tencentDialog.appIdBox.Text = settings.CustomKey.ColumnOCR.tencent_appid;
+					columnForms.tencentDialog.secretIdBox.Text = settings.CustomKey.ColumnOCR.tencent_secretId;
+					columnForms.tencentDialog.secretKeyBox.Text = settings.CustomKey.ColumnOCR.tencent_secretKey;
+					columnForms.tencentDialog.userIdBox.Text = settings.CustomKey.ColumnOCR.tencent_userid;
+					columnForms.tencentDialog.Show();
+					columnForms.tencentDialog.saveButton.Click += new System.EventHandler(columnForms.SaveTencentKeys);
 				}
 			}
 		}
@@ -234,12 +234,12 @@ public sealed partial class ApiKeyPanel : FormBase
 
 	private void TableKeyButton_Click(object l, System.EventArgs p)
 	{
-		// The table holder's dyi dialog serves four of the five engines. Only the custom-script
+		// The table holder's dialog serves four of the five engines. Only the custom-script
 		// engine uses a separate dialog held in tableForms.
 		ApiKeyPanel.TableOcrState tableState = new ApiKeyPanel.TableOcrState();
 		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
 		CatchTools.CenterForm.CenterChild(this);
-		tableState.dyi = new ResultForm();
+		tableState.dialog = new ResultForm();
 		if (this.dnv.Text.Contains(StringResources.agz(2025571195)) || this.dnv.Text.Contains(StringResources.agz(2025571180)))
 		{
 			ApiKeyPanel.TableOcrForms tableForms = new ApiKeyPanel.TableOcrForms();
@@ -256,70 +256,70 @@ public sealed partial class ApiKeyPanel : FormBase
 							{
 								if (text == StringResources.agz(2025570206))
 								{
-									tableForms.dyp = new SingleFieldForm();
-									tableForms.dyp.Text = this.TableEngineBox.Text;
-									tableForms.dyp.scriptBox.Text = settings.CustOCRTable.Custom_script;
-									tableForms.dyp.Show();
-									tableForms.dyp.saveButton.Click += new System.EventHandler(tableForms.dyr);
+									tableForms.scriptDialog = new SingleFieldForm();
+									tableForms.scriptDialog.Text = this.TableEngineBox.Text;
+									tableForms.scriptDialog.scriptBox.Text = settings.CustOCRTable.Custom_script;
+									tableForms.scriptDialog.Show();
+									tableForms.scriptDialog.saveButton.Click += new System.EventHandler(tableForms.SaveScript);
 								}
 							}
 							else
 							{
-								tableForms.dyo = new ResultTextForm();
-								tableForms.dyo.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
-								tableForms.dyo.providerUrl = StringResources.agz(2025571165);
-								tableForms.dyo.sectionUrl = StringResources.agz(2025571419);
-								tableForms.dyo.appIdBox.Text = settings.CustomKey.TableOCR.tencent_appid;
-								tableForms.dyo.secretIdBox.Text = settings.CustomKey.TableOCR.tencent_secretId;
-								tableForms.dyo.secretKeyBox.Text = settings.CustomKey.TableOCR.tencent_secretKey;
-								tableForms.dyo.userIdBox.Text = settings.CustomKey.TableOCR.tencent_userid;
-								tableForms.dyo.Show();
-								tableForms.dyo.saveButton.Click += new System.EventHandler(tableForms.dyq);
+								tableForms.tencentDialog = new ResultTextForm();
+								tableForms.tencentDialog.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
+								tableForms.tencentDialog.providerUrl = StringResources.agz(2025571165);
+								tableForms.tencentDialog.sectionUrl = StringResources.agz(2025571419);
+								tableForms.tencentDialog.appIdBox.Text = settings.CustomKey.TableOCR.tencent_appid;
+								tableForms.tencentDialog.secretIdBox.Text = settings.CustomKey.TableOCR.tencent_secretId;
+								tableForms.tencentDialog.secretKeyBox.Text = settings.CustomKey.TableOCR.tencent_secretKey;
+								tableForms.tencentDialog.userIdBox.Text = settings.CustomKey.TableOCR.tencent_userid;
+								tableForms.tencentDialog.Show();
+								tableForms.tencentDialog.saveButton.Click += new System.EventHandler(tableForms.SaveTencentKeys);
 							}
 						}
 						else
 						{
-							tableState.dyi.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
-							tableState.dyi.firstCaption.Text = StringResources.agz(2025571351);
+							tableState.dialog.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
+							tableState.dialog.firstCaption.Text = StringResources.agz(2025571351);
 							// This engine has a single key. Only firstBox is filled, secondBox is never set
 							// in this branch, and the hidden secondRow leaves room that the next steps
 							// take up.
-							tableState.dyi.secondRow.Visible = false;
-							tableState.dyi.providerUrl = StringResources.agz(2025570669);
-							tableState.dyi.sectionUrl = StringResources.agz(2025571328);
-							tableState.dyi.firstBox.Text = settings.CustomKey.TableOCR.aliKey;
+							tableState.dialog.secondRow.Visible = false;
+							tableState.dialog.providerUrl = StringResources.agz(2025570669);
+							tableState.dialog.sectionUrl = StringResources.agz(2025571328);
+							tableState.dialog.firstBox.Text = settings.CustomKey.TableOCR.aliKey;
 							// This moves firstRow down by 20 pixels relative to its designer position.
 							// For example, Top 100 becomes 120. The same shift appears in the
 							// other single-key branches.
-							tableState.dyi.firstRow.Top += 20;
-							tableState.dyi.Show();
-							tableState.dyi.saveButton.Click += new System.EventHandler(tableState.dyl);
+							tableState.dialog.firstRow.Top += 20;
+							tableState.dialog.Show();
+							tableState.dialog.saveButton.Click += new System.EventHandler(tableState.SaveAliKey);
 						}
 					}
 					else
 					{
-						tableState.dyi.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
-						tableState.dyi.providerUrl = StringResources.agz(2025571758);
-						tableState.dyi.sectionUrl = StringResources.agz(2025571551);
-						tableState.dyi.firstCaption.Text = StringResources.agz(2025571803);
-						tableState.dyi.secondCaption.Text = StringResources.agz(2025571790);
-						tableState.dyi.firstBox.Text = settings.CustomKey.TableOCR.youdaoAppid;
-						tableState.dyi.secondBox.Text = settings.CustomKey.TableOCR.youdaoKey;
-						tableState.dyi.Show();
-						tableState.dyi.saveButton.Click += new System.EventHandler(tableState.dyk);
+						tableState.dialog.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
+						tableState.dialog.providerUrl = StringResources.agz(2025571758);
+						tableState.dialog.sectionUrl = StringResources.agz(2025571551);
+						tableState.dialog.firstCaption.Text = StringResources.agz(2025571803);
+						tableState.dialog.secondCaption.Text = StringResources.agz(2025571790);
+						tableState.dialog.firstBox.Text = settings.CustomKey.TableOCR.youdaoAppid;
+						tableState.dialog.secondBox.Text = settings.CustomKey.TableOCR.youdaoKey;
+						tableState.dialog.Show();
+						tableState.dialog.saveButton.Click += new System.EventHandler(tableState.SaveYoudaoKeys);
 					}
 				}
 				else
 				{
-					tableState.dyi.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
-					tableState.dyi.firstCaption.Text = StringResources.agz(2025571062);
-					tableState.dyi.secondCaption.Text = StringResources.agz(2025571055);
-					tableState.dyi.providerUrl = StringResources.agz(2025570797);
-					tableState.dyi.sectionUrl = StringResources.agz(2025571462);
-					tableState.dyi.firstBox.Text = settings.CustomKey.TableOCR.baiduAppid;
-					tableState.dyi.secondBox.Text = settings.CustomKey.TableOCR.baiduKey;
-					tableState.dyi.Show();
-					tableState.dyi.saveButton.Click += new System.EventHandler(tableState.dyj);
+					tableState.dialog.Text = StringResources.agz(2025569949) + this.TableEngineBox.Text;
+					tableState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+					tableState.dialog.secondCaption.Text = StringResources.agz(2025571055);
+					tableState.dialog.providerUrl = StringResources.agz(2025570797);
+					tableState.dialog.sectionUrl = StringResources.agz(2025571462);
+					tableState.dialog.firstBox.Text = settings.CustomKey.TableOCR.baiduAppid;
+					tableState.dialog.secondBox.Text = settings.CustomKey.TableOCR.baiduKey;
+					tableState.dialog.Show();
+					tableState.dialog.saveButton.Click += new System.EventHandler(tableState.SaveBaiduKeys);
 				}
 			}
 		}
@@ -330,9 +330,9 @@ public sealed partial class ApiKeyPanel : FormBase
 		ApiKeyPanel.MathOcrState mathState = new ApiKeyPanel.MathOcrState();
 		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
 		CatchTools.CenterForm.CenterChild(this);
-		// The math holder's dwk dialog serves two engines, whose field pairs are mathpix* and
+		// The math holder's dialog serves two engines, whose field pairs are mathpix* and
 		// youdao*. The tencent and custom-script engines use the mathForms holder instead.
-		mathState.dwk = new ResultForm();
+		mathState.dialog = new ResultForm();
 		if (this.dnu.Text.Contains(StringResources.agz(2025571195)) || this.dnu.Text.Contains(StringResources.agz(2025571180)))
 		{
 			ApiKeyPanel.MathOcrForms mathForms = new ApiKeyPanel.MathOcrForms();
@@ -347,51 +347,51 @@ public sealed partial class ApiKeyPanel : FormBase
 						{
 							if (text == StringResources.agz(2025570099))
 							{
-								mathForms.dwz = new SingleFieldForm();
-								mathForms.dwz.Text = this.MathEngineBox.Text;
-								mathForms.dwz.scriptBox.Text = settings.CustOCRMath.Custom_script;
-								mathForms.dwz.Show();
-								mathForms.dwz.saveButton.Click += new System.EventHandler(mathForms.dxb);
+								mathForms.scriptDialog = new SingleFieldForm();
+								mathForms.scriptDialog.Text = this.MathEngineBox.Text;
+								mathForms.scriptDialog.scriptBox.Text = settings.CustOCRMath.Custom_script;
+								mathForms.scriptDialog.Show();
+								mathForms.scriptDialog.saveButton.Click += new System.EventHandler(mathForms.SaveScript);
 							}
 						}
 						else
 						{
-							mathForms.dwy = new ResultTextForm();
-							mathForms.dwy.Text = StringResources.agz(2025570028) + this.MathEngineBox.Text;
-							mathForms.dwy.providerUrl = StringResources.agz(2025571165);
-							mathForms.dwy.sectionUrl = StringResources.agz(2025572215);
-							mathForms.dwy.appIdBox.Text = settings.CustomKey.MathOCR.tencent_appid;
-							mathForms.dwy.secretIdBox.Text = settings.CustomKey.MathOCR.tencent_secretId;
-							mathForms.dwy.secretKeyBox.Text = settings.CustomKey.MathOCR.tencent_secretKey;
-							mathForms.dwy.userIdBox.Text = settings.CustomKey.MathOCR.tencent_userid;
-							mathForms.dwy.Show();
-							mathForms.dwy.saveButton.Click += new System.EventHandler(mathForms.dxa);
+							mathForms.tencentDialog = new ResultTextForm();
+							mathForms.tencentDialog.Text = StringResources.agz(2025570028) + this.MathEngineBox.Text;
+							mathForms.tencentDialog.providerUrl = StringResources.agz(2025571165);
+							mathForms.tencentDialog.sectionUrl = StringResources.agz(2025572215);
+							mathForms.tencentDialog.appIdBox.Text = settings.CustomKey.MathOCR.tencent_appid;
+							mathForms.tencentDialog.secretIdBox.Text = settings.CustomKey.MathOCR.tencent_secretId;
+							mathForms.tencentDialog.secretKeyBox.Text = settings.CustomKey.MathOCR.tencent_secretKey;
+							mathForms.tencentDialog.userIdBox.Text = settings.CustomKey.MathOCR.tencent_userid;
+							mathForms.tencentDialog.Show();
+							mathForms.tencentDialog.saveButton.Click += new System.EventHandler(mathForms.SaveTencentKeys);
 						}
 					}
 					else
 					{
-						mathState.dwk.Text = StringResources.agz(2025570028) + this.MathEngineBox.Text;
-						mathState.dwk.providerUrl = StringResources.agz(2025571758);
-						mathState.dwk.sectionUrl = StringResources.agz(2025572158);
-						mathState.dwk.firstCaption.Text = StringResources.agz(2025572330);
-						mathState.dwk.secondCaption.Text = StringResources.agz(2025572293);
-						mathState.dwk.firstBox.Text = settings.CustomKey.MathOCR.youdaoAppid;
-						mathState.dwk.secondBox.Text = settings.CustomKey.MathOCR.youdaoKey;
-						mathState.dwk.Show();
-						mathState.dwk.saveButton.Click += new System.EventHandler(mathState.dwm);
+						mathState.dialog.Text = StringResources.agz(2025570028) + this.MathEngineBox.Text;
+						mathState.dialog.providerUrl = StringResources.agz(2025571758);
+						mathState.dialog.sectionUrl = StringResources.agz(2025572158);
+						mathState.dialog.firstCaption.Text = StringResources.agz(2025572330);
+						mathState.dialog.secondCaption.Text = StringResources.agz(2025572293);
+						mathState.dialog.firstBox.Text = settings.CustomKey.MathOCR.youdaoAppid;
+						mathState.dialog.secondBox.Text = settings.CustomKey.MathOCR.youdaoKey;
+						mathState.dialog.Show();
+						mathState.dialog.saveButton.Click += new System.EventHandler(mathState.SaveYoudaoKeys);
 					}
 				}
 				else
 				{
-					mathState.dwk.Text = StringResources.agz(2025570028) + this.MathEngineBox.Text;
-					mathState.dwk.providerUrl = StringResources.agz(2025570474);
-					mathState.dwk.sectionUrl = StringResources.agz(2025572242);
-					mathState.dwk.firstCaption.Text = StringResources.agz(2025572330);
-					mathState.dwk.secondCaption.Text = StringResources.agz(2025572293);
-					mathState.dwk.firstBox.Text = settings.CustomKey.MathOCR.mathpixAppid;
-					mathState.dwk.secondBox.Text = settings.CustomKey.MathOCR.mathpixKey;
-					mathState.dwk.Show();
-					mathState.dwk.saveButton.Click += new System.EventHandler(mathState.dwl);
+					mathState.dialog.Text = StringResources.agz(2025570028) + this.MathEngineBox.Text;
+					mathState.dialog.providerUrl = StringResources.agz(2025570474);
+					mathState.dialog.sectionUrl = StringResources.agz(2025572242);
+					mathState.dialog.firstCaption.Text = StringResources.agz(2025572330);
+					mathState.dialog.secondCaption.Text = StringResources.agz(2025572293);
+					mathState.dialog.firstBox.Text = settings.CustomKey.MathOCR.mathpixAppid;
+					mathState.dialog.secondBox.Text = settings.CustomKey.MathOCR.mathpixKey;
+					mathState.dialog.Show();
+					mathState.dialog.saveButton.Click += new System.EventHandler(mathState.SaveMathpixKeys);
 				}
 			}
 		}
@@ -402,9 +402,9 @@ public sealed partial class ApiKeyPanel : FormBase
 		ApiKeyPanel.TranslateState translateState = new ApiKeyPanel.TranslateState();
 		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
 		CatchTools.CenterForm.CenterChild(this);
-		// The translate holder's dxj dialog serves five engines. The sixth uses CustransForm
+		// The translate holder's dialog serves five engines. The sixth uses CustransForm
 		// through translateForms.
-		translateState.dxj = new ResultForm();
+		translateState.dialog = new ResultForm();
 		if (this.dnt.Text.Contains(StringResources.agz(2025571195)) || this.dnt.Text.Contains(StringResources.agz(2025571180)))
 		{
 			ApiKeyPanel.TranslateForms translateForms = new ApiKeyPanel.TranslateForms();
@@ -423,7 +423,7 @@ public sealed partial class ApiKeyPanel : FormBase
 								{
 									if (text == StringResources.agz(2025566433))
 									{
-										translateForms.dyd = new CustransForm();
+										translateForms.dialog = new CustransForm();
 										// Custrans can also be null and is created on demand
 										// before its nine fields are copied into the dialog.
 										if (settings.Custrans == null)
@@ -432,26 +432,26 @@ public sealed partial class ApiKeyPanel : FormBase
 										}
 										// Each language field goes to its own text box. The json
 										// and url fields are copied the same way.
-										translateForms.dyd.japaneseBox.Text = settings.Custrans.Custrans_日语;
-										translateForms.dyd.frenchBox.Text = settings.Custrans.Custrans_法语;
-										translateForms.dyd.germanBox.Text = settings.Custrans.Custrans_德语;
-										translateForms.dyd.russianBox.Text = settings.Custrans.Custrans_俄语;
-										translateForms.dyd.koreanBox.Text = settings.Custrans.Custrans_韩语;
-										translateForms.dyd.englishBox.Text = settings.Custrans.Custrans_英语;
-										translateForms.dyd.chineseBox.Text = settings.Custrans.Custrans_中文;
-										translateForms.dyd.jsonBox.Text = settings.Custrans.Custrans_json;
-										translateForms.dyd.urlBox.Text = settings.Custrans.Custrans_url;
-										translateForms.dyd.Show();
-										translateForms.dyd.saveButton.Click += new System.EventHandler(translateForms.dye);
+										translateForms.dialog.japaneseBox.Text = settings.Custrans.Custrans_日语;
+										translateForms.dialog.frenchBox.Text = settings.Custrans.Custrans_法语;
+										translateForms.dialog.germanBox.Text = settings.Custrans.Custrans_德语;
+										translateForms.dialog.russianBox.Text = settings.Custrans.Custrans_俄语;
+										translateForms.dialog.koreanBox.Text = settings.Custrans.Custrans_韩语;
+										translateForms.dialog.englishBox.Text = settings.Custrans.Custrans_英语;
+										translateForms.dialog.chineseBox.Text = settings.Custrans.Custrans_中文;
+										translateForms.dialog.jsonBox.Text = settings.Custrans.Custrans_json;
+										translateForms.dialog.urlBox.Text = settings.Custrans.Custrans_url;
+										translateForms.dialog.Show();
+										translateForms.dialog.saveButton.Click += new System.EventHandler(translateForms.SaveCustrans);
 									}
 								}
 								else
 								{
-									translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-									translateState.dxj.providerUrl = StringResources.agz(2025571758);
-									translateState.dxj.sectionUrl = StringResources.agz(2025576915);
-									translateState.dxj.firstCaption.Text = StringResources.agz(2025571803);
-									translateState.dxj.secondCaption.Text = StringResources.agz(2025571790);
+									translateState.dialog.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
+									translateState.dialog.providerUrl = StringResources.agz(2025571758);
+									translateState.dialog.sectionUrl = StringResources.agz(2025576915);
+									translateState.dialog.firstCaption.Text = StringResources.agz(2025571803);
+									translateState.dialog.secondCaption.Text = StringResources.agz(2025571790);
 									// CustomKey.Translate can be null, so an empty TranslateKeys
 									// is attached before any of its fields are read. Without this
 									// step, reading youdaoAppid would throw a
@@ -461,22 +461,22 @@ public sealed partial class ApiKeyPanel : FormBase
 									{
 										settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 									}
-									translateState.dxj.firstBox.Text = settings.CustomKey.Translate.youdaoAppid;
-									translateState.dxj.secondBox.Text = settings.CustomKey.Translate.youdaoKey;
-									translateState.dxj.Show();
-									translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxo);
+									translateState.dialog.firstBox.Text = settings.CustomKey.Translate.youdaoAppid;
+									translateState.dialog.secondBox.Text = settings.CustomKey.Translate.youdaoKey;
+									translateState.dialog.Show();
+									translateState.dialog.saveButton.Click += new System.EventHandler(translateState.SaveYoudaoKeys);
 								}
 							}
 							else
 							{
 								// This engine has a single token. secondRow is hidden and firstRow shifted
 								// down 20 pixels, as in the other single-key layouts.
-								translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-								translateState.dxj.providerUrl = StringResources.agz(2025571909);
-								translateState.dxj.sectionUrl = StringResources.agz(2025576866);
-								translateState.dxj.firstCaption.Text = StringResources.agz(2025576934);
-								translateState.dxj.secondRow.Visible = false;
-								translateState.dxj.firstRow.Top += 20;
+								translateState.dialog.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
+								translateState.dialog.providerUrl = StringResources.agz(2025571909);
+								translateState.dialog.sectionUrl = StringResources.agz(2025576866);
+								translateState.dialog.firstCaption.Text = StringResources.agz(2025576934);
+								translateState.dialog.secondRow.Visible = false;
+								translateState.dialog.firstRow.Top += 20;
 								if (settings.CustomKey.Translate == null)
 								{
 									settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
@@ -485,61 +485,61 @@ public sealed partial class ApiKeyPanel : FormBase
 										settings.CustomKey.Translate.caiyuntoken = string.Empty;
 									}
 								}
-								translateState.dxj.firstBox.Text = settings.CustomKey.Translate.caiyuntoken;
-								translateState.dxj.Show();
-								translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxn);
+								translateState.dialog.firstBox.Text = settings.CustomKey.Translate.caiyuntoken;
+								translateState.dialog.Show();
+								translateState.dialog.saveButton.Click += new System.EventHandler(translateState.SaveCaiyunToken);
 							}
 						}
 						else
 						{
-							translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-							translateState.dxj.providerUrl = StringResources.agz(2025570760);
-							translateState.dxj.sectionUrl = StringResources.agz(2025571841);
-							translateState.dxj.firstCaption.Text = StringResources.agz(2025570929);
-							translateState.dxj.secondCaption.Text = StringResources.agz(2025570914);
+							translateState.dialog.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
+							translateState.dialog.providerUrl = StringResources.agz(2025570760);
+							translateState.dialog.sectionUrl = StringResources.agz(2025571841);
+							translateState.dialog.firstCaption.Text = StringResources.agz(2025570929);
+							translateState.dialog.secondCaption.Text = StringResources.agz(2025570914);
 							if (settings.CustomKey.Translate == null)
 							{
 								settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 							}
-							translateState.dxj.firstBox.Text = settings.CustomKey.Translate.sougouAppid;
-							translateState.dxj.secondBox.Text = settings.CustomKey.Translate.sougouKey;
-							translateState.dxj.Show();
-							translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxm);
+							translateState.dialog.firstBox.Text = settings.CustomKey.Translate.sougouAppid;
+							translateState.dialog.secondBox.Text = settings.CustomKey.Translate.sougouKey;
+							translateState.dialog.Show();
+							translateState.dialog.saveButton.Click += new System.EventHandler(translateState.SaveSougouKeys);
 						}
 					}
 					else
 					{
-						translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-						translateState.dxj.providerUrl = StringResources.agz(2025570601);
-						translateState.dxj.sectionUrl = StringResources.agz(2025572044);
-						translateState.dxj.firstCaption.Text = StringResources.agz(2025571062);
-						translateState.dxj.secondCaption.Text = StringResources.agz(2025571790);
+						translateState.dialog.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
+						translateState.dialog.providerUrl = StringResources.agz(2025570601);
+						translateState.dialog.sectionUrl = StringResources.agz(2025572044);
+						translateState.dialog.firstCaption.Text = StringResources.agz(2025571062);
+						translateState.dialog.secondCaption.Text = StringResources.agz(2025571790);
 						if (settings.CustomKey.Translate == null)
 						{
 							settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 						}
-						translateState.dxj.firstBox.Text = settings.CustomKey.Translate.baiduAppid;
-						translateState.dxj.secondBox.Text = settings.CustomKey.Translate.baiduKey;
-						translateState.dxj.Show();
-						translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxl);
+						translateState.dialog.firstBox.Text = settings.CustomKey.Translate.baiduAppid;
+						translateState.dialog.secondBox.Text = settings.CustomKey.Translate.baiduKey;
+						translateState.dialog.Show();
+						translateState.dialog.saveButton.Click += new System.EventHandler(translateState.SaveBaiduKeys);
 					}
 				}
 				else
 				{
-					translateState.dxj.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
-					translateState.dxj.providerUrl = StringResources.agz(2025572030);
-					translateState.dxj.sectionUrl = StringResources.agz(2025571975);
-					translateState.dxj.firstCaption.Text = StringResources.agz(2025572059);
+					translateState.dialog.Text = StringResources.agz(2025572175) + this.TranslateEngineBox.Text;
+					translateState.dialog.providerUrl = StringResources.agz(2025572030);
+					translateState.dialog.sectionUrl = StringResources.agz(2025571975);
+					translateState.dialog.firstCaption.Text = StringResources.agz(2025572059);
 					// This is also a single-key layout: only googlekey is shown in firstBox.
-					translateState.dxj.secondRow.Visible = false;
+					translateState.dialog.secondRow.Visible = false;
 					if (settings.CustomKey.Translate == null)
 					{
 						settings.CustomKey.Translate = new VelnoVel.SaveStatus.Translate();
 					}
-					translateState.dxj.firstBox.Text = settings.CustomKey.Translate.googlekey;
-					translateState.dxj.firstRow.Top += 20;
-					translateState.dxj.Show();
-					translateState.dxj.saveButton.Click += new System.EventHandler(translateState.dxk);
+					translateState.dialog.firstBox.Text = settings.CustomKey.Translate.googlekey;
+					translateState.dialog.firstRow.Top += 20;
+					translateState.dialog.Show();
+					translateState.dialog.saveButton.Click += new System.EventHandler(translateState.SaveGoogleKey);
 				}
 			}
 		}
