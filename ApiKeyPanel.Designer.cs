@@ -16,11 +16,11 @@ partial class ApiKeyPanel
 	private Button dnu;
 	private Button dnt;
 	// The mode box and the four option boxes.
-	private ComboBox dne;
-	private ComboBox doo;
-	private ComboBox dom;
-	private ComboBox dok;
-	private ComboBox doi;
+	private ComboBox ModeBox;
+	private ComboBox OptionBox1;
+	private ComboBox OptionBox2;
+	private ComboBox OptionBox3;
+	private ComboBox OptionBox4;
 
 	public ApiKeyPanel()
 	{
@@ -62,12 +62,12 @@ partial class ApiKeyPanel
 			this.Controls.Add(engines[i]);
 			this.Controls.Add(keys[i]);
 		}
-		this.dne = Choices(this.ModeBox_Changed, 2025576727, 2025576730, 2025576717);
-		this.doo = Choices(this.OptionBox1_Changed, 2025567251, 2025567256, 2025567245, 2025567346, 2025567335, 2025567340);
-		this.dom = Choices(this.OptionBox2_Changed, 2025567425, 2025567286, 2025567291, 2025567264, 2025555749);
-		this.dok = Choices(this.OptionBox3_Changed, 2025561133, 2025567313);
-		this.doi = Choices(this.OptionBox4_Changed, 2025567302, 2025567305, 2025568188, 2025568173);
-		ComboBox[] options = { this.dne, this.doo, this.dom, this.dok, this.doi };
+		this.ModeBox = Choices(this.ModeBox_Changed, 2025576727, 2025576730, 2025576717);
+		this.OptionBox1 = Choices(this.OptionBox1_Changed, 2025567251, 2025567256, 2025567245, 2025567346, 2025567335, 2025567340);
+		this.OptionBox2 = Choices(this.OptionBox2_Changed, 2025567425, 2025567286, 2025567291, 2025567264, 2025555749);
+		this.OptionBox3 = Choices(this.OptionBox3_Changed, 2025561133, 2025567313);
+		this.OptionBox4 = Choices(this.OptionBox4_Changed, 2025567302, 2025567305, 2025568188, 2025568173);
+		ComboBox[] options = { this.ModeBox, this.OptionBox1, this.OptionBox2, this.OptionBox3, this.OptionBox4 };
 		for (int i = 0; i < options.Length; i++)
 		{
 			options[i].SetBounds(12 + i * 88, 200, 82, 24);

@@ -549,7 +549,7 @@ public sealed partial class ApiKeyPanel : FormBase
 	{
 		// This maps the selected mode text to one of three AppContext.py members. Text that
 		// matches none of them, including null, leaves AppContext.cyr at its previous value.
-		string text = this.dne.Text;
+		string text = this.ModeBox.Text;
 		if (text != null)
 		{
 			if (!(text == StringResources.agz(2025576727)))
@@ -579,7 +579,7 @@ public sealed partial class ApiKeyPanel : FormBase
 	{
 		// Each of the six choices passes a different string to bkz. Any other text makes no call,
 		// so the previous setting stays in effect.
-		string text = this.doo.Text;
+		string text = this.OptionBox1.Text;
 		if (text != null)
 		{
 			if (text == StringResources.agz(2025567251))
@@ -612,7 +612,7 @@ public sealed partial class ApiKeyPanel : FormBase
 
 	private void OptionBox2_Changed(object l, System.EventArgs p)
 	{
-		string text = this.dom.Text;
+		string text = this.OptionBox2.Text;
 		if (text != null)
 		{
 			// Most choices pass to bky the same string they were compared against. The fourth
@@ -643,7 +643,7 @@ public sealed partial class ApiKeyPanel : FormBase
 
 	private void OptionBox3_Changed(object l, System.EventArgs p)
 	{
-		string text = this.dok.Text;
+		string text = this.OptionBox3.Text;
 		if (text != null)
 		{
 			// Only two choices are recognised. Unmatched text makes no call to bla.
@@ -664,7 +664,7 @@ public sealed partial class ApiKeyPanel : FormBase
 	private void OptionBox4_Changed(object l, System.EventArgs p)
 	{
 		// Four choices each pass a different string to blb. Unmatched text makes no call.
-		string text = this.doi.Text;
+		string text = this.OptionBox4.Text;
 		if (text != null)
 		{
 			if (text == StringResources.agz(2025567302))

@@ -90,10 +90,10 @@ public class ApiKeyPanelTests : IDisposable
 
     // Each box keeps its choice in its own member; some choices are kept under another string.
     [Theory]
-    [InlineData("doo", 2025567256, 2025568253, "TxtOCR")]
-    [InlineData("dom", 2025567264, 2025568158, "TableOCR")]
-    [InlineData("dok", 2025567313, 2025568059, "MathOCR")]
-    [InlineData("doi", 2025568188, 2025568026, "Trans")]
+    [InlineData("OptionBox1", 2025567256, 2025568253, "TxtOCR")]
+    [InlineData("OptionBox2", 2025567264, 2025568158, "TableOCR")]
+    [InlineData("OptionBox3", 2025567313, 2025568059, "MathOCR")]
+    [InlineData("OptionBox4", 2025568188, 2025568026, "Trans")]
     public void OptionBox_KeepsChoiceInSettings(string box, int chosen, int kept, string member)
     {
         Field<ComboBox>(panel, box).SelectedItem = StringResources.agz(chosen);
@@ -104,9 +104,9 @@ public class ApiKeyPanelTests : IDisposable
     [Fact]
     public void ModeBox_KeepsTheChosenMode()
     {
-        Field<ComboBox>(panel, "dne").SelectedItem = StringResources.agz(2025576730);
+        Field<ComboBox>(panel, "ModeBox").SelectedItem = StringResources.agz(2025576730);
         Assert.Equal(AppContext.py.czd, AppContext.cyr);
-        Field<ComboBox>(panel, "dne").SelectedItem = StringResources.agz(2025576727);
+        Field<ComboBox>(panel, "ModeBox").SelectedItem = StringResources.agz(2025576727);
         Assert.Equal(AppContext.py.cza, AppContext.cyr);
     }
 }
