@@ -547,8 +547,8 @@ public sealed partial class ApiKeyPanel : FormBase
 
 	private void ModeBox_Changed(object l, System.EventArgs p)
 	{
-		// This maps the selected mode text to one of three AppContext.py members. Text that
-		// matches none of them, including null, leaves AppContext.cyr at its previous value.
+		// This maps the selected mode text to one of three AppContext.Mode members. Text that
+		// matches none of them, including null, leaves AppContext.mode at its previous value.
 		string text = this.ModeBox.Text;
 		if (text != null)
 		{
@@ -560,52 +560,52 @@ public sealed partial class ApiKeyPanel : FormBase
 					{
 						// The first comparison selects cza, the second czd, and the third czf.
 						// Their order follows the nested negations above.
-						AppContext.cyr = AppContext.py.czf;
+						AppContext.mode = AppContext.Mode.czf;
 					}
 				}
 				else
 				{
-					AppContext.cyr = AppContext.py.czd;
+					AppContext.mode = AppContext.Mode.czd;
 				}
 			}
 			else
 			{
-				AppContext.cyr = AppContext.py.cza;
+				AppContext.mode = AppContext.Mode.cza;
 			}
 		}
 	}
 
 	private void OptionBox1_Changed(object l, System.EventArgs p)
 	{
-		// Each of the six choices passes a different string to bkz. Any other text makes no call,
+		// Each of the six choices passes a different string to SetTxtOCR. Any other text makes no call,
 		// so the previous setting stays in effect.
 		string text = this.OptionBox1.Text;
 		if (text != null)
 		{
 			if (text == StringResources.agz(2025567251))
 			{
-				// AppContext.epg() is called fresh in each branch rather than cached.
-				AppContext.epg().bkz(StringResources.agz(2025568136));
+				// AppContext.GetOptions() is called fresh in each branch rather than cached.
+				AppContext.GetOptions().SetTxtOCR(StringResources.agz(2025568136));
 			}
 			else if (text == StringResources.agz(2025567256))
 			{
-				AppContext.epg().bkz(StringResources.agz(2025568253));
+				AppContext.GetOptions().SetTxtOCR(StringResources.agz(2025568253));
 			}
 			else if (text == StringResources.agz(2025567245))
 			{
-				AppContext.epg().bkz(StringResources.agz(2025568226));
+				AppContext.GetOptions().SetTxtOCR(StringResources.agz(2025568226));
 			}
 			else if (text == StringResources.agz(2025567346))
 			{
-				AppContext.epg().bkz(StringResources.agz(2025568215));
+				AppContext.GetOptions().SetTxtOCR(StringResources.agz(2025568215));
 			}
 			else if (text == StringResources.agz(2025567335))
 			{
-				AppContext.epg().bkz(StringResources.agz(2025568220));
+				AppContext.GetOptions().SetTxtOCR(StringResources.agz(2025568220));
 			}
 			else if (text == StringResources.agz(2025567340))
 			{
-				AppContext.epg().bkz(StringResources.agz(2025568207));
+				AppContext.GetOptions().SetTxtOCR(StringResources.agz(2025568207));
 			}
 		}
 	}
@@ -615,28 +615,28 @@ public sealed partial class ApiKeyPanel : FormBase
 		string text = this.OptionBox2.Text;
 		if (text != null)
 		{
-			// Most choices pass to bky the same string they were compared against. The fourth
+			// Most choices pass to SetTableOCR the same string they were compared against. The fourth
 			// choice instead passes a different string.
 			if (text == StringResources.agz(2025567425))
 			{
-				AppContext.epg().bky(StringResources.agz(2025567425));
+				AppContext.GetOptions().SetTableOCR(StringResources.agz(2025567425));
 			}
 			else if (text == StringResources.agz(2025567286))
 			{
-				AppContext.epg().bky(StringResources.agz(2025567286));
+				AppContext.GetOptions().SetTableOCR(StringResources.agz(2025567286));
 			}
 			else if (text == StringResources.agz(2025567291))
 			{
-				AppContext.epg().bky(StringResources.agz(2025567291));
+				AppContext.GetOptions().SetTableOCR(StringResources.agz(2025567291));
 			}
 			else if (text == StringResources.agz(2025567264))
 			{
 				// Here the value passed (2025568158) differs from the one compared (2025567264).
-				AppContext.epg().bky(StringResources.agz(2025568158));
+				AppContext.GetOptions().SetTableOCR(StringResources.agz(2025568158));
 			}
 			else if (text == StringResources.agz(2025555749))
 			{
-				AppContext.epg().bky(StringResources.agz(2025555749));
+				AppContext.GetOptions().SetTableOCR(StringResources.agz(2025555749));
 			}
 		}
 	}
@@ -646,42 +646,42 @@ public sealed partial class ApiKeyPanel : FormBase
 		string text = this.OptionBox3.Text;
 		if (text != null)
 		{
-			// Only two choices are recognised. Unmatched text makes no call to bla.
+			// Only two choices are recognised. Unmatched text makes no call to SetMathOCR.
 			if (!(text == StringResources.agz(2025561133)))
 			{
 				if (text == StringResources.agz(2025567313))
 				{
-					AppContext.epg().bla(StringResources.agz(2025568059));
+					AppContext.GetOptions().SetMathOCR(StringResources.agz(2025568059));
 				}
 			}
 			else
 			{
-				AppContext.epg().bla(StringResources.agz(2025568053));
+				AppContext.GetOptions().SetMathOCR(StringResources.agz(2025568053));
 			}
 		}
 	}
 
 	private void OptionBox4_Changed(object l, System.EventArgs p)
 	{
-		// Four choices each pass a different string to blb. Unmatched text makes no call.
+		// Four choices each pass a different string to SetTrans. Unmatched text makes no call.
 		string text = this.OptionBox4.Text;
 		if (text != null)
 		{
 			if (text == StringResources.agz(2025567302))
 			{
-				AppContext.epg().blb(StringResources.agz(2025568033));
+				AppContext.GetOptions().SetTrans(StringResources.agz(2025568033));
 			}
 			else if (text == StringResources.agz(2025567305))
 			{
-				AppContext.epg().blb(StringResources.agz(2025568022));
+				AppContext.GetOptions().SetTrans(StringResources.agz(2025568022));
 			}
 			else if (text == StringResources.agz(2025568188))
 			{
-				AppContext.epg().blb(StringResources.agz(2025568026));
+				AppContext.GetOptions().SetTrans(StringResources.agz(2025568026));
 			}
 			else if (text == StringResources.agz(2025568173))
 			{
-				AppContext.epg().blb(StringResources.agz(2025568013));
+				AppContext.GetOptions().SetTrans(StringResources.agz(2025568013));
 			}
 		}
 	}

@@ -4,7 +4,7 @@
 /// </summary>
 public static class AppContext
 {
-	public enum py
+	public enum Mode
 	{
 		cza,
 		czd,
@@ -12,9 +12,9 @@ public static class AppContext
 	}
 
 	/// <summary>The mode chosen in the panel's mode box.</summary>
-	public static AppContext.py cyr;
+	public static AppContext.Mode mode;
 
-	public static AppContext.Options epg()
+	public static AppContext.Options GetOptions()
 	{
 		return new AppContext.Options();
 	}
@@ -25,9 +25,9 @@ public static class AppContext
 	/// </summary>
 	public sealed class Options
 	{
-		public void bkz(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.TxtOCR = value); }
-		public void bky(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.TableOCR = value); }
-		public void bla(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.MathOCR = value); }
-		public void blb(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.Trans = value); }
+		public void SetTxtOCR(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.TxtOCR = value); }
+		public void SetTableOCR(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.TableOCR = value); }
+		public void SetMathOCR(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.MathOCR = value); }
+		public void SetTrans(string value) { VelnoVel.SaveDataInit.Change(s => s.Interface.Trans = value); }
 	}
 }

@@ -105,8 +105,8 @@ public class ApiKeyPanelTests : IDisposable
     public void ModeBox_KeepsTheChosenMode()
     {
         Field<ComboBox>(panel, "ModeBox").SelectedItem = StringResources.agz(2025576730);
-        Assert.Equal(AppContext.py.czd, AppContext.cyr);
+        Assert.Equal(AppContext.Mode.czd, AppContext.mode);
         Field<ComboBox>(panel, "ModeBox").SelectedItem = StringResources.agz(2025576727);
-        Assert.Equal(AppContext.py.cza, AppContext.cyr);
+        Assert.Equal(AppContext.Mode.cza, AppContext.mode);
     }
 }
