@@ -25,20 +25,20 @@ partial class ApiKeyPanel
 	private sealed class ImageOcrState
 	{
 		public ResultForm dialog;
-		public void SaveSougouApiKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.Sougouapikey = dialog.firstBox.Text; s.CustomKey.TxtOCR.Sougousecretkey = dialog.secondBox.Text; }); }
-		public void SaveSougouKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.sougouAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.sougouKey = dialog.secondBox.Text; }); }
-		public void SaveBaiduKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduKey = dialog.secondBox.Text; }); }
-		public void SaveBaiduSplitKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduAppidSplit = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduKeySplit = dialog.secondBox.Text; }); }
-		public void SaveBaiduAccurateKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduaccurateAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduaccurateKey = dialog.secondBox.Text; }); }
-		public void SaveBaiduHandwritingKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduhandwritingAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduhandwritingKey = dialog.secondBox.Text; }); }
-		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.youdaoKey = dialog.secondBox.Text; }); }
+		public void SaveSougouApiKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.Sougouapikey = dialog.firstBox.Text; s.CustomKey.TxtOCR.Sougousecretkey = dialog.secondBox.Text; }); }
+		public void SaveSougouKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.sougouAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.sougouKey = dialog.secondBox.Text; }); }
+		public void SaveBaiduKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduKey = dialog.secondBox.Text; }); }
+		public void SaveBaiduSplitKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduAppidSplit = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduKeySplit = dialog.secondBox.Text; }); }
+		public void SaveBaiduAccurateKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduaccurateAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduaccurateKey = dialog.secondBox.Text; }); }
+		public void SaveBaiduHandwritingKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.baiduhandwritingAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.baiduhandwritingKey = dialog.secondBox.Text; }); }
+		public void SaveYoudaoKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.TxtOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.TxtOCR.youdaoKey = dialog.secondBox.Text; }); }
 	}
 
 	private sealed class ImageOcrForms
 	{
 		public ResultTextForm tencentDialog;
 		public SingleFieldForm scriptDialog;
-		public void SaveTencentKeys(object l, EventArgs p)
+		public void SaveTencentKeys(object sender, EventArgs e)
 		{
 			SaveKeys(tencentDialog, s =>
 			{
@@ -48,21 +48,21 @@ partial class ApiKeyPanel
 				s.CustomKey.TxtOCR.tencent_userid = tencentDialog.userIdBox.Text;
 			});
 		}
-		public void SaveScript(object l, EventArgs p) { SaveKeys(scriptDialog, s => s.CustOCRTxt.Custom_script = scriptDialog.scriptBox.Text); }
+		public void SaveScript(object sender, EventArgs e) { SaveKeys(scriptDialog, s => s.CustOCRTxt.Custom_script = scriptDialog.scriptBox.Text); }
 	}
 
 	private sealed class ColumnOcrState
 	{
 		public ResultForm dialog;
-		public void SaveBaiduAccurateKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.ColumnOCR.baiduaccurateAppid = dialog.firstBox.Text; s.CustomKey.ColumnOCR.baiduaccurateKey = dialog.secondBox.Text; }); }
-		public void SaveBaiduKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.ColumnOCR.baiduAppid = dialog.firstBox.Text; s.CustomKey.ColumnOCR.baiduKey = dialog.secondBox.Text; }); }
-		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.ColumnOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.ColumnOCR.youdaoKey = dialog.secondBox.Text; }); }
+		public void SaveBaiduAccurateKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.ColumnOCR.baiduaccurateAppid = dialog.firstBox.Text; s.CustomKey.ColumnOCR.baiduaccurateKey = dialog.secondBox.Text; }); }
+		public void SaveBaiduKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.ColumnOCR.baiduAppid = dialog.firstBox.Text; s.CustomKey.ColumnOCR.baiduKey = dialog.secondBox.Text; }); }
+		public void SaveYoudaoKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.ColumnOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.ColumnOCR.youdaoKey = dialog.secondBox.Text; }); }
 	}
 
 	private sealed class ColumnOcrForms
 	{
 		public ResultTextForm tencentDialog;
-		public void SaveTencentKeys(object l, EventArgs p)
+		public void SaveTencentKeys(object sender, EventArgs e)
 		{
 			SaveKeys(tencentDialog, s =>
 			{
@@ -77,16 +77,16 @@ partial class ApiKeyPanel
 	private sealed class TableOcrState
 	{
 		public ResultForm dialog;
-		public void SaveBaiduKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TableOCR.baiduAppid = dialog.firstBox.Text; s.CustomKey.TableOCR.baiduKey = dialog.secondBox.Text; }); }
-		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.TableOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.TableOCR.youdaoKey = dialog.secondBox.Text; }); }
-		public void SaveAliKey(object l, EventArgs p) { SaveKeys(dialog, s => s.CustomKey.TableOCR.aliKey = dialog.firstBox.Text); }
+		public void SaveBaiduKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.TableOCR.baiduAppid = dialog.firstBox.Text; s.CustomKey.TableOCR.baiduKey = dialog.secondBox.Text; }); }
+		public void SaveYoudaoKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.TableOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.TableOCR.youdaoKey = dialog.secondBox.Text; }); }
+		public void SaveAliKey(object sender, EventArgs e) { SaveKeys(dialog, s => s.CustomKey.TableOCR.aliKey = dialog.firstBox.Text); }
 	}
 
 	private sealed class TableOcrForms
 	{
 		public ResultTextForm tencentDialog;
 		public SingleFieldForm scriptDialog;
-		public void SaveTencentKeys(object l, EventArgs p)
+		public void SaveTencentKeys(object sender, EventArgs e)
 		{
 			SaveKeys(tencentDialog, s =>
 			{
@@ -96,21 +96,21 @@ partial class ApiKeyPanel
 				s.CustomKey.TableOCR.tencent_userid = tencentDialog.userIdBox.Text;
 			});
 		}
-		public void SaveScript(object l, EventArgs p) { SaveKeys(scriptDialog, s => s.CustOCRTable.Custom_script = scriptDialog.scriptBox.Text); }
+		public void SaveScript(object sender, EventArgs e) { SaveKeys(scriptDialog, s => s.CustOCRTable.Custom_script = scriptDialog.scriptBox.Text); }
 	}
 
 	private sealed class MathOcrState
 	{
 		public ResultForm dialog;
-		public void SaveMathpixKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.MathOCR.mathpixAppid = dialog.firstBox.Text; s.CustomKey.MathOCR.mathpixKey = dialog.secondBox.Text; }); }
-		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { s.CustomKey.MathOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.MathOCR.youdaoKey = dialog.secondBox.Text; }); }
+		public void SaveMathpixKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.MathOCR.mathpixAppid = dialog.firstBox.Text; s.CustomKey.MathOCR.mathpixKey = dialog.secondBox.Text; }); }
+		public void SaveYoudaoKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { s.CustomKey.MathOCR.youdaoAppid = dialog.firstBox.Text; s.CustomKey.MathOCR.youdaoKey = dialog.secondBox.Text; }); }
 	}
 
 	private sealed class MathOcrForms
 	{
 		public ResultTextForm tencentDialog;
 		public SingleFieldForm scriptDialog;
-		public void SaveTencentKeys(object l, EventArgs p)
+		public void SaveTencentKeys(object sender, EventArgs e)
 		{
 			SaveKeys(tencentDialog, s =>
 			{
@@ -120,23 +120,23 @@ partial class ApiKeyPanel
 				s.CustomKey.MathOCR.tencent_userid = tencentDialog.userIdBox.Text;
 			});
 		}
-		public void SaveScript(object l, EventArgs p) { SaveKeys(scriptDialog, s => s.CustOCRMath.Custom_script = scriptDialog.scriptBox.Text); }
+		public void SaveScript(object sender, EventArgs e) { SaveKeys(scriptDialog, s => s.CustOCRMath.Custom_script = scriptDialog.scriptBox.Text); }
 	}
 
 	private sealed class TranslateState
 	{
 		public ResultForm dialog;
-		public void SaveGoogleKey(object l, EventArgs p) { SaveKeys(dialog, s => TranslateKeys(s).googlekey = dialog.firstBox.Text); }
-		public void SaveBaiduKeys(object l, EventArgs p) { SaveKeys(dialog, s => { TranslateKeys(s).baiduAppid = dialog.firstBox.Text; s.CustomKey.Translate.baiduKey = dialog.secondBox.Text; }); }
-		public void SaveSougouKeys(object l, EventArgs p) { SaveKeys(dialog, s => { TranslateKeys(s).sougouAppid = dialog.firstBox.Text; s.CustomKey.Translate.sougouKey = dialog.secondBox.Text; }); }
-		public void SaveCaiyunToken(object l, EventArgs p) { SaveKeys(dialog, s => TranslateKeys(s).caiyuntoken = dialog.firstBox.Text); }
-		public void SaveYoudaoKeys(object l, EventArgs p) { SaveKeys(dialog, s => { TranslateKeys(s).youdaoAppid = dialog.firstBox.Text; s.CustomKey.Translate.youdaoKey = dialog.secondBox.Text; }); }
+		public void SaveGoogleKey(object sender, EventArgs e) { SaveKeys(dialog, s => TranslateKeys(s).googlekey = dialog.firstBox.Text); }
+		public void SaveBaiduKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { TranslateKeys(s).baiduAppid = dialog.firstBox.Text; s.CustomKey.Translate.baiduKey = dialog.secondBox.Text; }); }
+		public void SaveSougouKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { TranslateKeys(s).sougouAppid = dialog.firstBox.Text; s.CustomKey.Translate.sougouKey = dialog.secondBox.Text; }); }
+		public void SaveCaiyunToken(object sender, EventArgs e) { SaveKeys(dialog, s => TranslateKeys(s).caiyuntoken = dialog.firstBox.Text); }
+		public void SaveYoudaoKeys(object sender, EventArgs e) { SaveKeys(dialog, s => { TranslateKeys(s).youdaoAppid = dialog.firstBox.Text; s.CustomKey.Translate.youdaoKey = dialog.secondBox.Text; }); }
 	}
 
 	private sealed class TranslateForms
 	{
 		public CustransForm dialog;
-		public void SaveCustrans(object l, EventArgs p)
+		public void SaveCustrans(object sender, EventArgs e)
 		{
 			SaveKeys(dialog, s =>
 			{

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 public sealed partial class ApiKeyPanel : FormBase
 {
-	private void ImageKeyButton_Click(object l, System.EventArgs p)
+	private void ImageKeyButton_Click(object sender, System.EventArgs e)
 	{
 		// The handler for the dialog's save button is a method on this holder. The holder keeps
 		// the dialog, so each click makes a new holder and dialog pair. A handler only ever
@@ -153,7 +153,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		}
 	}
 
-	private void ColumnKeyButton_Click(object l, System.EventArgs p)
+	private void ColumnKeyButton_Click(object sender, System.EventArgs e)
 	{
 		ApiKeyPanel.ColumnOcrState columnState = new ApiKeyPanel.ColumnOcrState();
 		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
@@ -232,7 +232,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		}
 	}
 
-	private void TableKeyButton_Click(object l, System.EventArgs p)
+	private void TableKeyButton_Click(object sender, System.EventArgs e)
 	{
 		// The table holder's dialog serves four of the five engines. Only the custom-script
 		// engine uses a separate dialog held in tableForms.
@@ -325,7 +325,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		}
 	}
 
-	private void MathKeyButton_Click(object l, System.EventArgs p)
+	private void MathKeyButton_Click(object sender, System.EventArgs e)
 	{
 		ApiKeyPanel.MathOcrState mathState = new ApiKeyPanel.MathOcrState();
 		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
@@ -397,7 +397,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		}
 	}
 
-	private void TranslateKeyButton_Click(object l, System.EventArgs p)
+	private void TranslateKeyButton_Click(object sender, System.EventArgs e)
 	{
 		ApiKeyPanel.TranslateState translateState = new ApiKeyPanel.TranslateState();
 		VelnoVel.SaveStatus.Root settings = VelnoVel.SaveDataInit.JsonRoot();
@@ -545,7 +545,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		}
 	}
 
-	private void ModeBox_Changed(object l, System.EventArgs p)
+	private void ModeBox_Changed(object sender, System.EventArgs e)
 	{
 		// This maps the selected mode text to one of three AppContext.Mode members. Text that
 		// matches none of them, including null, leaves AppContext.mode at its previous value.
@@ -575,7 +575,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		}
 	}
 
-	private void OptionBox1_Changed(object l, System.EventArgs p)
+	private void OptionBox1_Changed(object sender, System.EventArgs e)
 	{
 		// Each of the six choices passes a different string to SetTxtOCR. Any other text makes no call,
 		// so the previous setting stays in effect.
@@ -610,7 +610,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		}
 	}
 
-	private void OptionBox2_Changed(object l, System.EventArgs p)
+	private void OptionBox2_Changed(object sender, System.EventArgs e)
 	{
 		string text = this.OptionBox2.Text;
 		if (text != null)
@@ -641,7 +641,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		}
 	}
 
-	private void OptionBox3_Changed(object l, System.EventArgs p)
+	private void OptionBox3_Changed(object sender, System.EventArgs e)
 	{
 		string text = this.OptionBox3.Text;
 		if (text != null)
@@ -661,7 +661,7 @@ public sealed partial class ApiKeyPanel : FormBase
 		}
 	}
 
-	private void OptionBox4_Changed(object l, System.EventArgs p)
+	private void OptionBox4_Changed(object sender, System.EventArgs e)
 	{
 		// Four choices each pass a different string to SetTrans. Unmatched text makes no call.
 		string text = this.OptionBox4.Text;
