@@ -607,10 +607,8 @@ namespace CatchTools
         //显示HEX颜色值
         public static string GetInfoText_HEXcolor(Color currentColor)
         {
-            string strHex;
             // Six upper-case hex digits with alpha dropped. Color(255,128,0) gives "#FF8000".
-            strHex = "#" + ColorToHex(currentColor).ToUpper();
-            return strHex;
+            return "#" + ColorToHex(currentColor).ToUpper();
         }
 
         public static string ColorToHex(Color color)
@@ -649,8 +647,7 @@ namespace CatchTools
         {
             MemoryStream ms = new MemoryStream();
             firstImage.Save(ms, ImageFormat.Png);
-            string strbaser64 = Convert.ToBase64String(ms.ToArray());
-            return strbaser64;
+            return Convert.ToBase64String(ms.ToArray());
         }
 
         /// <summary>

@@ -49,8 +49,7 @@ namespace CatchTools
             // name, even within the same second.
             var newfile = StaticValue.TempPath + DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N") + t;
             File.Copy(path, newfile, true);
-            var img = Image.FromFile(newfile);
-            return img;
+            return Image.FromFile(newfile);
         }
 
         public static void pasteToImage(this string imagearr)

@@ -124,8 +124,7 @@ namespace CatchTools.PasteFm
 
 		public double Todouble(int value)
 		{
-			double result = Convert.ToDouble(value);
-			return result;
+			return Convert.ToDouble(value);
 		}
 
 		private MouseDirection modDirection
