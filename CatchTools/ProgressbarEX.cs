@@ -87,7 +87,7 @@ namespace CatchTools
                         e.Graphics.DrawRectangle(pen, rect);
                         // Convert.ToInt32 rounds halves to even. A 199-pixel strip at Value 50
                         // gives 99.5, which becomes 100.
-                        rect.Width = Convert.ToInt32((double)(rect.Width * num));
+                        rect.Width = Convert.ToInt32(rect.Width * num);
                         // Moves the fill one pixel right and down so it starts inside the border
                         // line.
                         rect.Offset(1, 1);
