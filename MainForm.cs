@@ -14,7 +14,7 @@ public sealed partial class MainForm : SkinnedForm {
     /// </summary>
     private void InitializeComponent() {
         components = new System.ComponentModel.Container();
-        System.ComponentModel.ComponentResourceManager l = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
         pnl_State = new GridCellPanel();
         txt_State = new FlatButton();
         btn_Default = new System.Windows.Forms.PictureBox();
@@ -89,13 +89,13 @@ public sealed partial class MainForm : SkinnedForm {
         ((System.ComponentModel.ISupportInitialize)(btn_Screenshot2)).BeginInit();
         SuspendLayout();
         picClose.BackColor = System.Drawing.Color.White;
-        picClose.Image = ((System.Drawing.Image)(l.GetObject(StringResources.Get(2025559346))));
+        picClose.Image = ((System.Drawing.Image)(resources.GetObject(StringResources.Get(2025559346))));
         picClose.Location = new System.Drawing.Point(928, 0);
         picMax.BackColor = System.Drawing.Color.White;
-        picMax.Image = ((System.Drawing.Image)(l.GetObject(StringResources.Get(2025559342))));
+        picMax.Image = ((System.Drawing.Image)(resources.GetObject(StringResources.Get(2025559342))));
         picMax.Location = new System.Drawing.Point(956, 0);
         picMin.BackColor = System.Drawing.Color.White;
-        picMin.Image = ((System.Drawing.Image)(l.GetObject(StringResources.Get(2025559322))));
+        picMin.Image = ((System.Drawing.Image)(resources.GetObject(StringResources.Get(2025559322))));
         picMin.Location = new System.Drawing.Point(984, 0);
         pnlTitle.BackColor = System.Drawing.Color.White;
         pnlTitle.Controls.Add(this.dskLabel1);
@@ -1160,7 +1160,7 @@ public sealed partial class MainForm : SkinnedForm {
         out1.Size = new System.Drawing.Size(506, 296);
         out1.TabIndex = 31;
         out1.SetWordWrap(true);
-        notifyIcon1.Icon = ((System.Drawing.Icon)(l.GetObject("$this.Icon")));
+        notifyIcon1.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
         notifyIcon1.Text = "晨曦OCR";
         notifyIcon1.Visible = true;
         notifyIcon1.Click += new System.EventHandler(this.notifyIcon1_Click);
@@ -1209,7 +1209,7 @@ public sealed partial class MainForm : SkinnedForm {
         Controls.Add(this.multiplayer);
         EnableAnimation = true;
         HaloSize = 0;
-        Icon = ((System.Drawing.Icon)(l.GetObject(StringResources.Get(2025555509))));
+        Icon = ((System.Drawing.Icon)(resources.GetObject(StringResources.Get(2025555509))));
         MinBox.HoverBackColor = System.Drawing.Color.Transparent;
         MinBox.HoverColor = System.Drawing.Color.Gray;
         MinBox.NormalColor = System.Drawing.Color.Silver;
