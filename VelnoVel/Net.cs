@@ -103,10 +103,10 @@ namespace VelnoVel
 
             var temp = DesEncryption.DecryptDES(data);
 
-            var aa = Newtonsoft.Json.JsonConvert.DeserializeObject<SaveStatus.Root>(temp);
+            var root = Newtonsoft.Json.JsonConvert.DeserializeObject<SaveStatus.Root>(temp);
 
 
-            return fix(aa);
+            return fix(root);
 
         }
         public static void Write(SaveStatus.Root rt)
