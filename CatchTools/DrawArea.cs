@@ -618,9 +618,9 @@ namespace CatchTools
                             isShowZoom = false;
                             IsShowCross = false;
                             ActiveTool = DrawToolType.Catch;
-                            var timpc = new Rectangle();
-                            StaticValue.current_Rectangle = timpc;
-                            AutoRect = timpc;
+                            var emptyRect = new Rectangle();
+                            StaticValue.current_Rectangle = emptyRect;
+                            AutoRect = emptyRect;
                             StaticValue.current_ToolType = DrawToolType.Catch;
                         }
                     }
