@@ -690,8 +690,6 @@ namespace CatchTools
             newImage.UnlockBits(NewBitmapData);
 
             int MashWidth = ((newImage.Width + 31) / 32) * 4;
-            if (MashWidth % 4 != 0)
-                MashWidth += MashWidth % 4;
             byte[] byImageMash = new byte[MashWidth * (Height)];
 
             int index = 0;
