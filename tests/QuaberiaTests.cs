@@ -297,15 +297,32 @@ public class QuaberiaTests
         Assert.Matches(@"<msubsup>\s*<mmultiscripts>", ConvertFromOMMLToMathML.createMathMLFromOmml(omml.Replace("<m:oMath>", "<m:oMath " + OmmlNs + ">")));
     }
 
-    // Optional property elements (mcJc, barPr, naryPr) left out threw; an mroot base of several parts was not grouped.
+    // Optional property elements (mcJc, barPr, naryPr) left out threw; an mroot base of several parts was not
+    // grouped, and a degree of several runs kept only its first.
     [Theory]
     [InlineData("<m:m><m:mPr><m:mcs><m:mc><m:mcPr><m:count m:val=\"2\"/></m:mcPr></m:mc></m:mcs></m:mPr><m:mr><m:e><m:r><m:t>a</m:t></m:r></m:e><m:e><m:r><m:t>b</m:t></m:r></m:e></m:mr></m:m>", @"<mtable>\s*<mtr>\s*<mtd>\s*<mi>a</mi>\s*</mtd>\s*<mtd>\s*<mi>b</mi>")]
     [InlineData("<m:bar><m:e><m:r><m:t>x</m:t></m:r></m:e></m:bar>", @"<mover>\s*<mi>x</mi>\s*<mo accent='true'>&macr;</mo>\s*</mover>")]
     [InlineData("<m:nary><m:sub><m:r><m:t>0</m:t></m:r></m:sub><m:sup><m:r><m:t>1</m:t></m:r></m:sup><m:e><m:r><m:t>x</m:t></m:r></m:e></m:nary>", @"<mo>&int;</mo>")]
     [InlineData("<m:rad><m:deg><m:r><m:t>3</m:t></m:r></m:deg><m:e><m:r><m:t>x</m:t></m:r><m:r><m:t>y</m:t></m:r></m:e></m:rad>", @"<mroot>\s*<mrow>\s*<mi>x</mi>\s*<mi>y</mi>\s*</mrow>\s*<mn>3</mn>\s*</mroot>")]
+    [InlineData("<m:rad><m:deg><m:r><m:t>n</m:t></m:r><m:r><m:t>+</m:t></m:r><m:r><m:t>1</m:t></m:r></m:deg><m:e><m:r><m:t>x</m:t></m:r></m:e></m:rad>", @"<mroot>\s*<mi>x</mi>\s*<mrow>\s*<mi>n</mi>\s*<m.>\+</m.>\s*<mn>1</mn>\s*</mrow>\s*</mroot>")]
     public void OmmlToMathML_OptionalPartsAndGrouping(string body, string pattern)
     {
         Assert.Matches(pattern, ConvertFromOMMLToMathML.createMathMLFromOmml("<m:oMath " + OmmlNs + ">" + body + "</m:oMath>"));
+    }
+
+    // Braces and \underline were read back under other names than they are written with, and a root
+    // degree of several parts (in an m:e, or as runs) was cut to its first run on the way back from OMML.
+    [Theory]
+    [InlineData(@"$\overbrace{a+b}$", false, @"\overbrace{a + b}")]
+    [InlineData(@"$\underbrace{a+b}$", false, @"\underbrace{a + b}")]
+    [InlineData(@"$\underline{z}$", false, @"\underline{z}")]
+    [InlineData(@"$\sqrt[n+1]{x}$", true, @"\sqrt[n+1]{x}")]
+    public void LatexRoundTrip_BracesUnderlineAndRootDegree(string latex, bool viaOmml, string expected)
+    {
+        string mathml = ConvertFromLatexToMathML.convertToMathML(latex);
+        if (viaOmml)
+            mathml = ConvertFromOMMLToMathML.createMathMLFromOmml(ConvertFromMathMLtoOMML.convertToOMML(mathml).Replace("<m:oMath>", "<m:oMath " + OmmlNs + ">"));
+        Assert.Contains(expected, ConvertFromMathMLToLatex.convertToLatex(mathml));
     }
 
     // A function name that filled a whole text piece kept its backslash, drawn as an operator.

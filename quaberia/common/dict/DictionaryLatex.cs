@@ -79,6 +79,11 @@ namespace quaberia.common.dict
 
 		public static bool isBrace(string c)
 		{
+			// The braces' entity names, as a script's text arrives converted.
+			if ("\\OverBrace".Equals(c) || "\\UnderBrace".Equals(c))
+			{
+				return true;
+			}
 			if (c == null || c.Length != 1)
 			{
 				return false;

@@ -26,7 +26,7 @@ namespace quaberia.conversion.managers
 				return " \\underbracket{"+motif+"}";
 			}
 		
-			if ( "\\oline".Equals(subscript) || "\\macr".Equals(subscript) ){
+			if ( "\\oline".Equals(subscript) || "\\macr".Equals(subscript) || "_".Equals(subscript) ){
 				return "\\underline{"+motif+"}";
 			}
 		

@@ -1104,18 +1104,18 @@ namespace quaberia.conversion.omml
 			XML degR = null;
 			if (deg != null)
 			{
-				degR = getChild(deg, "r");
+				degR = getChildExcept(deg, "ctrlPr");
 			}
 
-			// A root is written only when deg contains a run. An empty or missing degree gives
-			// msqrt.
+			// A root is written only when deg has content: runs, or an e holding them. An empty or
+			// missing degree gives msqrt.
 			if (degR != null)
 			{ // It's root
 				sb.append(addTabs(tabIndex) + "<mroot>\n");
 
 				// In mroot the base must come before the index.
 				loadNodeWithDefault(e, sb, tabIndex + 1, null, m, "<mrow />");
-				loadNodeWithDefault(degR, sb, tabIndex + 1, null, m, "<mrow />");
+				loadMrow(deg, sb, tabIndex + 1, null, m);
 
 				sb.append(addTabs(tabIndex) + "</mroot>\n");
 			}
