@@ -61,9 +61,10 @@ namespace CatchTools
             catch (TypeLoadException ex)
             {
                 // GifTool's GIF code uses WPF (PresentationCore), which Mono does not have: without
-                // its toolbar the frame cannot record, so it closes again.
+                // its toolbar the frame cannot record, so it closes again, once this handler has
+                // returned (Mono at times ignores a Close made inside Shown).
                 Console.Error.WriteLine(ex.Message);
-                this.Close();
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
         }
 
