@@ -377,4 +377,33 @@ public class QuaberiaTests
         Assert.Equal(MathMLView.generateBitmap("<math><mtable><mtr><mtd columnspan='2'><mo>=</mo></mtd></mtr>" + cells + "</mtable></math>").Width,
             MathMLView.generateBitmap("<math><mtable><mtr><mtd columnspan='2'><mo>&#x2192;</mo></mtd></mtr>" + cells + "</mtable></math>").Width);
     }
+
+    // A character left bare before the rest of its entity name was rebuilt into the name but drawn
+    // as that text; an absolute scriptlevel left the contents at their old size.
+    [Fact]
+    public void Bitmap_RebuiltEntityAndAbsoluteScriptlevel()
+    {
+        Assert.Equal(MathMLView.generateBitmap("<math><mo>&#x2225;</mo></math>").Size, MathMLView.generateBitmap("<math><mo>&#xB6;llel;</mo></math>").Size);
+        Assert.Equal(MathMLView.generateBitmap("<math><mstyle scriptlevel='+1'><mi>yyyy</mi></mstyle></math>").Size,
+            MathMLView.generateBitmap("<math><mstyle scriptlevel='1'><mi>yyyy</mi></mstyle></math>").Size);
+    }
+
+    // A line with indentalign id was moved back to the left edge instead of under its target.
+    [Fact]
+    public void Bitmap_AnchoredLineUnderItsTarget()
+    {
+        Bitmap bmp = MathMLView.generateBitmap("<math><mi>aaaaaaaa</mi><mo id='t'>=</mo><mi>b</mi><mo linebreak='newline' indentalign='id' indenttarget='t'>=</mo><mi>c</mi></math>");
+        Bitmap bottomLeft = bmp.Clone(new Rectangle(0, bmp.Height * 2 / 3, bmp.Width / 2, bmp.Height / 3), bmp.PixelFormat);
+        Assert.Equal(0, Ink(bottomLeft, 0, bottomLeft.Height));
+    }
+
+    // \documentclass without options took the brace as its option and left the rest as text, and
+    // equation numbers went on from the document converted before.
+    [Fact]
+    public void LatexToMathML_DocumentClassAndEquationNumbers()
+    {
+        Assert.DoesNotContain("rticle", ConvertFromLatexToMathML.convertToMathML(@"\documentclass{article}$x$"));
+        ConvertFromLatexToMathML.convertToMathML(@"\begin{equation}a\end{equation}");
+        Assert.Matches(@"<mn>1</mn>", ConvertFromLatexToMathML.convertToMathML(@"\begin{equation}a\end{equation}"));
+    }
 }

@@ -1095,16 +1095,19 @@ namespace quaberia.common
 			string attributes = "";
 			// In MathML a single-character mi is italic by default. For such identifiers italic is
 			// switched off and mathvariant cleared while the attributes are read, so they are read
-			// as for a non-italic identifier. Multi-character or non-italic identifiers are read
-			// unchanged.
+			// as for a non-italic identifier. Both are set back afterwards. Multi-character or
+			// non-italic identifiers are read unchanged.
 			if ((nodeBean.hasOneCharText()) && nodeBean.getStyle().isItalic())
 			{
 				nodeBean.getStyle().setItalic(false);
+				string mathvariant = nodeBean.getAttribute("mathvariant");
 				nodeBean.clearAttribute("mathvariant");
 				attributes = loadCommunAttributes(nodeBean,settings);
-				// Only the italic flag is set back. The mathvariant cleared above stays cleared on
-				// the bean after this call.
 				nodeBean.getStyle().setItalic(true);
+				if (mathvariant != null)
+				{
+					nodeBean.setAttribute("mathvariant", mathvariant);
+				}
 			}
 			else
 			{

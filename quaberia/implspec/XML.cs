@@ -136,9 +136,8 @@ namespace quaberia.implspec
 		/// <param name="name">attribute name</param>
 		/// <param name="v">value of attribute</param>
 		public void setAttribute(String name, float v) {
-			// The value is formatted with the current culture's rules, so 1.5 may be written as
-			// 1,5.
-			_attributes[name.ToLower()] = v.ToString();
+			// The invariant culture writes 1.5 as 1.5 whatever the thread's culture.
+			_attributes[name.ToLower()] = v.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		}
 		
         /// <summary>

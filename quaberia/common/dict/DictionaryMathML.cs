@@ -76,8 +76,8 @@ namespace quaberia.common.dict
 		
 		/// <summary>
 		/// Step order matters: references are decoded first, and the character-restoring pass only
-		/// sees what decoding produced. Whitespace is collapsed last so padding left by earlier
-		/// steps is removed too.
+		/// sees what decoding produced. The references it rebuilds are decoded in turn. Whitespace
+		/// is collapsed last so padding left by earlier steps is removed too.
 		/// </summary>
 		public static System.String convertToChars(System.String text)
 		{
@@ -86,6 +86,7 @@ namespace quaberia.common.dict
 			
 			text = replaceEntitiesAndHexCode(text);
 			text = replaceIEBug(text);
+			text = replaceEntitiesAndHexCode(text);
 			text = DictionaryMathMLFonts.changeCharsOver10000(text);
 			text = replaceDubleChar(text);
 			text = collapsingWhitespace(text);

@@ -21,7 +21,8 @@ public class MathBeanManager: BaseManager {
 	/// <summary>
 	/// variable to count label
 	/// </summary>
-    private static int labelNumber = 1;
+    [ThreadStatic]
+    private static int labelNumber;
 	/// <summary>
 	/// Create String into latex using MathBean
 	/// </summary>
@@ -208,6 +209,8 @@ public class MathBeanManager: BaseManager {
 		XML table = new XML();
 		table.setName("mtable");
 		node.appendChild(table);
+		// Each document numbers its labelled lines from one.
+		labelNumber = 1;
 		// Each row holds one mtd, or two when labels are used. The second mtd takes the label.
 		XMLUtils.xmlSetAttribute(table, "columnalign", "left");
 		XML currentTd = addCurrentRow(table, idMathDisplayLabel);
@@ -287,8 +290,6 @@ public class MathBeanManager: BaseManager {
 		XML labelmtext = new XML();
 		//can be a String label, or number
 		XMLUtils.xmlSetText(labelmtext, labelNumber + "");
-		// This counter is static and never reset here, so numbering continues across conversions.
-		// For example, two labelled lines in one run and one in the next give (1), (2), (3).
 		labelNumber ++;
 		td2.appendChild(labelmtext);
 

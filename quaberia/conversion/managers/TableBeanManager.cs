@@ -133,8 +133,8 @@ public class TableBeanManager:BaseManager {
 	
 	/// <summary>
 	/// Numbering needs every row to have exactly two cells, with the second either empty or holding
-	/// a single text bean. It is true only once a later number parses to one more than the first. A
-	/// mismatch returns false, and text that does not parse as an int is ignored.
+	/// a single text bean. It is true only once a later number parses to one more than the number
+	/// before it. A mismatch returns false, and text that does not parse as an int is ignored.
 	/// </summary>
 	public static bool verifyIfNumbering(TableBean bean){
 		bool hasNumbers = false;
@@ -163,6 +163,7 @@ public class TableBeanManager:BaseManager {
 					int current = int.Parse(tableNum);
 					if(last + 1 != current)return false;
 					hasNumbers = true;
+					lastValue = tableNum;
 				}catch(Exception){
 					
 				}

@@ -109,7 +109,7 @@ namespace quaberia.renderer.panels
                     }
                     else if ("id".Equals(indentalign))
                     {
-                        p.setX(maxwidth - p.getWidth() - indentshift);
+                        // Anchored lines keep their target-based X from the first pass.
                     }
                 }
                 else
@@ -134,9 +134,7 @@ namespace quaberia.renderer.panels
                     }
                     else if ("id".Equals(indentalign))
                     {
-                        // Anchored lines are set to indentshift here. Their target-based X from
-                        // the first pass only fed maxwidth.
-                        p.setX(indentshift);
+                        // Anchored lines keep their target-based X from the first pass.
                     }
                 }
                 h = h + p.getHeight();

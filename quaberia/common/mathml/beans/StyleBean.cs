@@ -34,7 +34,7 @@ namespace quaberia.common.mathml.beans {
 						int value = QuabeRiaTransform.getIntegerValue (scriptlevel, 0);
 						modifyScriptlevel (-value);
 					} else {
-						this.getStyle().setScriptlevel (QuabeRiaTransform.getIntegerValue (scriptlevel, 0));
+						modifyScriptlevel (QuabeRiaTransform.getIntegerValue (scriptlevel, 0) - this.getStyle ().getScriptlevel ());
 					}
 				}
 			}

@@ -95,6 +95,8 @@ namespace quaberia.conversion.tomathml.rules
                     {
                         for (int i = 0; i < getNbOptins(); i++)
                         {
+                            // An option not opened by '[' is left out: nothing is read for it.
+                            if (!"[".Equals(getNextChar(text, restart))) break;
                             // posNext equals end only when the first argument cannot be closed,
                             // which stops the loop.
                             int posNext = addNextParameters(text, restart, list, "[", "]");
@@ -329,9 +331,9 @@ namespace quaberia.conversion.tomathml.rules
                 }
                 else
                 {
-                    // A selection starting at 0 also collects elements before any text node starts
-                    // it.
-                    if (elementStarted || sel.getStartIndex() == 0)
+                    // An element at or after the start is collected even when no text node has
+                    // started the selection, e.g. one that follows another element.
+                    if (elementStarted || c >= sel.getStartIndex())
                     {
                         nodes.add(node);
                     }
