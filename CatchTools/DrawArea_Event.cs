@@ -14,13 +14,11 @@ namespace CatchTools
         #region 滚动图
         public void StartLicecap()
         {
-            // This rewrites the shared Catch_Rectangle in place, so running it twice would shift
-            // the region by the form offset twice. It must run before the copy on the next line,
-            // or the recorder would be placed in form coordinates.
-            StaticValue.Catch_Rectangle.Location = this.PointToScreen(StaticValue.Catch_Rectangle.Location);
+            // The recorder is placed in screen coordinates. Only this copy is moved, so the shared
+            // Catch_Rectangle stays in form coordinates for a retry and the other tools.
             // The same SizeOffset(1, 1) is used by GetImages and SaveMultiFile, so the recorder
             // frames the same area that would be saved.
-            Rectangle rectangle = StaticValue.Catch_Rectangle.SizeOffset(1, 1);
+            Rectangle rectangle = new Rectangle(this.PointToScreen(StaticValue.Catch_Rectangle.Location), StaticValue.Catch_Rectangle.Size).SizeOffset(1, 1);
             StaticValue.GifName = "licecap.exe";
             // When the file is missing, the form stays open. It only closes after the recorder
             // window has been placed.

@@ -659,7 +659,7 @@ namespace CatchTools
                 NewStream.Write(ListBye[index], 0, ListBye[index].Length);
             };
 
-
+            NewStream.Seek(0, SeekOrigin.Begin);
             return NewStream;
 
         }

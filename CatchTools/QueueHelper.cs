@@ -34,8 +34,8 @@ namespace CatchTools
                 _event.WaitOne();
                 try
                 {
-                    // This loop ends only when an action throws. The worker then resets the event
-                    // and blocks until Resume, and the remaining actions stay queued.
+                    // An action that throws is skipped, so the remaining actions still run and
+                    // IsEmpty sees the queue drain.
                     while (true)
                     {
                         if (entities.Any())
@@ -44,7 +44,13 @@ namespace CatchTools
                             _busy = true;
                             if (entities.TryDequeue(out action))
                             {
-                                Execute(action);
+                                try
+                                {
+                                    Execute(action);
+                                }
+                                catch (Exception)
+                                {
+                                }
                             }
                             _busy = false;
                         }
@@ -110,8 +116,7 @@ namespace CatchTools
             _event.Set();
         }
         /// <summary>
-        /// Drops the actions still queued (a recording that was stopped) and lets the worker run
-        /// again if an action had thrown.
+        /// Drops the actions still queued (a recording that was stopped) and resumes the worker.
         /// </summary>
         public static void StartClearTask()
         {

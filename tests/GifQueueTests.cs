@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Threading;
+using System.Threading.Tasks;
 using CatchTools;
 using Xunit;
 
@@ -24,5 +26,19 @@ public class GifQueueTests
         // StopProgress turns each report into 100 / count * (count - current + 1): 0 pending
         // would be past 100.
         Assert.DoesNotContain(0, pending);
+    }
+
+    // A frame task that threw stopped the worker, so IsEmpty waited for the rest for ever.
+    [Fact]
+    public void IsEmpty_ReturnsWhenAFrameTaskThrows()
+    {
+        bool written = false;
+        BackgroundTasks.Add(() => { throw new InvalidOperationException(); });
+        BackgroundTasks.Add(() => written = true);
+
+        bool drained = Task.Run(() => BackgroundTasks.IsEmpty(() => { }, (count, current) => { })).Wait(5000);
+        BackgroundTasks.StartClearTask();
+        Assert.True(drained);
+        Assert.True(written);
     }
 }
